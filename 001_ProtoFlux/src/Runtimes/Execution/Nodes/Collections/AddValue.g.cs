@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+using ProtoFlux.Core;
+
+namespace ProtoFlux.Runtimes.Execution.Nodes.Collections;
+
+[NodeCategory("Collections")]
+[NodeName("Add", false)]
+[NodeOverload("Core.Collections.Add")]
+public class AddValue<TCollection, TValue> : ActionNode<ExecutionContext>
+	where TCollection : IList<TValue>
+	where TValue : unmanaged
+{
+	public Continuation OnAdded;
+	public Continuation OnFail;
+	public ValueInput<TValue> Element;
+	public ObjectInput<TCollection> Collection;
+
+	/// <inheritdoc/>
+	protected override IOperation Run(ExecutionContext context)
+	{
+		TCollection collection = Collection.Evaluate(context);
+		if (collection is null || collection.IsReadOnly)
+		{
+			return OnFail.Target;
+		}
+		TValue element = Element.Evaluate(context);
+		collection.Add(element);
+		return OnAdded.Target;
+	}
+}

@@ -1,0 +1,23 @@
+using Elements.Core;
+using System.Runtime.CompilerServices;
+using ProtoFlux.Core;
+using ProtoFlux.Runtimes.Execution;
+using ProtoFlux.Runtimes.Execution.Nodes.Math;
+
+namespace ProtoFlux.Runtimes.Execution.Nodes.Color;
+
+[NodeCategory("Colors/Channels")]
+public class ColorXAddGreenHDR : ValueFunctionNode<ExecutionContext, colorX>
+{
+    public ValueArgument<colorX> Color;
+    public ValueArgument<float> Value;
+
+    /// <summary>
+    /// Reads the colour and the amount, and adds the amount to the green channel through AddG_HDR,
+    /// the method named for HDR channel values.
+    /// </summary>
+    protected override colorX Compute(ExecutionContext context)
+    {
+        return context.ReadValue(Color).AddG_HDR(context.ReadValue(Value));
+    }
+}

@@ -1,0 +1,23 @@
+using Elements.Core;
+using System.Runtime.CompilerServices;
+using ProtoFlux.Core;
+using ProtoFlux.Runtimes.Execution;
+using ProtoFlux.Runtimes.Execution.Nodes.Math;
+
+namespace ProtoFlux.Runtimes.Execution.Nodes.Color;
+
+[NodeCategory("Colors/Channels")]
+public class ColorXAddValueHDR : ValueFunctionNode<ExecutionContext, colorX>
+{
+    public ValueArgument<colorX> Color;
+    public ValueArgument<float> Value;
+
+    /// <summary>
+    /// Adds Value to the HSV value component through AddValueHDR, the variant named for HDR
+    /// brightness.
+    /// </summary>
+    protected override colorX Compute(ExecutionContext context)
+    {
+        return context.ReadValue(Color).AddValueHDR(context.ReadValue(Value));
+    }
+}

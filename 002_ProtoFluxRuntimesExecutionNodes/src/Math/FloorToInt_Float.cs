@@ -1,0 +1,25 @@
+using System;
+using Elements.Core;
+using Elements.Data;
+using ProtoFlux.Core;
+using ProtoFlux.Runtimes.Execution;
+
+namespace ProtoFlux.Runtimes.Execution.Nodes.Math;
+
+/// <summary>
+/// This attribute names LegacyFloorToInt_Float as the replacement under the "NetCore" feature key.
+/// Renaming either class affects that link.
+/// </summary>
+[FeatureUpgradeReplacement("NetCore", 0, typeof(LegacyFloorToInt_Float))]
+[NodeName("FloorToInt")]
+[NodeCategory("Math")]
+[NodeOverload("Core.Math.FloorToInt")]
+public class FloorToInt_Float : ValueFunctionNode<ExecutionContext, int>
+{
+    public ValueArgument<float> N;
+
+    protected override int Compute(ExecutionContext context)
+    {
+        return MathX.FloorToInt(((IReadable<float>)N).ReadValue(context));
+    }
+}

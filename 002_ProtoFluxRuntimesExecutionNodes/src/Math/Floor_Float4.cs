@@ -1,0 +1,23 @@
+using ProtoFlux.Core;
+using ProtoFlux.Runtimes.Execution;
+using Elements.Core;
+
+namespace ProtoFlux.Runtimes.Execution.Nodes.Math;
+
+/// <summary>
+/// Rounds each of the four components of N downward while keeping the float4 type.
+/// </summary>
+[NodeName("Floor", false)]
+[NodeCategory("Math")]
+[NodeOverload("Core.Math.Floor")]
+public class Floor_Float4 : ValueFunctionNode<ExecutionContext, float4>
+{
+	public ValueArgument<float4> N;
+
+	protected override float4 Compute(ExecutionContext context)
+	{
+		// Input index 0 is the first declared argument, N.
+		float4 num = 0.ReadValue<float4>(context);
+		return MathX.Floor(in num);
+	}
+}

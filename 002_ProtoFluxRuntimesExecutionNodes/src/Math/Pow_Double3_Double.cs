@@ -1,0 +1,27 @@
+using System;
+using Elements.Core;
+using Elements.Data;
+using System.Runtime.CompilerServices;
+using ProtoFlux.Core;
+using ProtoFlux.Runtimes.Execution;
+
+namespace ProtoFlux.Runtimes.Execution.Nodes.Math
+{
+    /// <summary>
+    /// Overload taking a scalar Power, which every component of N is raised to.
+    /// </summary>
+    [NodeCategory("Math")]
+    [NodeOverload("Core.Math.Pow")]
+    public class Pow_Double3_Double : ValueFunctionNode<ExecutionContext, double3>
+    {
+        protected override double3 Compute(ExecutionContext context)
+        {
+            double3 n_b = 0.ReadValue<double3>(context);
+            return MathX.Pow(ref n_b, 1.ReadValue<double>(context));
+        }
+
+        public ValueArgument<double3> N;
+
+        public ValueArgument<double> Power;
+    }
+}

@@ -1,0 +1,20 @@
+using Elements.Core;
+using ProtoFlux.Core;
+using ProtoFlux.Runtimes.Execution;
+using System;
+
+namespace ProtoFlux.Runtimes.Execution.Nodes.Math.Random.Point
+{
+	/// <summary>
+	/// Random 2D point inside the unit circle; scale the result for other radii.
+	/// </summary>
+	[NodeCategory("Math/Random/Point")]
+	[ContinuouslyChanging]
+	public class RandomPointInCircle : ValueFunctionNode<ExecutionContext, float2>
+	{
+		protected override float2 Compute(ExecutionContext context)
+		{
+			return RandomX.InsideUnitCircle;
+		}
+	}
+}

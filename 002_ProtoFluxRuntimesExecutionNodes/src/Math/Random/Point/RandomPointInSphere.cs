@@ -1,0 +1,20 @@
+using Elements.Core;
+using ProtoFlux.Core;
+using ProtoFlux.Runtimes.Execution;
+using System;
+
+namespace ProtoFlux.Runtimes.Execution.Nodes.Math.Random.Point
+{
+	/// <summary>
+	/// Random point inside the unit sphere; scale the result to get other radii.
+	/// </summary>
+	[NodeCategory("Math/Random/Point")]
+	[ContinuouslyChanging]
+	public class RandomPointInSphere : ValueFunctionNode<ExecutionContext, float3>
+	{
+		protected override float3 Compute(ExecutionContext context)
+		{
+			return RandomX.InsideUnitSphere;
+		}
+	}
+}

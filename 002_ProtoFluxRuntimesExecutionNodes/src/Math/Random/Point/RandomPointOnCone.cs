@@ -1,0 +1,27 @@
+using Elements.Core;
+using ProtoFlux.Core;
+using ProtoFlux.Runtimes.Execution;
+using System;
+
+namespace ProtoFlux.Runtimes.Execution.Nodes.Math.Random.Point
+{
+	/// <summary>
+	/// Random point on the cone surface; with the defaults the cone is 1 tall with a base radius of
+	/// 0.5.
+	/// </summary>
+	[NodeCategory("Math/Random/Point")]
+	[ContinuouslyChanging]
+	public class RandomPointOnCone : ValueFunctionNode<ExecutionContext, float3>
+	{
+		[DefaultValue(1f)]
+		public ValueArgument<float> Height;
+
+		[DefaultValue(0.5f)]
+		public ValueArgument<float> BaseRadius;
+
+		protected override float3 Compute(ExecutionContext context)
+		{
+			return RandomX.OnCone(Height.ReadValue(context), BaseRadius.ReadValue(context));
+		}
+	}
+}

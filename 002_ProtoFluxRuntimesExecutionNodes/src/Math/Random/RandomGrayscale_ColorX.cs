@@ -1,0 +1,20 @@
+using Elements.Core;
+using Elements.Data;
+using ProtoFlux.Core;
+using ProtoFlux.Runtimes.Execution;
+using System;
+
+namespace ProtoFlux.Runtimes.Execution.Nodes.Math.Random;
+
+/// <summary>
+/// Random grayscale colorX; it replaces RandomGrayscale_Color and keeps the profile.
+/// </summary>
+[NodeCategory("Math/Random")]
+[ContinuouslyChanging]
+public class RandomGrayscale_ColorX : ValueFunctionNode<ExecutionContext, colorX>
+{
+	protected override colorX Compute(ExecutionContext context)
+	{
+		return RandomX.Grayscale;
+	}
+}

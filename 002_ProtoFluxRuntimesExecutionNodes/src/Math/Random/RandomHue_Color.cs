@@ -1,0 +1,24 @@
+using Elements.Core;
+using Elements.Data;
+using ProtoFlux.Core;
+using ProtoFlux.Runtimes.Execution;
+using System;
+
+namespace ProtoFlux.Runtimes.Execution.Nodes.Math.Random;
+
+/// <summary>
+/// Older hue node; the ColorManagement upgrade replaces it with RandomHue_ColorX, and OldTypeName
+/// maps the old name.
+/// </summary>
+[OldTypeName("ProtoFlux.Runtimes.Execution.Nodes.Math.Random.RandomHue", null)]
+[NodeCategory("Math/Random")]
+[FeatureUpgradeReplacement("ColorManagement", 0, typeof(RandomHue_ColorX))]
+[ContinuouslyChanging]
+public class RandomHue_Color : ValueFunctionNode<ExecutionContext, color>
+{
+	protected override color Compute(ExecutionContext context)
+	{
+		// Only baseColor of the colorX is returned, so the color profile is dropped.
+		return RandomX.Hue.baseColor;
+	}
+}

@@ -1,0 +1,13 @@
+using Elements.Core;
+using ProtoFlux.Core;
+using ProtoFlux.Runtimes.Execution;
+
+namespace ProtoFlux.Runtimes.Execution.Nodes.Operators;
+
+[NodeName("+", true)]
+[NodeCategory("Operators")]
+[NodeOverload("Core.Operators.Add")]
+public class Add_Long2_Long : ValueFunctionNode<ExecutionContext, long2> {
+    public ValueArgument<long2> A;
+    public ValueArgument<long> B;
+}

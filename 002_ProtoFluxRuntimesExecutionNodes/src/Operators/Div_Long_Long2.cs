@@ -1,0 +1,17 @@
+using Elements.Core;
+using ProtoFlux.Core;
+using ProtoFlux.Runtimes.Execution;
+
+namespace ProtoFlux.Runtimes.Execution.Nodes.Operators;
+
+[NodeCategory("Operators")]
+[NodeName("÷", true)]
+[NodeOverload("Core.Operators.Div")]
+public class Div_Long_Long2 : ValueFunctionNode<ExecutionContext, long2> {
+    public ValueArgument<long> A;
+    public ValueArgument<long2> B;
+
+    public static long ADefault => 1;
+
+    public static long2 BDefault => long2.One;
+}

@@ -1,0 +1,21 @@
+using Elements.Core;
+using Elements.Data;
+using ProtoFlux.Core;
+using ProtoFlux.Runtimes.Execution;
+
+
+namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
+{
+    /// <summary>
+    /// Legacy per-channel greater-than comparison, giving a bool4.
+    /// </summary>
+    [NodeCategory("Operators")]
+    [NodeName(">", true)]
+    [NodeOverload("Core.Operators.GreaterThan")]
+    [FeatureUpgradeReplacement("ColorManagement", 0, "Color", "ColorX")]
+    public class GreaterThan_Color : ValueFunctionNode<ExecutionContext, bool4>
+    {
+        public ValueArgument<color> A;
+        public ValueArgument<color> B;
+    }
+}

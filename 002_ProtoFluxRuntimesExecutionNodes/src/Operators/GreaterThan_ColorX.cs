@@ -1,0 +1,19 @@
+using Elements.Core;
+using ProtoFlux.Core;
+
+namespace ProtoFlux.Runtimes.Execution.Nodes.Operators;
+
+[NodeName(">", true)]
+[NodeCategory("Operators")]
+[NodeOverloadAttribute("Core.Operators.GreaterThan")]
+public class GreaterThan_ColorX : ValueFunctionNode<ExecutionContext, bool4>
+{
+	public ValueArgument<colorX> A;
+
+	public ValueArgument<colorX> B;
+
+	protected override bool4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) > B.Evaluate(context);
+	}
+}

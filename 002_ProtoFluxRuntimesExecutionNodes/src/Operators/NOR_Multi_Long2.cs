@@ -1,0 +1,20 @@
+using System;
+using Elements.Core;
+using ProtoFlux.Core;
+using ProtoFlux.Runtimes.Execution;
+
+namespace ProtoFlux.Runtimes.Execution.Nodes.Operators;
+
+[NodeName( "NOR", false)]
+[NodeCategory("Operators/Boolean")]
+[NodeOverload("Core.Operators.MultiNOR")]
+public class NOR_Multi_Long2 : ValueFunctionNode<ExecutionContext, long2> {
+    public readonly ValueArgumentList<long2> Operands;
+
+    /// <summary>
+    /// The operand list is readonly and has to exist before any inputs can be attached.
+    /// </summary>
+    public NOR_Multi_Long2() {
+        Operands = new ValueArgumentList<long2>();
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using Elements.Core;
+using ProtoFlux.Core;
+using ProtoFlux.Runtimes.Execution;
+
+namespace ProtoFlux.Runtimes.Execution.Nodes.Operators;
+
+[NodeCategory("Operators/Boolean")]
+[NodeName( "OR", false)]
+[NodeOverload("Core.Operators.MultiOR")]
+public class OR_Multi_Long2 : ValueFunctionNode<ExecutionContext, long2> {
+    public readonly ValueArgumentList<long2> Operands;
+
+    /// <summary>
+    /// The operand list is readonly and has to exist before any inputs can be attached.
+    /// </summary>
+    public OR_Multi_Long2() {
+        Operands = new ValueArgumentList<long2>();
+    }
+}

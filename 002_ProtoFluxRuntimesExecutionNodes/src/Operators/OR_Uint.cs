@@ -1,0 +1,24 @@
+using System;
+using ProtoFlux.Runtimes.Execution;
+using ProtoFlux.Runtimes.Execution.Nodes;
+using ProtoFlux.Core;
+using System.Runtime.CompilerServices;
+
+namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
+{
+    [NodeCategory("Operators/Boolean")]
+	[NodeName("OR", true)]
+	[NodeOverload("Core.Operators.OR")]
+	public class OR_Uint : ValueFunctionNode<ExecutionContext, uint>
+	{
+		public ValueArgument<uint> A;
+
+		public ValueArgument<uint> B;
+
+		protected override uint Compute(ExecutionContext context)
+		{
+			// Bitwise OR, e.g. 0b1100 | 0b1010 = 0b1110.
+			return 0.ReadValue<uint>(context) | 1.ReadValue<uint>(context);
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using Elements.Core;
+using ProtoFlux.Core;
+using ProtoFlux.Runtimes.Execution;
+
+namespace ProtoFlux.Runtimes.Execution.Nodes.Operators;
+
+[NodeCategory("Operators")]
+[NodeName("-", true)]
+[NodeOverload("Core.Operators.Sub")]
+public class Sub_Long2_Long : ValueFunctionNode<ExecutionContext, long2> {
+    public ValueArgument<long2> A;
+    public ValueArgument<long> B;
+}

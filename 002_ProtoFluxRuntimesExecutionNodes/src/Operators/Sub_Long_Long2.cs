@@ -1,0 +1,13 @@
+using Elements.Core;
+using ProtoFlux.Core;
+using ProtoFlux.Runtimes.Execution;
+
+namespace ProtoFlux.Runtimes.Execution.Nodes.Operators;
+
+[NodeCategory("Operators")]
+[NodeName("-", true)]
+[NodeOverload("Core.Operators.Sub")]
+public class Sub_Long_Long2 : ValueFunctionNode<ExecutionContext, long2> {
+    public ValueArgument<long> A;
+    public ValueArgument<long2> B;
+}

@@ -1,0 +1,18 @@
+using Elements.Core;
+using ProtoFlux.Core;
+using ProtoFlux.Runtimes.Execution;
+
+namespace ProtoFlux.Runtimes.Execution.Nodes.Operators;
+
+/// <summary>
+/// Subtracts the scalar B from each of the x, y and z components of A.
+/// </summary>
+[NodeCategory("Operators")]
+[NodeName("-", true)]
+[NodeOverload("Core.Operators.Sub")]
+public class Sub_Uint3_Uint : ValueFunctionNode<ExecutionContext, uint3>
+{
+	public ValueArgument<uint3> A;
+
+	public ValueArgument<uint> B;
+}

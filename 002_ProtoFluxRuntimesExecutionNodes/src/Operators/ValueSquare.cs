@@ -1,0 +1,43 @@
+using Elements.Core;
+using Elements.Data;
+using Elements.Quantity;
+using ProtoFlux.Core;
+using ProtoFlux.Runtimes.Execution;
+
+namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
+{
+    /// <summary>
+    /// Multiplies N by itself, so 3 gives 9; any type supporting multiplication qualifies.
+    /// </summary>
+    [NodeName("n<sup>2</sup>", true)]
+    [NodeCategory("Operators")]
+    [NodeOverload("Core.Operators.Square")]
+    [FeatureUpgradeReplacement("ColorManagement", 0, "color", "colorX")]
+    public class ValueSquare<T> : ValueFunctionNode<ExecutionContext, T> where T : unmanaged
+    {
+        public static bool IsValidGenericType
+		{
+			get
+			{
+				if (!Coder<T>.SupportsMul)
+				{
+					return false;
+				}
+				return true;
+			}
+		}
+
+		public ValueArgument<T> N;
+
+		/// <summary>
+		/// An unconnected N reads as the default, which is then squared.
+		/// </summary>
+		public static T NDefault => Coder<T>.Default;
+
+		protected override T Compute(ExecutionContext context)
+		{
+			T val1 = 0.ReadValue<T>(context);
+			return Coder<T>.Mul(val1, val1);
+		}
+    }
+}

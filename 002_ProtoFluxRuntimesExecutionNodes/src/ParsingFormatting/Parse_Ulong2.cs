@@ -1,0 +1,63 @@
+using System;
+using System.Buffers.Text;
+using System.Globalization;
+using System.Runtime.CompilerServices;
+using Elements.Assets;
+using Elements.Core;
+using Elements.Data;
+using Elements.Quantity;
+using ProtoFlux.Core;
+using Renderite.Shared;
+
+namespace ProtoFlux.Runtimes.Execution.Nodes.ParsingFormatting;
+
+[NodeName("Parse Ulong2")]
+[NodeCategory("Strings/Parsing")]
+[NodeOverload("Core.Operators.Parse")]
+public class Parse_Ulong2 : VoidNode<ExecutionContext>
+{
+	public ObjectArgument<string> Str;
+
+	public ValueArgument<NumberStyles> NumberStyle;
+
+	public ObjectArgument<IFormatProvider> FormatProvider;
+
+	public readonly ValueOutput<ulong2> Value;
+
+	public readonly ValueOutput<bool> IsParsed;
+
+	public static IFormatProvider FormatProviderDefault => CultureInfo.InvariantCulture;
+
+	protected override void ComputeOutputs(ExecutionContext context)
+	{
+		ulong2 result;
+		try
+		{
+			// NumberStyle decides the parser: when it is connected, the type's own TryParse runs
+			// with the given style and provider, otherwise RobustParser takes the text alone and
+			// FormatProvider is ignored.
+			if (NumberStyle.Source != null)
+			{
+				IsParsed.Write(ulong2.TryParse(Str.ReadObject(context), NumberStyle.ReadValue(context), FormatProvider.ReadObject(context), out result), context);
+			}
+			else
+			{
+				IsParsed.Write(RobustParser.TryParse(Str.ReadObject(context), out result), context);
+			}
+		}
+		catch
+		{
+			IsParsed.Write(value: false, context);
+			// Zero is written on failure so Value never keeps a stale result from an earlier run.
+			result = default(ulong2);
+		}
+		// Value is written after IsParsed on every path, so both outputs stay in step.
+		Value.Write(result, context);
+	}
+
+	public Parse_Ulong2()
+	{
+		Value = new ValueOutput<ulong2>(this);
+		IsParsed = new ValueOutput<bool>(this);
+	}
+}

@@ -1,0 +1,22 @@
+using FenrefenEngine;
+using FenrefenEngine.ProtoFlux;
+using ProtoFlux.Core;
+using ProtoFlux.Runtimes.Execution;
+using ProtoFlux.Runtimes.Execution.Nodes;
+
+namespace ProtoFlux.Runtimes.Execution.Nodes.FenrefenEngine.Physics;
+
+[ContinuouslyChanging]
+[NodeCategory("Physics")]
+public class IsCharacterOnGround : ValueFunctionNode<FenrefenEngineContext, bool>
+{
+    public ObjectArgument<CharacterController> Character;
+
+    /// <summary>
+    /// False both for a missing character and for one with no ground collider.
+    /// </summary>
+    protected override bool Compute(FenrefenEngineContext context)
+    {
+        return Character.ReadObject(context)?.CurrentGround is not null;
+    }
+}

@@ -1,0 +1,22 @@
+using FrooxEngine;
+using FrooxEngine.ProtoFlux;
+using ProtoFlux.Core;
+using ProtoFlux.Runtimes.Execution;
+
+namespace ProtoFlux.Runtimes.Execution.Nodes.FrooxEngine.Users;
+
+/// <summary>
+/// Tells whether the user has app facets open. It reports false when no user is given.
+/// </summary>
+[NodeCategory("Users/Status")]
+[ContinuouslyChanging]
+public class AreAppFacetsOpened : ValueFunctionNode<FrooxEngineContext, bool>
+{
+    public ObjectArgument<User> User;
+
+    protected override bool Compute(FrooxEngineContext context)
+    {
+        User user = ((ExecutionContext)context).ReadObject(User);
+        return user?.AreAppFacetsOpened ?? false;
+    }
+}

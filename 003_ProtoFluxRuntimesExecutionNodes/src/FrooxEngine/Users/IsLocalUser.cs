@@ -1,0 +1,21 @@
+using FrooxEngine;
+using FrooxEngine.ProtoFlux;
+using ProtoFlux.Core;
+using ProtoFlux.Runtimes.Execution;
+
+namespace ProtoFlux.Runtimes.Execution.Nodes.FrooxEngine.Users;
+
+/// <summary>
+/// Tells whether the user is the local user. It is false when no user is given.
+/// </summary>
+[NodeCategory("Users/Status")]
+public class IsLocalUser : ValueFunctionNode<FrooxEngineContext, bool>
+{
+    public ObjectArgument<User> User;
+
+    protected override bool Compute(FrooxEngineContext context)
+    {
+        User user = ((ExecutionContext)context).ReadObject(User);
+        return user?.IsLocalUser ?? false;
+    }
+}
