@@ -44,7 +44,7 @@ internal struct ChangeSourceInfo
         // The list is freshly created or was already owned, so it is treated as safe to mutate in
         // place.
         bool alloc = true;
-        Combine(new(output), ref alloc);
+        Combine(new ElementPath<IOutput>(output), ref alloc);
     }
 
     /// <summary>

@@ -1,5 +1,4 @@
-using Utility;
-using Enums.NET;
+using EnumsNET;
 
 namespace ProtoFlux.Core;
 

@@ -1032,7 +1032,7 @@ public class OverloadSearchContext
 
 		// FlattenHierarchy lets a public static IsValidGenericType declared on a base class count
 		// as well.
-		var runtimeCheck = instanced.GetProperty(nameof(ProtoFluxNode.IsValidGenericType), BindingFlags.Static | BindingFlags.Public | BindingFlags.FlattenHierarchy);
+		var runtimeCheck = instanced.GetProperty("IsValidGenericType", BindingFlags.Static | BindingFlags.Public | BindingFlags.FlattenHierarchy);
 		if (runtimeCheck != null && runtimeCheck.GetValue(null) is bool v && !v)
 			return null;
 

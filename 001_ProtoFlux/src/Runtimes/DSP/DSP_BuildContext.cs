@@ -4,6 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using ProtoFlux.Core;
 using ProtoFlux.Runtimes.Execution;
+using ExecutionContext = ProtoFlux.Runtimes.Execution.ExecutionContext;
 
 namespace ProtoFlux.Runtimes.DSP;
 

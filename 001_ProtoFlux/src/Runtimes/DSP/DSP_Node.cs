@@ -78,15 +78,15 @@ namespace ProtoFlux.Runtimes.DSP
         /// </summary>
         private IInputList? ConvertInputIndex(ref int index, out int listIndex)
         {
-            if (index < FixedInputCount)
+            if (index < DSP_Metadata.FixedBufferInputCount)
             {
                 index = BaseInputIndex(index);
                 listIndex = -1;
                 return null;
             }
-            // Example: with 2 fixed inputs and dynamic lists of 3 and 4 elements, flat index 6
+            // Example: with 2 fixed buffer inputs and dynamic lists of 3 and 4 elements, flat index 6
             // becomes 4, then 1 within the second list.
-            index -= FixedInputCount;
+            index -= DSP_Metadata.FixedBufferInputCount;
 
             var metadata = DSP_Metadata;
             for (int i = 0; i < metadata.DynamicBufferInputCount; i++)
@@ -151,7 +151,7 @@ namespace ProtoFlux.Runtimes.DSP
             if (listIndex < 0)
                 return IsInputConditional(index);
 
-            return Metadata.DynamicInputs[listIndex].IsConditional;
+            return DSP_Metadata.DynamicBufferInputs[listIndex].IsConditional;
         }
 
         public abstract void Process(C context);

@@ -416,8 +416,8 @@ public abstract class ExecutionNode<C> : Node, IExecutionNode<C> where C : Execu
         MethodInfo method;
         if (metadata.Method == null)
         {
-            // Self operation resolves to the public Run or RunAsync on the concrete type.
-            method = GetType().GetMethod(async ? "RunAsync" : "Run")!;
+            // Self operation resolves to the protected Run or RunAsync on the concrete type.
+            method = GetType().GetMethod(async ? "RunAsync" : "Run", OPERATION_BIND_FLAGS)!;
         }
         else
         {

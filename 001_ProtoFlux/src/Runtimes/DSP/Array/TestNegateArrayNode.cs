@@ -14,7 +14,7 @@ namespace ProtoFlux.Runtimes.DSP.Array
             Output = new ValueOutput<float>(this);
         }
 
-        public override void Collect(DSP_BuildContext context, Span<bool> mask) { }
+        public override void Collect(DSP_BuildContext context, Span<bool> mask) { DSP_BuildContextHelper.Collect<float>(0, mask); }
 
         public override void Process(DSP_Array_Context context)
         {
