@@ -1,6 +1,7 @@
 using ProtoFlux.Core;
 using ProtoFlux.Runtimes.Execution;
 using ProtoFlux.Runtimes.Execution.Nodes;
+using ProtoFlux.Runtimes.Execution.Nodes.Casts;
 using Xunit;
 
 namespace ProtoFlux.Tests;
@@ -13,12 +14,12 @@ public class CoreGraphTests
         var g = new Graph();
         var first = g.Add<If>();
         var second = g.Add<For>();
-        Assert.Equal(2, g.Runtime.NodeCount);
         Assert.Equal(new[] { 0, 1 }, new[] { first.IndexInGroup, second.IndexInGroup });
         Assert.Throws<InvalidOperationException>(() => g.Runtime.AddNode(first));
 
         Assert.True(g.Runtime.RemoveNode(first));
         Assert.False(g.Runtime.RemoveNode(first));
+        Assert.Equal(1, g.Runtime.NodeCount);
         Assert.Same(second, g.Runtime.GetNode(0));
     }
 
@@ -41,5 +42,121 @@ public class CoreGraphTests
 
         Assert.Same(count, loop.GetInputSource(loop.Metadata.GetInputByName("Count")!.Index));
         Assert.Equal(new[] { 0, 1, 2 }, iterations);
+    }
+
+    [Fact]
+    public void ConnectingAnotherTypeInsertsACastOrIsRefusedWithAReason()
+    {
+        var g = new Graph();
+        var number = g.Add<ExternalValueInput<TestContext, int>>();
+        var display = g.Add<ExternalObjectDisplay<TestContext, object>>();
+        var result = g.Runtime.ConnectInput(display, "Input", number, overload: false);
+        Assert.True(result.connected);
+        var cast = Assert.IsType<ValueToObjectCast<int>>(Assert.Single(result.conversions!).conversionNode);
+        Assert.Same(cast, display.GetInputSource(0));
+        number.SetValue(5);
+        Assert.Equal(5, g.Runtime.EvaluateObject<object>(cast, new TestContext()));
+
+        var text = g.Add<ExternalObjectInput<TestContext, string>>();
+        var branch = g.Add<If>();
+        var refused = g.Runtime.ConnectInput(branch, "Condition", text);
+        Assert.False(refused.connected);
+        Assert.False(string.IsNullOrEmpty(refused.failReason));
+        Assert.Null(branch.GetInputSource(0));
+    }
+
+    [Fact]
+    public void ANewInputTypeSwapsTheNodeForItsOverload()
+    {
+        var g = new Graph();
+        var uri = g.Add<ExternalObjectInput<TestContext, Uri>>();
+        var display = g.Add<ExternalObjectDisplay<TestContext, string>>();
+
+        var result = g.Runtime.ConnectInput(display, "Input", uri);
+
+        Assert.True(result.connected, result.failReason);
+        var swapped = Assert.Single(result.overload!.SwappedNodes);
+        Assert.Same(display, swapped.Key);
+        var replacement = Assert.IsType<ExternalObjectDisplay<TestContext, Uri>>(swapped.Value);
+        Assert.Same(uri, replacement.GetInputSource(0));
+        Assert.DoesNotContain(display, g.Runtime.Nodes);
+        Assert.Contains(replacement, g.Runtime.Nodes);
+    }
+
+    [Fact]
+    public void ImpulseValidationRefusesSyncIntoAsyncAndContinuationLoops()
+    {
+        var g = new Graph();
+        var call = g.Add<ExternalCall<TestContext>>();
+        var asyncLoop = g.Add<AsyncFor>();
+        var first = g.Add<If>();
+        var second = g.Add<If>();
+        var display = g.Add<ExternalImpulseDisplay<TestContext>>();
+
+        Assert.False(call.CanImpulse("Target", asyncLoop));
+        Assert.True(call.CanImpulse("Target", first));
+        Graph.Impulse(call, "Target", first);
+        Graph.Impulse(first, "OnTrue", second);
+        Graph.Impulse(second, "OnFalse", display);
+        Assert.Null(g.Group.ValidateImpulseConnections());
+
+        Graph.Impulse(second, "OnTrue", first);
+        Assert.IsType<ImpulseLoopError>(g.Group.ValidateImpulseConnections());
+
+        Graph.Impulse(second, "OnTrue", asyncLoop);
+        Assert.IsType<ImpulseFlowError>(g.Group.ValidateImpulseConnections());
+    }
+
+    [Fact]
+    public void EvaluationValidationFindsDataLoops()
+    {
+        var g = new Graph();
+        var a = g.Add<ObjectCast<object, object>>();
+        var b = g.Add<ObjectCast<object, object>>();
+        a.SetInputSource(0, b);
+        Assert.True(g.Group.AreEvaluationConnectionsValid());
+        Assert.False(b.CanEvaluate(0, a));
+
+        b.SetInputSource(0, a);
+        Assert.False(g.Group.AreEvaluationConnectionsValid());
+    }
+
+    [Fact]
+    public void NodeQueryWalksInputsAndImpulses()
+    {
+        var g = new Graph();
+        var call = g.Add<ExternalCall<TestContext>>();
+        var branch = g.Add<If>();
+        var condition = g.Add<ExternalValueInput<TestContext, bool>>();
+        var display = g.Add<ExternalImpulseDisplay<TestContext>>();
+        var unrelated = g.Add<For>();
+        g.Connect(branch, "Condition", condition);
+        Graph.Impulse(call, "Target", branch);
+        Graph.Impulse(branch, "OnTrue", display);
+
+        var impulsesOnly = call.EnumerateNodes(new NodeQueryContext { WalkImpulseTargets = true }).ToList();
+        var both = call.EnumerateNodes(new NodeQueryContext { WalkImpulseTargets = true, WalkEvaluationInputs = true }).ToList();
+
+        Assert.Equal(new INode[] { branch, display }, impulsesOnly);
+        Assert.Equal(new INode[] { branch, condition, display }, both);
+        Assert.DoesNotContain(unrelated, both);
+    }
+
+    [Fact]
+    public void ChangeTrackingMarksTheListenersOfAChangedSource()
+    {
+        var g = new Graph();
+        var input = g.Add<ExternalValueInput<TestContext, int>>();
+        var other = g.Add<ExternalValueInput<TestContext, int>>();
+        var listener = g.Add<ExternalObjectDisplay<TestContext, object>>();
+        g.Runtime.ConnectInput(listener, "Input", input, overload: false);
+
+        g.Group.RebuildChangeTrackingData();
+        var changed = new HashSet<ElementPath<INode>>();
+        g.Group.OutputChanged(new ElementPath<IOutput>(other), changed);
+        Assert.Empty(changed);
+        g.Group.OutputChanged(new ElementPath<IOutput>(input), changed);
+
+        Assert.Equal(listener, Assert.Single(changed).element);
     }
 }

@@ -57,12 +57,23 @@ public abstract class NodeRuntime
     }
 
     /// <summary>
-    /// Called whenever nodes or their connections change, so that whatever was built from them is
-    /// built again.
+    /// Called whenever nodes or their connections change, so that whatever the group's runtimes
+    /// built from them is built again.
     /// </summary>
-    protected internal virtual void StructureChanged()
+    protected internal void StructureChanged()
     {
-        Group?.MarkChangeTrackingDirty();
+        if (Group == null)
+            return;
+        Group.MarkChangeTrackingDirty();
+        foreach (var runtime in Group.Runtimes)
+            runtime.Invalidate();
+    }
+
+    /// <summary>
+    /// Drops what the runtime built from the group's nodes.
+    /// </summary>
+    protected virtual void Invalidate()
+    {
     }
 
     /// <summary>

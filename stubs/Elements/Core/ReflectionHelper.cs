@@ -50,14 +50,14 @@ public static class ReflectionHelper
     }
 
     /// <summary>
-    /// True for types that hold no references: primitives, enums, pointers and structs whose
-    /// fields are all unmanaged.
+    /// True for types that satisfy the unmanaged constraint: primitives, enums, pointers and
+    /// structs other than nullables whose fields are all unmanaged.
     /// </summary>
     public static bool IsUnmanaged(Type type)
     {
         if (type.IsPrimitive || type.IsEnum || type.IsPointer)
             return true;
-        if (!type.IsValueType || type.ContainsGenericParameters)
+        if (!type.IsValueType || type.ContainsGenericParameters || IsNullable(type))
             return false;
         return unmanagedCache.GetOrAdd(type, t => t
             .GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)

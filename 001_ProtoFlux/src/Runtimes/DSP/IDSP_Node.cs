@@ -79,17 +79,23 @@ public abstract class DSP_Action<TNode, TSequence, TContext, TBuffer, TAction>
     {
         Node.Process(context);
 
+        // An output the node did not produce is handed on as null.
         foreach (var (target, targetInput, output) in dependencies)
         {
-            if (target.SetDependency(targetInput, context.CloneBuffer(context.GetOutputBuffer(output))))
+            if (target.SetDependency(targetInput, CloneOutput(context, output)!))
                 target.ScheduleRun(context.CloneContext());
         }
         foreach (var (output, result) in results)
-            context.SetResult(result, context.CloneBuffer(context.GetOutputBuffer(output)));
+            context.SetResult(result, CloneOutput(context, output)!);
 
-        if (next != null)
+        if (next != null && context.TryGetOutputBuffer(next.outputIndex) != null)
             context.RemapBuffersAndRecycle(next.outputIndex, next.inputIndex);
+        else if (next != null)
+            context.RecycleBuffers();
         else
             context.RecycleContext();
     }
+
+    private static TBuffer? CloneOutput(TContext context, int output) =>
+        context.TryGetOutputBuffer(output) is TBuffer buffer ? context.CloneBuffer(buffer) : null;
 }

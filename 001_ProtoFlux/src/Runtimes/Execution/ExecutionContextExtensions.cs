@@ -68,7 +68,7 @@ public static class ExecutionContextExtensions
         list.GetLinearIndex(index).ReadValue<T>(context);
 
     public static T ReadValue<T>(this ValueArgumentList<T> list, int index, ExecutionContext context, T defaultValue) where T : unmanaged =>
-        list.GetInputSource(index) == null ? defaultValue : list.GetLinearIndex(index).ReadValue<T>(context);
+        index < 0 || index >= list.Count || list.GetInputSource(index) == null ? defaultValue : list.GetLinearIndex(index).ReadValue<T>(context);
 
     public static T Read<T>(this ValueArgumentList<T> list, int index, ExecutionContext context) where T : unmanaged =>
         list.GetLinearIndex(index).ReadValue<T>(context);
@@ -89,7 +89,7 @@ public static class ExecutionContextExtensions
         list.GetLinearIndex(index).ReadObject<T>(context);
 
     public static T Evaluate<T>(this ObjectArgumentList<T> list, int index, ExecutionContext context, T defaultValue) =>
-        list.GetInputSource(index) == null ? defaultValue : list.GetLinearIndex(index).ReadObject<T>(context);
+        index < 0 || index >= list.Count || list.GetInputSource(index) == null ? defaultValue : list.GetLinearIndex(index).ReadObject<T>(context);
 
     public static T Evaluate<T>(this ObjectArgumentList<T> list, ExecutionContext context, int index) =>
         list.GetLinearIndex(index).ReadObject<T>(context);
@@ -122,8 +122,12 @@ public static class ExecutionContextExtensions
     public static T Evaluate<T>(this ValueInputList<T> list, int index, ExecutionContext context) where T : unmanaged =>
         list.Evaluate(index, context, list.DefaultValue);
 
+    /// <summary>
+    /// Evaluates the element; <paramref name="defaultValue"/> when it is unconnected or past the
+    /// list's ends.
+    /// </summary>
     public static T Evaluate<T>(this ValueInputList<T> list, int index, ExecutionContext context, T defaultValue) where T : unmanaged =>
-        list.GetInputSource(index) is IOutput source ? EvaluateSource<T>(source, context) : defaultValue;
+        index >= 0 && index < list.Count && list.GetInputSource(index) is IOutput source ? EvaluateSource<T>(source, context) : defaultValue;
 
     public static T Evaluate<T>(this ValueInputList<T> list, ExecutionContext context, int index) where T : unmanaged =>
         list.Evaluate(index, context, list.DefaultValue);
@@ -132,7 +136,7 @@ public static class ExecutionContextExtensions
         list.Evaluate(index, context, list.DefaultValue);
 
     public static T Evaluate<T>(this ObjectInputList<T> list, int index, ExecutionContext context, T defaultValue) =>
-        list.GetInputSource(index) is IOutput source ? EvaluateObjectSource<T>(source, context) : defaultValue;
+        index >= 0 && index < list.Count && list.GetInputSource(index) is IOutput source ? EvaluateObjectSource<T>(source, context) : defaultValue;
 
     // Outputs
 

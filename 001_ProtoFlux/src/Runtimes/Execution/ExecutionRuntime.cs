@@ -165,9 +165,8 @@ public class ExecutionRuntime<C> : NodeRuntime<IExecutionNode<C>>, IExecutionRun
     public ValueStack ValueStores { get; } = new();
     public ObjectStack ObjectStores { get; } = new();
 
-    protected internal override void StructureChanged()
+    protected override void Invalidate()
     {
-        base.StructureChanged();
         built = false;
     }
 

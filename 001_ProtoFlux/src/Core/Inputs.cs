@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
-using ProtoFlux.Core;
 
-namespace ProtoFlux.Runtimes.Execution;
+namespace ProtoFlux.Core;
 
 /// <summary>
 /// A value input the node evaluates itself, when and if it needs it.
@@ -171,100 +170,4 @@ public struct Reference<T> : IReferenceSlot
     public T Target { get; set; }
 
     object? IReferenceSlot.Target { get => Target; set => Target = (T)value!; }
-}
-
-/// <summary>
-/// Something that holds a value that nodes can read and write.
-/// </summary>
-public interface IVariable<C, T> where C : ExecutionContext
-{
-    T Read(C context);
-
-    /// <summary>
-    /// Returns false when the value cannot be written.
-    /// </summary>
-    bool Write(T value, C context);
-}
-
-/// <summary>
-/// A value kept for the duration of one execution; the runtime sets its offset in the stack frame.
-/// </summary>
-public struct ValueLocal<T> where T : unmanaged
-{
-    internal int offset;
-
-    public T Read(ExecutionContext context) => context.Values.Read<T>(offset);
-
-    public void Write(T value, ExecutionContext context) => context.Values.Write(offset, value);
-}
-
-/// <summary>
-/// An object kept for the duration of one execution.
-/// </summary>
-public struct ObjectLocal<T>
-{
-    internal int offset;
-
-    public T Read(ExecutionContext context) => context.Objects.Read<T>(offset);
-
-    public void Write(T value, ExecutionContext context) => context.Objects.Write(offset, value);
-}
-
-/// <summary>
-/// State a node keeps between executions.
-/// </summary>
-public interface IStore<T>
-{
-    T Read(ExecutionContext context);
-    void Write(T value, ExecutionContext context);
-    void Clear(ExecutionContext context);
-}
-
-/// <summary>
-/// A value a node keeps between executions, in its runtime's store area.
-/// </summary>
-public struct ValueStore<T> : IStore<T> where T : unmanaged
-{
-    internal int offset;
-
-    public T Read(ExecutionContext context) => ExecutionRuntimeOf(context).ValueStores.Read<T>(offset);
-
-    public void Write(T value, ExecutionContext context)
-    {
-        ExecutionRuntimeOf(context).ValueStores.Write(offset, value);
-        context.MarkEvaluationDirty();
-    }
-
-    /// <summary>
-    /// The stored value in place, for reading and writing it.
-    /// </summary>
-    public ref T Access(ExecutionContext context) => ref ExecutionRuntimeOf(context).ValueStores.Access<T>(offset);
-
-    public void Clear(ExecutionContext context) => Write(default, context);
-
-    internal static IExecutionRuntime ExecutionRuntimeOf(ExecutionContext context) =>
-        context.CurrentFrame?.Runtime ?? throw new InvalidOperationException("Stores can only be used while a runtime runs on the context");
-}
-
-/// <summary>
-/// An object a node keeps between executions, in its runtime's store area.
-/// </summary>
-public struct ObjectStore<T> : IStore<T>
-{
-    internal int offset;
-
-    public T Read(ExecutionContext context) => ValueStore<int>.ExecutionRuntimeOf(context).ObjectStores.Read<T>(offset);
-
-    public void Write(T value, ExecutionContext context)
-    {
-        ValueStore<int>.ExecutionRuntimeOf(context).ObjectStores.Write(offset, value);
-        context.MarkEvaluationDirty();
-    }
-
-    public void Clear(ExecutionContext context) => Write(default!, context);
-}
-
-public static class StoreHelpers
-{
-    public static void Clear<T>(IStore<T> store, ExecutionContext context) => store.Clear(context);
 }
