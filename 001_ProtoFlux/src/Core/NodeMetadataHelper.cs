@@ -197,15 +197,15 @@ public static class NodeMetadataHelper
         foreach (var field in ReflectionHelper.EnumerateAllInstanceFields(type))
             AddField(metadata, type, field);
 
-        var defaultsFor = type.ContainsGenericParameters ? null : type
-            .GetProperties(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.FlattenHierarchy)
-            .Select(p => (property: p, attribute: p.GetCustomAttribute<DefaultValueForAttribute>()))
-            .Where(p => p.attribute != null)
-            .ToList();
-        foreach (var (property, attribute) in defaultsFor ?? new())
+        // A static property marked [DefaultValueFor("X")], or named XDefault, gives the default of input X.
+        var properties = type.ContainsGenericParameters ? Array.Empty<PropertyInfo>()
+            : type.GetProperties(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.FlattenHierarchy);
+        foreach (var property in properties)
         {
-            InputMetadataBase? input = (InputMetadataBase?)metadata.GetInputByName(attribute!.InputName) ?? metadata.GetInputListByName(attribute.InputName);
-            if (input != null)
+            string? inputName = property.GetCustomAttribute<DefaultValueForAttribute>()?.InputName
+                ?? (property.Name.EndsWith("Default") ? property.Name[..^"Default".Length] : null);
+            InputMetadataBase? input = inputName == null ? null : (InputMetadataBase?)metadata.GetInputByName(inputName) ?? metadata.GetInputListByName(inputName);
+            if (input != null && property.GetIndexParameters().Length == 0)
                 input.DefaultValue = property.GetValue(null);
         }
         return metadata;
