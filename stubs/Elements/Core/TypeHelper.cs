@@ -16,7 +16,7 @@ public enum PrimitiveClass
     Never = 0,
     Boolean = 1,
     Integer = 2,
-    FloatingPoint = 4,
+    Float = 4,
     Vector2 = 16,
     Vector3 = 32,
     Vector4 = 64,
@@ -27,7 +27,7 @@ public enum PrimitiveClass
 /// </summary>
 public static class TypeHelper
 {
-    const PrimitiveClass KindMask = PrimitiveClass.Boolean | PrimitiveClass.Integer | PrimitiveClass.FloatingPoint;
+    const PrimitiveClass KindMask = PrimitiveClass.Boolean | PrimitiveClass.Integer | PrimitiveClass.Float;
 
     /// <summary>
     /// Element types in the order in which a wider slot can take a narrower value.
@@ -83,7 +83,7 @@ public static class TypeHelper
         if (element == typeof(bool))
             kind = PrimitiveClass.Boolean;
         else if (element == typeof(float) || element == typeof(double) || element == typeof(decimal))
-            kind = PrimitiveClass.FloatingPoint;
+            kind = PrimitiveClass.Float;
         else if (Array.IndexOf(ranking, element) >= 0)
             kind = PrimitiveClass.Integer;
         else
@@ -109,7 +109,7 @@ public static class TypeHelper
             return false;
         var slotKind = slot & KindMask;
         var valueKind = value & KindMask;
-        return slotKind == valueKind || (slotKind == PrimitiveClass.FloatingPoint && valueKind == PrimitiveClass.Integer);
+        return slotKind == valueKind || (slotKind == PrimitiveClass.Float && valueKind == PrimitiveClass.Integer);
     }
 
     /// <summary>
