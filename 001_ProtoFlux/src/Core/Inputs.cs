@@ -34,10 +34,20 @@ public struct ObjectInput<T> : IInputSlot, IDefaultValueSlot
 /// <summary>
 /// A value input evaluated onto the stack before the node runs.
 /// </summary>
-public struct ValueArgument<T> : IInputSlot where T : unmanaged
+public struct ValueArgument<T> : IInputSlot, IReadable<T> where T : unmanaged
 {
     public IOutput? Source { get; set; }
     public int Index { get; set; }
+
+    T IReadable<T>.ReadValue(ExecutionContext context) => this.ReadValue(context);
+}
+
+/// <summary>
+/// Something a node reads a value from while it is evaluated.
+/// </summary>
+public interface IReadable<T> where T : unmanaged
+{
+    T ReadValue(ExecutionContext context);
 }
 
 /// <summary>

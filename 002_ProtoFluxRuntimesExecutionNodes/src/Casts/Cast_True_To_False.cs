@@ -15,7 +15,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts;
 /// dropped or because the element range can shrink. Out-of-range results depend on those vector
 /// operators, not on this node.
 /// </summary>
-[ValueCast(typeof(double3), typeof(sbyte3))]
+[global::ProtoFlux.Core.ValueCast(typeof(double3), typeof(sbyte3))]
 public class Cast_double3_To_sbyte3 : ValueCast<double3, sbyte3>
 {
     /// <summary>
@@ -29,7 +29,7 @@ public class Cast_double3_To_sbyte3 : ValueCast<double3, sbyte3>
     }
 }
 
-[ValueCast(typeof(double3), typeof(short3))]
+[global::ProtoFlux.Core.ValueCast(typeof(double3), typeof(short3))]
 public class Cast_double3_To_short3 : ValueCast<double3, short3>
 {
     /// <summary>
@@ -47,7 +47,7 @@ public class Cast_double3_To_short3 : ValueCast<double3, short3>
 /// Legacy_Cast_double3_To_int3, so changing this class's name or signature affects that link.
 /// </summary>
 [FeatureUpgradeReplacement("NetCore", 0, typeof(Legacy_Cast_double3_To_int3))]
-[ValueCast(typeof(double3), typeof(int3))]
+[global::ProtoFlux.Core.ValueCast(typeof(double3), typeof(int3))]
 public class Cast_double3_To_int3 : ValueCast<double3, int3>
 {
     /// <summary>
@@ -61,7 +61,7 @@ public class Cast_double3_To_int3 : ValueCast<double3, int3>
     }
 }
 
-[ValueCast(typeof(double3), typeof(long3))]
+[global::ProtoFlux.Core.ValueCast(typeof(double3), typeof(long3))]
 public class Cast_double3_To_long3 : ValueCast<double3, long3>
 {
     /// <summary>
@@ -74,7 +74,7 @@ public class Cast_double3_To_long3 : ValueCast<double3, long3>
     }
 }
 
-[ValueCast(typeof(double3), typeof(float3))]
+[global::ProtoFlux.Core.ValueCast(typeof(double3), typeof(float3))]
 public class Cast_double3_To_float3 : ValueCast<double3, float3>
 {
     /// <summary>
@@ -88,7 +88,7 @@ public class Cast_double3_To_float3 : ValueCast<double3, float3>
     }
 }
 
-[ValueCast(typeof(double3), typeof(double4))]
+[global::ProtoFlux.Core.ValueCast(typeof(double3), typeof(double4))]
 public class Cast_double3_To_double4 : ValueCast<double3, double4>
 {
     /// <summary>
@@ -102,7 +102,7 @@ public class Cast_double3_To_double4 : ValueCast<double3, double4>
     }
 }
 
-[ValueCast(typeof(bool4), typeof(bool2))]
+[global::ProtoFlux.Core.ValueCast(typeof(bool4), typeof(bool2))]
 public class Cast_bool4_To_bool2 : ValueCast<bool4, bool2>
 {
     /// <summary>
@@ -115,7 +115,7 @@ public class Cast_bool4_To_bool2 : ValueCast<bool4, bool2>
     }
 }
 
-[ValueCast(typeof(bool4), typeof(bool3))]
+[global::ProtoFlux.Core.ValueCast(typeof(bool4), typeof(bool3))]
 public class Cast_bool4_To_bool3 : ValueCast<bool4, bool3>
 {
     protected override bool3 Compute(ExecutionContext context)
@@ -125,7 +125,7 @@ public class Cast_bool4_To_bool3 : ValueCast<bool4, bool3>
     }
 }
 
-[ValueCast(typeof(byte4), typeof(byte2))]
+[global::ProtoFlux.Core.ValueCast(typeof(byte4), typeof(byte2))]
 public class Cast_byte4_To_byte2 : ValueCast<byte4, byte2>
 {
     protected override byte2 Compute(ExecutionContext context)
@@ -135,7 +135,7 @@ public class Cast_byte4_To_byte2 : ValueCast<byte4, byte2>
     }
 }
 
-[ValueCast(typeof(byte4), typeof(byte3))]
+[global::ProtoFlux.Core.ValueCast(typeof(byte4), typeof(byte3))]
 public class Cast_byte4_To_byte3 : ValueCast<byte4, byte3>
 {
     /// <summary>
@@ -148,7 +148,7 @@ public class Cast_byte4_To_byte3 : ValueCast<byte4, byte3>
     }
 }
 
-[ValueCast(typeof(byte4), typeof(ushort4))]
+[global::ProtoFlux.Core.ValueCast(typeof(byte4), typeof(ushort4))]
 public class Cast_byte4_To_ushort4 : ValueCast<byte4, ushort4>
 {
     /// <summary>
@@ -162,7 +162,7 @@ public class Cast_byte4_To_ushort4 : ValueCast<byte4, ushort4>
     }
 }
 
-[ValueCast(typeof(byte4), typeof(uint4))]
+[global::ProtoFlux.Core.ValueCast(typeof(byte4), typeof(uint4))]
 public class Cast_byte4_To_uint4 : ValueCast<byte4, uint4>
 {
     protected override uint4 Compute(ExecutionContext context)
@@ -172,7 +172,7 @@ public class Cast_byte4_To_uint4 : ValueCast<byte4, uint4>
     }
 }
 
-[ValueCast(typeof(byte4), typeof(ulong4))]
+[global::ProtoFlux.Core.ValueCast(typeof(byte4), typeof(ulong4))]
 public class Cast_byte4_To_ulong4 : ValueCast<byte4, ulong4>
 {
     protected override ulong4 Compute(ExecutionContext context)
@@ -182,7 +182,7 @@ public class Cast_byte4_To_ulong4 : ValueCast<byte4, ulong4>
     }
 }
 
-[ValueCast(typeof(byte4), typeof(sbyte4))]
+[global::ProtoFlux.Core.ValueCast(typeof(byte4), typeof(sbyte4))]
 public class Cast_byte4_To_sbyte4 : ValueCast<byte4, sbyte4>
 {
     /// <summary>
@@ -196,7 +196,7 @@ public class Cast_byte4_To_sbyte4 : ValueCast<byte4, sbyte4>
     }
 }
 
-[ValueCast(typeof(byte4), typeof(short4))]
+[global::ProtoFlux.Core.ValueCast(typeof(byte4), typeof(short4))]
 public class Cast_byte4_To_short4 : ValueCast<byte4, short4>
 {
     /// <summary>
@@ -209,7 +209,7 @@ public class Cast_byte4_To_short4 : ValueCast<byte4, short4>
     }
 }
 
-[ValueCast(typeof(byte4), typeof(int4))]
+[global::ProtoFlux.Core.ValueCast(typeof(byte4), typeof(int4))]
 public class Cast_byte4_To_int4 : ValueCast<byte4, int4>
 {
     protected override int4 Compute(ExecutionContext context)
@@ -219,7 +219,7 @@ public class Cast_byte4_To_int4 : ValueCast<byte4, int4>
     }
 }
 
-[ValueCast(typeof(byte4), typeof(long4))]
+[global::ProtoFlux.Core.ValueCast(typeof(byte4), typeof(long4))]
 public class Cast_byte4_To_long4 : ValueCast<byte4, long4>
 {
     protected override long4 Compute(ExecutionContext context)
@@ -229,7 +229,7 @@ public class Cast_byte4_To_long4 : ValueCast<byte4, long4>
     }
 }
 
-[ValueCast(typeof(byte4), typeof(float4))]
+[global::ProtoFlux.Core.ValueCast(typeof(byte4), typeof(float4))]
 public class Cast_byte4_To_float4 : ValueCast<byte4, float4>
 {
     protected override float4 Compute(ExecutionContext context)
@@ -239,7 +239,7 @@ public class Cast_byte4_To_float4 : ValueCast<byte4, float4>
     }
 }
 
-[ValueCast(typeof(byte4), typeof(double4))]
+[global::ProtoFlux.Core.ValueCast(typeof(byte4), typeof(double4))]
 public class Cast_byte4_To_double4 : ValueCast<byte4, double4>
 {
     protected override double4 Compute(ExecutionContext context)
@@ -249,7 +249,7 @@ public class Cast_byte4_To_double4 : ValueCast<byte4, double4>
     }
 }
 
-[ValueCast(typeof(ushort4), typeof(ushort2))]
+[global::ProtoFlux.Core.ValueCast(typeof(ushort4), typeof(ushort2))]
 public class Cast_ushort4_To_ushort2 : ValueCast<ushort4, ushort2>
 {
     protected override ushort2 Compute(ExecutionContext context)
@@ -259,7 +259,7 @@ public class Cast_ushort4_To_ushort2 : ValueCast<ushort4, ushort2>
     }
 }
 
-[ValueCast(typeof(ushort4), typeof(ushort3))]
+[global::ProtoFlux.Core.ValueCast(typeof(ushort4), typeof(ushort3))]
 public class Cast_ushort4_To_ushort3 : ValueCast<ushort4, ushort3>
 {
     protected override ushort3 Compute(ExecutionContext context)
@@ -269,7 +269,7 @@ public class Cast_ushort4_To_ushort3 : ValueCast<ushort4, ushort3>
     }
 }
 
-[ValueCast(typeof(ushort4), typeof(byte4))]
+[global::ProtoFlux.Core.ValueCast(typeof(ushort4), typeof(byte4))]
 public class Cast_ushort4_To_byte4 : ValueCast<ushort4, byte4>
 {
     /// <summary>
@@ -282,7 +282,7 @@ public class Cast_ushort4_To_byte4 : ValueCast<ushort4, byte4>
     }
 }
 
-[ValueCast(typeof(ushort4), typeof(uint4))]
+[global::ProtoFlux.Core.ValueCast(typeof(ushort4), typeof(uint4))]
 public class Cast_ushort4_To_uint4 : ValueCast<ushort4, uint4>
 {
     protected override uint4 Compute(ExecutionContext context)
@@ -292,7 +292,7 @@ public class Cast_ushort4_To_uint4 : ValueCast<ushort4, uint4>
     }
 }
 
-[ValueCast(typeof(ushort4), typeof(ulong4))]
+[global::ProtoFlux.Core.ValueCast(typeof(ushort4), typeof(ulong4))]
 public class Cast_ushort4_To_ulong4 : ValueCast<ushort4, ulong4>
 {
     protected override ulong4 Compute(ExecutionContext context)
@@ -302,7 +302,7 @@ public class Cast_ushort4_To_ulong4 : ValueCast<ushort4, ulong4>
     }
 }
 
-[ValueCast(typeof(ushort4), typeof(sbyte4))]
+[global::ProtoFlux.Core.ValueCast(typeof(ushort4), typeof(sbyte4))]
 public class Cast_ushort4_To_sbyte4 : ValueCast<ushort4, sbyte4>
 {
     /// <summary>
@@ -316,7 +316,7 @@ public class Cast_ushort4_To_sbyte4 : ValueCast<ushort4, sbyte4>
     }
 }
 
-[ValueCast(typeof(ushort4), typeof(short4))]
+[global::ProtoFlux.Core.ValueCast(typeof(ushort4), typeof(short4))]
 public class Cast_ushort4_To_short4 : ValueCast<ushort4, short4>
 {
     protected override short4 Compute(ExecutionContext context)
@@ -326,7 +326,7 @@ public class Cast_ushort4_To_short4 : ValueCast<ushort4, short4>
     }
 }
 
-[ValueCast(typeof(ushort4), typeof(int4))]
+[global::ProtoFlux.Core.ValueCast(typeof(ushort4), typeof(int4))]
 public class Cast_ushort4_To_int4 : ValueCast<ushort4, int4>
 {
     /// <summary>
@@ -340,7 +340,7 @@ public class Cast_ushort4_To_int4 : ValueCast<ushort4, int4>
     }
 }
 
-[ValueCast(typeof(ushort4), typeof(long4))]
+[global::ProtoFlux.Core.ValueCast(typeof(ushort4), typeof(long4))]
 public class Cast_ushort4_To_long4 : ValueCast<ushort4, long4>
 {
     protected override long4 Compute(ExecutionContext context)
@@ -350,7 +350,7 @@ public class Cast_ushort4_To_long4 : ValueCast<ushort4, long4>
     }
 }
 
-[ValueCast(typeof(ushort4), typeof(float4))]
+[global::ProtoFlux.Core.ValueCast(typeof(ushort4), typeof(float4))]
 public class Cast_ushort4_To_float4 : ValueCast<ushort4, float4>
 {
     protected override float4 Compute(ExecutionContext context)
@@ -360,7 +360,7 @@ public class Cast_ushort4_To_float4 : ValueCast<ushort4, float4>
     }
 }
 
-[ValueCast(typeof(ushort4), typeof(double4))]
+[global::ProtoFlux.Core.ValueCast(typeof(ushort4), typeof(double4))]
 public class Cast_ushort4_To_double4 : ValueCast<ushort4, double4>
 {
     protected override double4 Compute(ExecutionContext context)
@@ -370,7 +370,7 @@ public class Cast_ushort4_To_double4 : ValueCast<ushort4, double4>
     }
 }
 
-[ValueCast(typeof(uint4), typeof(uint2))]
+[global::ProtoFlux.Core.ValueCast(typeof(uint4), typeof(uint2))]
 public class Cast_uint4_To_uint2 : ValueCast<uint4, uint2>
 {
     protected override uint2 Compute(ExecutionContext context)
@@ -380,7 +380,7 @@ public class Cast_uint4_To_uint2 : ValueCast<uint4, uint2>
     }
 }
 
-[ValueCast(typeof(uint4), typeof(uint3))]
+[global::ProtoFlux.Core.ValueCast(typeof(uint4), typeof(uint3))]
 public class Cast_uint4_To_uint3 : ValueCast<uint4, uint3>
 {
     protected override uint3 Compute(ExecutionContext context)
@@ -390,7 +390,7 @@ public class Cast_uint4_To_uint3 : ValueCast<uint4, uint3>
     }
 }
 
-[ValueCast(typeof(uint4), typeof(byte4))]
+[global::ProtoFlux.Core.ValueCast(typeof(uint4), typeof(byte4))]
 public class Cast_uint4_To_byte4 : ValueCast<uint4, byte4>
 {
     /// <summary>
@@ -404,7 +404,7 @@ public class Cast_uint4_To_byte4 : ValueCast<uint4, byte4>
     }
 }
 
-[ValueCast(typeof(uint4), typeof(ushort4))]
+[global::ProtoFlux.Core.ValueCast(typeof(uint4), typeof(ushort4))]
 public class Cast_uint4_To_ushort4 : ValueCast<uint4, ushort4>
 {
     protected override ushort4 Compute(ExecutionContext context)
@@ -414,7 +414,7 @@ public class Cast_uint4_To_ushort4 : ValueCast<uint4, ushort4>
     }
 }
 
-[ValueCast(typeof(uint4), typeof(ulong4))]
+[global::ProtoFlux.Core.ValueCast(typeof(uint4), typeof(ulong4))]
 public class Cast_uint4_To_ulong4 : ValueCast<uint4, ulong4>
 {
     protected override ulong4 Compute(ExecutionContext context)
@@ -424,7 +424,7 @@ public class Cast_uint4_To_ulong4 : ValueCast<uint4, ulong4>
     }
 }
 
-[ValueCast(typeof(uint4), typeof(sbyte4))]
+[global::ProtoFlux.Core.ValueCast(typeof(uint4), typeof(sbyte4))]
 public class Cast_uint4_To_sbyte4 : ValueCast<uint4, sbyte4>
 {
     protected override sbyte4 Compute(ExecutionContext context)
@@ -434,7 +434,7 @@ public class Cast_uint4_To_sbyte4 : ValueCast<uint4, sbyte4>
     }
 }
 
-[ValueCast(typeof(uint4), typeof(short4))]
+[global::ProtoFlux.Core.ValueCast(typeof(uint4), typeof(short4))]
 public class Cast_uint4_To_short4 : ValueCast<uint4, short4>
 {
     protected override short4 Compute(ExecutionContext context)
@@ -444,7 +444,7 @@ public class Cast_uint4_To_short4 : ValueCast<uint4, short4>
     }
 }
 
-[ValueCast(typeof(uint4), typeof(int4))]
+[global::ProtoFlux.Core.ValueCast(typeof(uint4), typeof(int4))]
 public class Cast_uint4_To_int4 : ValueCast<uint4, int4>
 {
     /// <summary>
@@ -458,7 +458,7 @@ public class Cast_uint4_To_int4 : ValueCast<uint4, int4>
     }
 }
 
-[ValueCast(typeof(uint4), typeof(long4))]
+[global::ProtoFlux.Core.ValueCast(typeof(uint4), typeof(long4))]
 public class Cast_uint4_To_long4 : ValueCast<uint4, long4>
 {
     /// <summary>
@@ -471,7 +471,7 @@ public class Cast_uint4_To_long4 : ValueCast<uint4, long4>
     }
 }
 
-[ValueCast(typeof(uint4), typeof(float4))]
+[global::ProtoFlux.Core.ValueCast(typeof(uint4), typeof(float4))]
 public class Cast_uint4_To_float4 : ValueCast<uint4, float4>
 {
     /// <summary>
@@ -485,7 +485,7 @@ public class Cast_uint4_To_float4 : ValueCast<uint4, float4>
     }
 }
 
-[ValueCast(typeof(uint4), typeof(double4))]
+[global::ProtoFlux.Core.ValueCast(typeof(uint4), typeof(double4))]
 public class Cast_uint4_To_double4 : ValueCast<uint4, double4>
 {
     protected override double4 Compute(ExecutionContext context)
@@ -495,7 +495,7 @@ public class Cast_uint4_To_double4 : ValueCast<uint4, double4>
     }
 }
 
-[ValueCast(typeof(ulong4), typeof(ulong2))]
+[global::ProtoFlux.Core.ValueCast(typeof(ulong4), typeof(ulong2))]
 public class Cast_ulong4_To_ulong2 : ValueCast<ulong4, ulong2>
 {
     protected override ulong2 Compute(ExecutionContext context)
@@ -505,7 +505,7 @@ public class Cast_ulong4_To_ulong2 : ValueCast<ulong4, ulong2>
     }
 }
 
-[ValueCast(typeof(ulong4), typeof(ulong3))]
+[global::ProtoFlux.Core.ValueCast(typeof(ulong4), typeof(ulong3))]
 public class Cast_ulong4_To_ulong3 : ValueCast<ulong4, ulong3>
 {
     protected override ulong3 Compute(ExecutionContext context)
@@ -515,7 +515,7 @@ public class Cast_ulong4_To_ulong3 : ValueCast<ulong4, ulong3>
     }
 }
 
-[ValueCast(typeof(ulong4), typeof(byte4))]
+[global::ProtoFlux.Core.ValueCast(typeof(ulong4), typeof(byte4))]
 public class Cast_ulong4_To_byte4 : ValueCast<ulong4, byte4>
 {
     /// <summary>
@@ -528,7 +528,7 @@ public class Cast_ulong4_To_byte4 : ValueCast<ulong4, byte4>
     }
 }
 
-[ValueCast(typeof(ulong4), typeof(ushort4))]
+[global::ProtoFlux.Core.ValueCast(typeof(ulong4), typeof(ushort4))]
 public class Cast_ulong4_To_ushort4 : ValueCast<ulong4, ushort4>
 {
     protected override ushort4 Compute(ExecutionContext context)
@@ -538,7 +538,7 @@ public class Cast_ulong4_To_ushort4 : ValueCast<ulong4, ushort4>
     }
 }
 
-[ValueCast(typeof(ulong4), typeof(uint4))]
+[global::ProtoFlux.Core.ValueCast(typeof(ulong4), typeof(uint4))]
 public class Cast_ulong4_To_uint4 : ValueCast<ulong4, uint4>
 {
     /// <summary>
@@ -551,7 +551,7 @@ public class Cast_ulong4_To_uint4 : ValueCast<ulong4, uint4>
     }
 }
 
-[ValueCast(typeof(ulong4), typeof(sbyte4))]
+[global::ProtoFlux.Core.ValueCast(typeof(ulong4), typeof(sbyte4))]
 public class Cast_ulong4_To_sbyte4 : ValueCast<ulong4, sbyte4>
 {
     protected override sbyte4 Compute(ExecutionContext context)
@@ -561,7 +561,7 @@ public class Cast_ulong4_To_sbyte4 : ValueCast<ulong4, sbyte4>
     }
 }
 
-[ValueCast(typeof(ulong4), typeof(short4))]
+[global::ProtoFlux.Core.ValueCast(typeof(ulong4), typeof(short4))]
 public class Cast_ulong4_To_short4 : ValueCast<ulong4, short4>
 {
     protected override short4 Compute(ExecutionContext context)

@@ -4,7 +4,7 @@ using ProtoFlux.Runtimes.Execution;
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts;
 
-[ValueCast(typeof(byte), typeof(decimal))]
+[global::ProtoFlux.Core.ValueCast(typeof(byte), typeof(decimal))]
 public class Cast_byte_To_decimal : ValueCast<byte, decimal>
 {
     /// <summary>
@@ -12,6 +12,6 @@ public class Cast_byte_To_decimal : ValueCast<byte, decimal>
     /// </summary>
     protected override decimal Compute(ExecutionContext context)
     {
-        return (decimal)context.ReadValue(_objectInput);
+        return (decimal)context.ReadValue(Input);
     }
 }

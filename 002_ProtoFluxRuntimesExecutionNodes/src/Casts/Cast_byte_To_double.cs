@@ -4,7 +4,7 @@ using ProtoFlux.Runtimes.Execution;
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts;
 
-[ValueCast(typeof(byte), typeof(double))]
+[global::ProtoFlux.Core.ValueCast(typeof(byte), typeof(double))]
 public class Cast_byte_To_double : ValueCast<byte, double>
 {
     /// <summary>
@@ -12,6 +12,6 @@ public class Cast_byte_To_double : ValueCast<byte, double>
     /// </summary>
     protected override double Compute(ExecutionContext context)
     {
-        return context.ReadValue(_objectInput);
+        return context.ReadValue(Input);
     }
 }

@@ -4,7 +4,7 @@ using ProtoFlux.Runtimes.Execution;
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts;
 
-[ValueCast(typeof(byte), typeof(float))]
+[global::ProtoFlux.Core.ValueCast(typeof(byte), typeof(float))]
 public class Cast_byte_To_float : ValueCast<byte, float>
 {
     /// <summary>
@@ -12,6 +12,6 @@ public class Cast_byte_To_float : ValueCast<byte, float>
     /// </summary>
     protected override float Compute(ExecutionContext context)
     {
-        return context.ReadValue(_objectInput);
+        return context.ReadValue(Input);
     }
 }

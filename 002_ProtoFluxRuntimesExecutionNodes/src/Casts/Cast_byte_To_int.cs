@@ -4,7 +4,7 @@ using ProtoFlux.Runtimes.Execution;
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts;
 
-[ValueCast(typeof(byte), typeof(int))]
+[global::ProtoFlux.Core.ValueCast(typeof(byte), typeof(int))]
 public class Cast_byte_To_int : ValueCast<byte, int>
 {
     /// <summary>
@@ -12,6 +12,6 @@ public class Cast_byte_To_int : ValueCast<byte, int>
     /// </summary>
     protected override int Compute(ExecutionContext context)
     {
-        return context.ReadValue(_objectInput);
+        return context.ReadValue(Input);
     }
 }

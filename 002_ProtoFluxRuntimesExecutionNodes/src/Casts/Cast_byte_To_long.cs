@@ -4,7 +4,7 @@ using ProtoFlux.Runtimes.Execution;
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts;
 
-[ValueCast(typeof(byte), typeof(long))]
+[global::ProtoFlux.Core.ValueCast(typeof(byte), typeof(long))]
 public class Cast_byte_To_long : ValueCast<byte, long>
 {
     /// <summary>
@@ -12,6 +12,6 @@ public class Cast_byte_To_long : ValueCast<byte, long>
     /// </summary>
     protected override long Compute(ExecutionContext context)
     {
-        return context.ReadValue(_objectInput);
+        return context.ReadValue(Input);
     }
 }

@@ -4,7 +4,7 @@ using ProtoFlux.Runtimes.Execution;
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts;
 
-[ValueCast(typeof(byte), typeof(sbyte))]
+[global::ProtoFlux.Core.ValueCast(typeof(byte), typeof(sbyte))]
 public class Cast_byte_To_sbyte : ValueCast<byte, sbyte>
 {
     /// <summary>
@@ -12,6 +12,6 @@ public class Cast_byte_To_sbyte : ValueCast<byte, sbyte>
     /// </summary>
     protected override sbyte Compute(ExecutionContext context)
     {
-        return (sbyte)context.ReadValue(_objectInput);
+        return (sbyte)context.ReadValue(Input);
     }
 }

@@ -4,7 +4,7 @@ using ProtoFlux.Runtimes.Execution;
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts;
 
-[ValueCast(typeof(byte), typeof(short))]
+[global::ProtoFlux.Core.ValueCast(typeof(byte), typeof(short))]
 public class Cast_byte_To_short : ValueCast<byte, short>
 {
     /// <summary>
@@ -12,6 +12,6 @@ public class Cast_byte_To_short : ValueCast<byte, short>
     /// </summary>
     protected override short Compute(ExecutionContext context)
     {
-        return context.ReadValue(_objectInput);
+        return context.ReadValue(Input);
     }
 }

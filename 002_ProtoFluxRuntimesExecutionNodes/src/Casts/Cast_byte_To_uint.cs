@@ -4,7 +4,7 @@ using ProtoFlux.Runtimes.Execution;
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts;
 
-[ValueCast(typeof(byte), typeof(uint))]
+[global::ProtoFlux.Core.ValueCast(typeof(byte), typeof(uint))]
 public class Cast_byte_To_uint : ValueCast<byte, uint>
 {
     /// <summary>
@@ -12,6 +12,6 @@ public class Cast_byte_To_uint : ValueCast<byte, uint>
     /// </summary>
     protected override uint Compute(ExecutionContext context)
     {
-        return context.ReadValue(_objectInput);
+        return context.ReadValue(Input);
     }
 }

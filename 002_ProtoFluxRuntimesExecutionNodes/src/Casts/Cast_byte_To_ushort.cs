@@ -4,7 +4,7 @@ using ProtoFlux.Runtimes.Execution;
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts;
 
-[ValueCast(typeof(byte), typeof(ushort))]
+[global::ProtoFlux.Core.ValueCast(typeof(byte), typeof(ushort))]
 public class Cast_byte_To_ushort : ValueCast<byte, ushort>
 {
     /// <summary>
@@ -12,6 +12,6 @@ public class Cast_byte_To_ushort : ValueCast<byte, ushort>
     /// </summary>
     protected override ushort Compute(ExecutionContext context)
     {
-        return context.ReadValue(_objectInput);
+        return context.ReadValue(Input);
     }
 }

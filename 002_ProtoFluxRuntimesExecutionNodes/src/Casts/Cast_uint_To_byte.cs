@@ -4,7 +4,7 @@ using ProtoFlux.Runtimes.Execution;
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts;
 
-[ValueCast(typeof(uint), typeof(byte))]
+[global::ProtoFlux.Core.ValueCast(typeof(uint), typeof(byte))]
 public class Cast_uint_To_byte : ValueCast<uint, byte>
 {
     /// <summary>
@@ -12,6 +12,6 @@ public class Cast_uint_To_byte : ValueCast<uint, byte>
     /// </summary>
     protected override byte Compute(ExecutionContext context)
     {
-        return (byte)context.ReadValue(_objectInput);
+        return (byte)context.ReadValue(Input);
     }
 }

@@ -4,7 +4,7 @@ using ProtoFlux.Runtimes.Execution;
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts;
 
-[ValueCast(typeof(uint), typeof(ushort))]
+[global::ProtoFlux.Core.ValueCast(typeof(uint), typeof(ushort))]
 public class Cast_uint_To_ushort : ValueCast<uint, ushort>
 {
     /// <summary>
@@ -12,6 +12,6 @@ public class Cast_uint_To_ushort : ValueCast<uint, ushort>
     /// </summary>
     protected override ushort Compute(ExecutionContext context)
     {
-        return (ushort)context.ReadValue(_objectInput);
+        return (ushort)context.ReadValue(Input);
     }
 }

@@ -4,7 +4,7 @@ using ProtoFlux.Runtimes.Execution;
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts;
 
-[ValueCast(typeof(ushort), typeof(char))]
+[global::ProtoFlux.Core.ValueCast(typeof(ushort), typeof(char))]
 public class Cast_ushort_To_char : ValueCast<ushort, char>
 {
     /// <summary>
@@ -12,6 +12,6 @@ public class Cast_ushort_To_char : ValueCast<ushort, char>
     /// </summary>
     protected override char Compute(ExecutionContext context)
     {
-        return (char)context.ReadValue(_objectInput);
+        return (char)context.ReadValue(Input);
     }
 }

@@ -4,7 +4,7 @@ using ProtoFlux.Runtimes.Execution;
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts;
 
-[ValueCast(typeof(ushort), typeof(decimal))]
+[global::ProtoFlux.Core.ValueCast(typeof(ushort), typeof(decimal))]
 public class Cast_ushort_To_decimal : ValueCast<ushort, decimal>
 {
     /// <summary>
@@ -12,6 +12,6 @@ public class Cast_ushort_To_decimal : ValueCast<ushort, decimal>
     /// </summary>
     protected override decimal Compute(ExecutionContext context)
     {
-        return (decimal)context.ReadValue(_objectInput);
+        return (decimal)context.ReadValue(Input);
     }
 }

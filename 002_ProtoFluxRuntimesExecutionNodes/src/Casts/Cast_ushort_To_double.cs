@@ -4,7 +4,7 @@ using ProtoFlux.Runtimes.Execution;
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts;
 
-[ValueCast(typeof(ushort), typeof(double))]
+[global::ProtoFlux.Core.ValueCast(typeof(ushort), typeof(double))]
 public class Cast_ushort_To_double : ValueCast<ushort, double>
 {
     /// <summary>
@@ -12,6 +12,6 @@ public class Cast_ushort_To_double : ValueCast<ushort, double>
     /// </summary>
     protected override double Compute(ExecutionContext context)
     {
-        return context.ReadValue(_objectInput);
+        return context.ReadValue(Input);
     }
 }

@@ -4,7 +4,7 @@ using ProtoFlux.Runtimes.Execution;
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts;
 
-[ValueCast(typeof(ushort), typeof(int))]
+[global::ProtoFlux.Core.ValueCast(typeof(ushort), typeof(int))]
 public class Cast_ushort_To_int : ValueCast<ushort, int>
 {
     /// <summary>
@@ -12,6 +12,6 @@ public class Cast_ushort_To_int : ValueCast<ushort, int>
     /// </summary>
     protected override int Compute(ExecutionContext context)
     {
-        return context.ReadValue(_objectInput);
+        return context.ReadValue(Input);
     }
 }

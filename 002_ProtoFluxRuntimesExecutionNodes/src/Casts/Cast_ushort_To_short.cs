@@ -4,7 +4,7 @@ using ProtoFlux.Runtimes.Execution;
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts;
 
-[ValueCast(typeof(ushort), typeof(short))]
+[global::ProtoFlux.Core.ValueCast(typeof(ushort), typeof(short))]
 public class Cast_ushort_To_short : ValueCast<ushort, short>
 {
     /// <summary>
@@ -12,6 +12,6 @@ public class Cast_ushort_To_short : ValueCast<ushort, short>
     /// </summary>
     protected override short Compute(ExecutionContext context)
     {
-        return (short)context.ReadValue(_objectInput);
+        return (short)context.ReadValue(Input);
     }
 }

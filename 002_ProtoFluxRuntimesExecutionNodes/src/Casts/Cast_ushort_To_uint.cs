@@ -4,7 +4,7 @@ using ProtoFlux.Runtimes.Execution;
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts;
 
-[ValueCast(typeof(ushort), typeof(uint))]
+[global::ProtoFlux.Core.ValueCast(typeof(ushort), typeof(uint))]
 public class Cast_ushort_To_uint : ValueCast<ushort, uint>
 {
     /// <summary>
@@ -12,6 +12,6 @@ public class Cast_ushort_To_uint : ValueCast<ushort, uint>
     /// </summary>
     protected override uint Compute(ExecutionContext context)
     {
-        return context.ReadValue(_objectInput);
+        return context.ReadValue(Input);
     }
 }

@@ -4,7 +4,7 @@ using ProtoFlux.Runtimes.Execution;
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts;
 
-[ValueCast(typeof(ushort), typeof(ulong))]
+[global::ProtoFlux.Core.ValueCast(typeof(ushort), typeof(ulong))]
 public class Cast_ushort_To_ulong : ValueCast<ushort, ulong>
 {
     /// <summary>
@@ -12,6 +12,6 @@ public class Cast_ushort_To_ulong : ValueCast<ushort, ulong>
     /// </summary>
     protected override ulong Compute(ExecutionContext context)
     {
-        return context.ReadValue(_objectInput);
+        return context.ReadValue(Input);
     }
 }

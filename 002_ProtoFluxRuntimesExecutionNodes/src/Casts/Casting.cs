@@ -7,7 +7,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
     /// The two types in this attribute match the generic arguments of the base class; keep them in
     /// sync when copying this node for another pair.
     /// </summary>
-    [ValueCast(typeof(byte3), typeof(int3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(byte3), typeof(int3))]
     public class Cast_byte3_To_int3 : ValueCast<byte3, int3>
     {
         /// <summary>
@@ -26,7 +26,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(byte3), typeof(long3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(byte3), typeof(long3))]
     public class Cast_byte3_To_long3 : ValueCast<byte3, long3>
     {
         protected override long3 Compute(ExecutionContext context)
@@ -41,7 +41,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(byte3), typeof(float3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(byte3), typeof(float3))]
     public class Cast_byte3_To_float3 : ValueCast<byte3, float3>
     {
         protected override float3 Compute(ExecutionContext context)
@@ -56,7 +56,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(byte3), typeof(double3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(byte3), typeof(double3))]
     public class Cast_byte3_To_double3 : ValueCast<byte3, double3>
     {
         protected override double3 Compute(ExecutionContext context)
@@ -70,7 +70,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(byte3), typeof(byte4))]
+    [global::ProtoFlux.Core.ValueCast(typeof(byte3), typeof(byte4))]
     public class Cast_byte3_To_byte4 : ValueCast<byte3, byte4>
     {
         protected override byte4 Compute(ExecutionContext context)
@@ -85,7 +85,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(ushort3), typeof(ushort2))]
+    [global::ProtoFlux.Core.ValueCast(typeof(ushort3), typeof(ushort2))]
     public class Cast_ushort3_To_ushort2 : ValueCast<ushort3, ushort2>
     {
         protected override ushort2 Compute(ExecutionContext context)
@@ -99,7 +99,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(ushort3), typeof(byte3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(ushort3), typeof(byte3))]
     public class Cast_ushort3_To_byte3 : ValueCast<ushort3, byte3>
     {
         protected override byte3 Compute(ExecutionContext context)
@@ -114,7 +114,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(ushort3), typeof(uint3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(ushort3), typeof(uint3))]
     public class Cast_ushort3_To_uint3 : ValueCast<ushort3, uint3>
     {
         protected override uint3 Compute(ExecutionContext context)
@@ -128,7 +128,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(ushort3), typeof(ulong3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(ushort3), typeof(ulong3))]
     public class Cast_ushort3_To_ulong3 : ValueCast<ushort3, ulong3>
     {
         protected override ulong3 Compute(ExecutionContext context)
@@ -142,7 +142,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(ushort3), typeof(sbyte3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(ushort3), typeof(sbyte3))]
     public class Cast_ushort3_To_sbyte3 : ValueCast<ushort3, sbyte3>
     {
         protected override sbyte3 Compute(ExecutionContext context)
@@ -157,7 +157,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(ushort3), typeof(short3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(ushort3), typeof(short3))]
     public class Cast_ushort3_To_short3 : ValueCast<ushort3, short3>
     {
         protected override short3 Compute(ExecutionContext context)
@@ -172,7 +172,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(ushort3), typeof(int3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(ushort3), typeof(int3))]
     public class Cast_ushort3_To_int3 : ValueCast<ushort3, int3>
     {
         protected override int3 Compute(ExecutionContext context)
@@ -186,7 +186,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(ushort3), typeof(long3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(ushort3), typeof(long3))]
     public class Cast_ushort3_To_long3 : ValueCast<ushort3, long3>
     {
         protected override long3 Compute(ExecutionContext context)
@@ -199,7 +199,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(ushort3), typeof(float3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(ushort3), typeof(float3))]
     public class Cast_ushort3_To_float3 : ValueCast<ushort3, float3>
     {
         protected override float3 Compute(ExecutionContext context)
@@ -213,7 +213,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(ushort3), typeof(double3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(ushort3), typeof(double3))]
     public class Cast_ushort3_To_double3 : ValueCast<ushort3, double3>
     {
         protected override double3 Compute(ExecutionContext context)
@@ -226,7 +226,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(ushort3), typeof(ushort4))]
+    [global::ProtoFlux.Core.ValueCast(typeof(ushort3), typeof(ushort4))]
     public class Cast_ushort3_To_ushort4 : ValueCast<ushort3, ushort4>
     {
         protected override ushort4 Compute(ExecutionContext context)
@@ -241,7 +241,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(uint3), typeof(uint2))]
+    [global::ProtoFlux.Core.ValueCast(typeof(uint3), typeof(uint2))]
     public class Cast_uint3_To_uint2 : ValueCast<uint3, uint2>
     {
         protected override uint2 Compute(ExecutionContext context)
@@ -255,7 +255,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(uint3), typeof(byte3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(uint3), typeof(byte3))]
     public class Cast_uint3_To_byte3 : ValueCast<uint3, byte3>
     {
         protected override byte3 Compute(ExecutionContext context)
@@ -269,7 +269,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(uint3), typeof(ushort3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(uint3), typeof(ushort3))]
     public class Cast_uint3_To_ushort3 : ValueCast<uint3, ushort3>
     {
         protected override ushort3 Compute(ExecutionContext context)
@@ -283,7 +283,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(uint3), typeof(ulong3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(uint3), typeof(ulong3))]
     public class Cast_uint3_To_ulong3 : ValueCast<uint3, ulong3>
     {
         protected override ulong3 Compute(ExecutionContext context)
@@ -296,7 +296,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(uint3), typeof(sbyte3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(uint3), typeof(sbyte3))]
     public class Cast_uint3_To_sbyte3 : ValueCast<uint3, sbyte3>
     {
         protected override sbyte3 Compute(ExecutionContext context)
@@ -310,7 +310,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(uint3), typeof(short3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(uint3), typeof(short3))]
     public class Cast_uint3_To_short3 : ValueCast<uint3, short3>
     {
         protected override short3 Compute(ExecutionContext context)
@@ -324,7 +324,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(uint3), typeof(int3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(uint3), typeof(int3))]
     public class Cast_uint3_To_int3 : ValueCast<uint3, int3>
     {
         protected override int3 Compute(ExecutionContext context)
@@ -339,7 +339,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(uint3), typeof(long3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(uint3), typeof(long3))]
     public class Cast_uint3_To_long3 : ValueCast<uint3, long3>
     {
         protected override long3 Compute(ExecutionContext context)
@@ -353,7 +353,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(uint3), typeof(float3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(uint3), typeof(float3))]
     public class Cast_uint3_To_float3 : ValueCast<uint3, float3>
     {
         protected override float3 Compute(ExecutionContext context)
@@ -368,7 +368,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(uint3), typeof(double3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(uint3), typeof(double3))]
     public class Cast_uint3_To_double3 : ValueCast<uint3, double3>
     {
         protected override double3 Compute(ExecutionContext context)
@@ -382,7 +382,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(uint3), typeof(uint4))]
+    [global::ProtoFlux.Core.ValueCast(typeof(uint3), typeof(uint4))]
     public class Cast_uint3_To_uint4 : ValueCast<uint3, uint4>
     {
         protected override uint4 Compute(ExecutionContext context)
@@ -395,7 +395,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(ulong3), typeof(ulong2))]
+    [global::ProtoFlux.Core.ValueCast(typeof(ulong3), typeof(ulong2))]
     public class Cast_ulong3_To_ulong2 : ValueCast<ulong3, ulong2>
     {
         protected override ulong2 Compute(ExecutionContext context)
@@ -409,7 +409,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(ulong3), typeof(byte3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(ulong3), typeof(byte3))]
     public class Cast_ulong3_To_byte3 : ValueCast<ulong3, byte3>
     {
         protected override byte3 Compute(ExecutionContext context)
@@ -423,7 +423,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(ulong3), typeof(ushort3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(ulong3), typeof(ushort3))]
     public class Cast_ulong3_To_ushort3 : ValueCast<ulong3, ushort3>
     {
         protected override ushort3 Compute(ExecutionContext context)
@@ -436,7 +436,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(ulong3), typeof(uint3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(ulong3), typeof(uint3))]
     public class Cast_ulong3_To_uint3 : ValueCast<ulong3, uint3>
     {
         protected override uint3 Compute(ExecutionContext context)
@@ -450,7 +450,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(ulong3), typeof(sbyte3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(ulong3), typeof(sbyte3))]
     public class Cast_ulong3_To_sbyte3 : ValueCast<ulong3, sbyte3>
     {
         protected override sbyte3 Compute(ExecutionContext context)
@@ -463,7 +463,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(ulong3), typeof(short3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(ulong3), typeof(short3))]
     public class Cast_ulong3_To_short3 : ValueCast<ulong3, short3>
     {
         protected override short3 Compute(ExecutionContext context)
@@ -476,7 +476,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(ulong3), typeof(int3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(ulong3), typeof(int3))]
     public class Cast_ulong3_To_int3 : ValueCast<ulong3, int3>
     {
         protected override int3 Compute(ExecutionContext context)
@@ -490,7 +490,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(ulong3), typeof(long3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(ulong3), typeof(long3))]
     public class Cast_ulong3_To_long3 : ValueCast<ulong3, long3>
     {
         protected override long3 Compute(ExecutionContext context)
@@ -505,7 +505,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(ulong3), typeof(float3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(ulong3), typeof(float3))]
     public class Cast_ulong3_To_float3 : ValueCast<ulong3, float3>
     {
         protected override float3 Compute(ExecutionContext context)
@@ -520,7 +520,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(ulong3), typeof(double3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(ulong3), typeof(double3))]
     public class Cast_ulong3_To_double3 : ValueCast<ulong3, double3>
     {
         protected override double3 Compute(ExecutionContext context)
@@ -535,7 +535,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(ulong3), typeof(ulong4))]
+    [global::ProtoFlux.Core.ValueCast(typeof(ulong3), typeof(ulong4))]
     public class Cast_ulong3_To_ulong4 : ValueCast<ulong3, ulong4>
     {
         protected override ulong4 Compute(ExecutionContext context)
@@ -548,7 +548,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(sbyte3), typeof(sbyte2))]
+    [global::ProtoFlux.Core.ValueCast(typeof(sbyte3), typeof(sbyte2))]
     public class Cast_sbyte3_To_sbyte2 : ValueCast<sbyte3, sbyte2>
     {
         protected override sbyte2 Compute(ExecutionContext context)
@@ -562,7 +562,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(sbyte3), typeof(byte3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(sbyte3), typeof(byte3))]
     public class Cast_sbyte3_To_byte3 : ValueCast<sbyte3, byte3>
     {
         protected override byte3 Compute(ExecutionContext context)
@@ -577,7 +577,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(sbyte3), typeof(ushort3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(sbyte3), typeof(ushort3))]
     public class Cast_sbyte3_To_ushort3 : ValueCast<sbyte3, ushort3>
     {
         protected override ushort3 Compute(ExecutionContext context)
@@ -592,7 +592,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(sbyte3), typeof(uint3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(sbyte3), typeof(uint3))]
     public class Cast_sbyte3_To_uint3 : ValueCast<sbyte3, uint3>
     {
         protected override uint3 Compute(ExecutionContext context)
@@ -607,7 +607,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(sbyte3), typeof(ulong3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(sbyte3), typeof(ulong3))]
     public class Cast_sbyte3_To_ulong3 : ValueCast<sbyte3, ulong3>
     {
         protected override ulong3 Compute(ExecutionContext context)
@@ -622,7 +622,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(sbyte3), typeof(short3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(sbyte3), typeof(short3))]
     public class Cast_sbyte3_To_short3 : ValueCast<sbyte3, short3>
     {
         protected override short3 Compute(ExecutionContext context)
@@ -637,7 +637,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(sbyte3), typeof(int3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(sbyte3), typeof(int3))]
     public class Cast_sbyte3_To_int3 : ValueCast<sbyte3, int3>
     {
         protected override int3 Compute(ExecutionContext context)
@@ -651,7 +651,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(sbyte3), typeof(long3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(sbyte3), typeof(long3))]
     public class Cast_sbyte3_To_long3 : ValueCast<sbyte3, long3>
     {
         protected override long3 Compute(ExecutionContext context)
@@ -664,7 +664,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(sbyte3), typeof(float3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(sbyte3), typeof(float3))]
     public class Cast_sbyte3_To_float3 : ValueCast<sbyte3, float3>
     {
         protected override float3 Compute(ExecutionContext context)
@@ -678,7 +678,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts
 {
-    [ValueCast(typeof(sbyte3), typeof(double3))]
+    [global::ProtoFlux.Core.ValueCast(typeof(sbyte3), typeof(double3))]
     public class Cast_sbyte3_To_double3 : ValueCast<sbyte3, double3>
     {
         protected override double3 Compute(ExecutionContext context)

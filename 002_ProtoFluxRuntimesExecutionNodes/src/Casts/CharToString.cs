@@ -10,7 +10,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Casts;
 /// cast node.
 /// </summary>
 [NodeCategory("Strings/Characters")]
-[ValueCast(typeof(char), typeof(string))]
+[global::ProtoFlux.Core.ValueCast(typeof(char), typeof(string))]
 public class CharToString : ObjectFunctionNode<ExecutionContext, string>, ICast, INode
 {
 	public bool IsImplicit => true;

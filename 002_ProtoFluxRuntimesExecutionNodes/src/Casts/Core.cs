@@ -4,7 +4,7 @@ using ProtoFlux.Runtimes.Execution;
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.Casts;
 
-[ValueCast(typeof(uint), typeof(ulong))]
+[global::ProtoFlux.Core.ValueCast(typeof(uint), typeof(ulong))]
 public class Cast_uint_To_ulong : ValueCast<uint, ulong>
 {
 	protected override ulong Compute(ExecutionContext context)
@@ -14,7 +14,7 @@ public class Cast_uint_To_ulong : ValueCast<uint, ulong>
 	}
 }
 
-[ValueCast(typeof(uint), typeof(sbyte))]
+[global::ProtoFlux.Core.ValueCast(typeof(uint), typeof(sbyte))]
 public class Cast_uint_To_sbyte : ValueCast<uint, sbyte>
 {
 	protected override sbyte Compute(ExecutionContext context)
@@ -25,7 +25,7 @@ public class Cast_uint_To_sbyte : ValueCast<uint, sbyte>
 	}
 }
 
-[ValueCast(typeof(uint), typeof(short))]
+[global::ProtoFlux.Core.ValueCast(typeof(uint), typeof(short))]
 public class Cast_uint_To_short : ValueCast<uint, short>
 {
 	protected override short Compute(ExecutionContext context)
@@ -35,7 +35,7 @@ public class Cast_uint_To_short : ValueCast<uint, short>
 	}
 }
 
-[ValueCast(typeof(uint), typeof(int))]
+[global::ProtoFlux.Core.ValueCast(typeof(uint), typeof(int))]
 public class Cast_uint_To_int : ValueCast<uint, int>
 {
 	protected override int Compute(ExecutionContext context)
@@ -45,7 +45,7 @@ public class Cast_uint_To_int : ValueCast<uint, int>
 	}
 }
 
-[ValueCast(typeof(uint), typeof(long))]
+[global::ProtoFlux.Core.ValueCast(typeof(uint), typeof(long))]
 public class Cast_uint_To_long : ValueCast<uint, long>
 {
 	protected override long Compute(ExecutionContext context)
@@ -54,7 +54,7 @@ public class Cast_uint_To_long : ValueCast<uint, long>
 	}
 }
 
-[ValueCast(typeof(uint), typeof(float))]
+[global::ProtoFlux.Core.ValueCast(typeof(uint), typeof(float))]
 public class Cast_uint_To_float : ValueCast<uint, float>
 {
 	protected override float Compute(ExecutionContext context)
@@ -65,7 +65,7 @@ public class Cast_uint_To_float : ValueCast<uint, float>
 	}
 }
 
-[ValueCast(typeof(uint), typeof(double))]
+[global::ProtoFlux.Core.ValueCast(typeof(uint), typeof(double))]
 public class Cast_uint_To_double : ValueCast<uint, double>
 {
 	protected override double Compute(ExecutionContext context)
@@ -74,7 +74,7 @@ public class Cast_uint_To_double : ValueCast<uint, double>
 	}
 }
 
-[ValueCast(typeof(uint), typeof(decimal))]
+[global::ProtoFlux.Core.ValueCast(typeof(uint), typeof(decimal))]
 public class Cast_uint_To_decimal : ValueCast<uint, decimal>
 {
 	protected override decimal Compute(ExecutionContext context)
@@ -83,7 +83,7 @@ public class Cast_uint_To_decimal : ValueCast<uint, decimal>
 	}
 }
 
-[ValueCast(typeof(uint), typeof(char))]
+[global::ProtoFlux.Core.ValueCast(typeof(uint), typeof(char))]
 public class Cast_uint_To_char : ValueCast<uint, char>
 {
 	protected override char Compute(ExecutionContext context)
@@ -93,7 +93,7 @@ public class Cast_uint_To_char : ValueCast<uint, char>
 	}
 }
 
-[ValueCast(typeof(ulong), typeof(byte))]
+[global::ProtoFlux.Core.ValueCast(typeof(ulong), typeof(byte))]
 public class Cast_ulong_To_byte : ValueCast<ulong, byte>
 {
 	protected override byte Compute(ExecutionContext context)
@@ -103,7 +103,7 @@ public class Cast_ulong_To_byte : ValueCast<ulong, byte>
 	}
 }
 
-[ValueCast(typeof(ulong), typeof(ushort))]
+[global::ProtoFlux.Core.ValueCast(typeof(ulong), typeof(ushort))]
 public class Cast_ulong_To_ushort : ValueCast<ulong, ushort>
 {
 	protected override ushort Compute(ExecutionContext context)
@@ -112,7 +112,7 @@ public class Cast_ulong_To_ushort : ValueCast<ulong, ushort>
 	}
 }
 
-[ValueCast(typeof(ulong), typeof(uint))]
+[global::ProtoFlux.Core.ValueCast(typeof(ulong), typeof(uint))]
 public class Cast_ulong_To_uint : ValueCast<ulong, uint>
 {
 	protected override uint Compute(ExecutionContext context)
@@ -122,7 +122,7 @@ public class Cast_ulong_To_uint : ValueCast<ulong, uint>
 	}
 }
 
-[ValueCast(typeof(ulong), typeof(sbyte))]
+[global::ProtoFlux.Core.ValueCast(typeof(ulong), typeof(sbyte))]
 public class Cast_ulong_To_sbyte : ValueCast<ulong, sbyte>
 {
 	protected override sbyte Compute(ExecutionContext context)
@@ -131,7 +131,7 @@ public class Cast_ulong_To_sbyte : ValueCast<ulong, sbyte>
 	}
 }
 
-[ValueCast(typeof(ulong), typeof(short))]
+[global::ProtoFlux.Core.ValueCast(typeof(ulong), typeof(short))]
 public class Cast_ulong_To_short : ValueCast<ulong, short>
 {
 	protected override short Compute(ExecutionContext context)
@@ -140,7 +140,7 @@ public class Cast_ulong_To_short : ValueCast<ulong, short>
 	}
 }
 
-[ValueCast(typeof(ulong), typeof(int))]
+[global::ProtoFlux.Core.ValueCast(typeof(ulong), typeof(int))]
 public class Cast_ulong_To_int : ValueCast<ulong, int>
 {
 	protected override int Compute(ExecutionContext context)
@@ -149,7 +149,7 @@ public class Cast_ulong_To_int : ValueCast<ulong, int>
 	}
 }
 
-[ValueCast(typeof(ulong), typeof(long))]
+[global::ProtoFlux.Core.ValueCast(typeof(ulong), typeof(long))]
 public class Cast_ulong_To_long : ValueCast<ulong, long>
 {
 	protected override long Compute(ExecutionContext context)
@@ -159,7 +159,7 @@ public class Cast_ulong_To_long : ValueCast<ulong, long>
 	}
 }
 
-[ValueCast(typeof(ulong), typeof(float))]
+[global::ProtoFlux.Core.ValueCast(typeof(ulong), typeof(float))]
 public class Cast_ulong_To_float : ValueCast<ulong, float>
 {
 	protected override float Compute(ExecutionContext context)
@@ -169,7 +169,7 @@ public class Cast_ulong_To_float : ValueCast<ulong, float>
 	}
 }
 
-[ValueCast(typeof(ulong), typeof(double))]
+[global::ProtoFlux.Core.ValueCast(typeof(ulong), typeof(double))]
 public class Cast_ulong_To_double : ValueCast<ulong, double>
 {
 	protected override double Compute(ExecutionContext context)
@@ -180,7 +180,7 @@ public class Cast_ulong_To_double : ValueCast<ulong, double>
 	}
 }
 
-[ValueCast(typeof(ulong), typeof(decimal))]
+[global::ProtoFlux.Core.ValueCast(typeof(ulong), typeof(decimal))]
 public class Cast_ulong_To_decimal : ValueCast<ulong, decimal>
 {
 	protected override decimal Compute(ExecutionContext context)
@@ -190,7 +190,7 @@ public class Cast_ulong_To_decimal : ValueCast<ulong, decimal>
 	}
 }
 
-[ValueCast(typeof(ulong), typeof(char))]
+[global::ProtoFlux.Core.ValueCast(typeof(ulong), typeof(char))]
 public class Cast_ulong_To_char : ValueCast<ulong, char>
 {
 	protected override char Compute(ExecutionContext context)
@@ -199,7 +199,7 @@ public class Cast_ulong_To_char : ValueCast<ulong, char>
 	}
 }
 
-[ValueCast(typeof(sbyte), typeof(byte))]
+[global::ProtoFlux.Core.ValueCast(typeof(sbyte), typeof(byte))]
 public class Cast_sbyte_To_byte : ValueCast<sbyte, byte>
 {
 	protected override byte Compute(ExecutionContext context)
@@ -209,7 +209,7 @@ public class Cast_sbyte_To_byte : ValueCast<sbyte, byte>
 	}
 }
 
-[ValueCast(typeof(sbyte), typeof(ushort))]
+[global::ProtoFlux.Core.ValueCast(typeof(sbyte), typeof(ushort))]
 public class Cast_sbyte_To_ushort : ValueCast<sbyte, ushort>
 {
 	protected override ushort Compute(ExecutionContext context)
@@ -218,7 +218,7 @@ public class Cast_sbyte_To_ushort : ValueCast<sbyte, ushort>
 	}
 }
 
-[ValueCast(typeof(sbyte), typeof(uint))]
+[global::ProtoFlux.Core.ValueCast(typeof(sbyte), typeof(uint))]
 public class Cast_sbyte_To_uint : ValueCast<sbyte, uint>
 {
 	protected override uint Compute(ExecutionContext context)
@@ -228,7 +228,7 @@ public class Cast_sbyte_To_uint : ValueCast<sbyte, uint>
 	}
 }
 
-[ValueCast(typeof(sbyte), typeof(ulong))]
+[global::ProtoFlux.Core.ValueCast(typeof(sbyte), typeof(ulong))]
 public class Cast_sbyte_To_ulong : ValueCast<sbyte, ulong>
 {
 	protected override ulong Compute(ExecutionContext context)
@@ -238,7 +238,7 @@ public class Cast_sbyte_To_ulong : ValueCast<sbyte, ulong>
 	}
 }
 
-[ValueCast(typeof(sbyte), typeof(short))]
+[global::ProtoFlux.Core.ValueCast(typeof(sbyte), typeof(short))]
 public class Cast_sbyte_To_short : ValueCast<sbyte, short>
 {
 	protected override short Compute(ExecutionContext context)
@@ -247,7 +247,7 @@ public class Cast_sbyte_To_short : ValueCast<sbyte, short>
 	}
 }
 
-[ValueCast(typeof(sbyte), typeof(int))]
+[global::ProtoFlux.Core.ValueCast(typeof(sbyte), typeof(int))]
 public class Cast_sbyte_To_int : ValueCast<sbyte, int>
 {
 	protected override int Compute(ExecutionContext context)
@@ -256,7 +256,7 @@ public class Cast_sbyte_To_int : ValueCast<sbyte, int>
 	}
 }
 
-[ValueCast(typeof(sbyte), typeof(long))]
+[global::ProtoFlux.Core.ValueCast(typeof(sbyte), typeof(long))]
 public class Cast_sbyte_To_long : ValueCast<sbyte, long>
 {
 	protected override long Compute(ExecutionContext context)
@@ -265,7 +265,7 @@ public class Cast_sbyte_To_long : ValueCast<sbyte, long>
 	}
 }
 
-[ValueCast(typeof(sbyte), typeof(float))]
+[global::ProtoFlux.Core.ValueCast(typeof(sbyte), typeof(float))]
 public class Cast_sbyte_To_float : ValueCast<sbyte, float>
 {
 	protected override float Compute(ExecutionContext context)
@@ -274,7 +274,7 @@ public class Cast_sbyte_To_float : ValueCast<sbyte, float>
 	}
 }
 
-[ValueCast(typeof(sbyte), typeof(double))]
+[global::ProtoFlux.Core.ValueCast(typeof(sbyte), typeof(double))]
 public class Cast_sbyte_To_double : ValueCast<sbyte, double>
 {
 	protected override double Compute(ExecutionContext context)
@@ -283,7 +283,7 @@ public class Cast_sbyte_To_double : ValueCast<sbyte, double>
 	}
 }
 
-[ValueCast(typeof(sbyte), typeof(decimal))]
+[global::ProtoFlux.Core.ValueCast(typeof(sbyte), typeof(decimal))]
 public class Cast_sbyte_To_decimal : ValueCast<sbyte, decimal>
 {
 	protected override decimal Compute(ExecutionContext context)
@@ -292,7 +292,7 @@ public class Cast_sbyte_To_decimal : ValueCast<sbyte, decimal>
 	}
 }
 
-[ValueCast(typeof(sbyte), typeof(char))]
+[global::ProtoFlux.Core.ValueCast(typeof(sbyte), typeof(char))]
 public class Cast_sbyte_To_char : ValueCast<sbyte, char>
 {
 	protected override char Compute(ExecutionContext context)
@@ -301,7 +301,7 @@ public class Cast_sbyte_To_char : ValueCast<sbyte, char>
 	}
 }
 
-[ValueCast(typeof(short), typeof(byte))]
+[global::ProtoFlux.Core.ValueCast(typeof(short), typeof(byte))]
 public class Cast_short_To_byte : ValueCast<short, byte>
 {
 	protected override byte Compute(ExecutionContext context)
@@ -311,7 +311,7 @@ public class Cast_short_To_byte : ValueCast<short, byte>
 	}
 }
 
-[ValueCast(typeof(short), typeof(ushort))]
+[global::ProtoFlux.Core.ValueCast(typeof(short), typeof(ushort))]
 public class Cast_short_To_ushort : ValueCast<short, ushort>
 {
 	protected override ushort Compute(ExecutionContext context)
@@ -321,7 +321,7 @@ public class Cast_short_To_ushort : ValueCast<short, ushort>
 	}
 }
 
-[ValueCast(typeof(short), typeof(uint))]
+[global::ProtoFlux.Core.ValueCast(typeof(short), typeof(uint))]
 public class Cast_short_To_uint : ValueCast<short, uint>
 {
 	protected override uint Compute(ExecutionContext context)
@@ -331,7 +331,7 @@ public class Cast_short_To_uint : ValueCast<short, uint>
 	}
 }
 
-[ValueCast(typeof(short), typeof(ulong))]
+[global::ProtoFlux.Core.ValueCast(typeof(short), typeof(ulong))]
 public class Cast_short_To_ulong : ValueCast<short, ulong>
 {
 	protected override ulong Compute(ExecutionContext context)
@@ -340,7 +340,7 @@ public class Cast_short_To_ulong : ValueCast<short, ulong>
 	}
 }
 
-[ValueCast(typeof(short), typeof(sbyte))]
+[global::ProtoFlux.Core.ValueCast(typeof(short), typeof(sbyte))]
 public class Cast_short_To_sbyte : ValueCast<short, sbyte>
 {
 	protected override sbyte Compute(ExecutionContext context)
@@ -349,7 +349,7 @@ public class Cast_short_To_sbyte : ValueCast<short, sbyte>
 	}
 }
 
-[ValueCast(typeof(short), typeof(int))]
+[global::ProtoFlux.Core.ValueCast(typeof(short), typeof(int))]
 public class Cast_short_To_int : ValueCast<short, int>
 {
 	protected override int Compute(ExecutionContext context)
@@ -358,7 +358,7 @@ public class Cast_short_To_int : ValueCast<short, int>
 	}
 }
 
-[ValueCast(typeof(short), typeof(long))]
+[global::ProtoFlux.Core.ValueCast(typeof(short), typeof(long))]
 public class Cast_short_To_long : ValueCast<short, long>
 {
 	protected override long Compute(ExecutionContext context)
@@ -367,7 +367,7 @@ public class Cast_short_To_long : ValueCast<short, long>
 	}
 }
 
-[ValueCast(typeof(short), typeof(float))]
+[global::ProtoFlux.Core.ValueCast(typeof(short), typeof(float))]
 public class Cast_short_To_float : ValueCast<short, float>
 {
 	protected override float Compute(ExecutionContext context)
@@ -376,7 +376,7 @@ public class Cast_short_To_float : ValueCast<short, float>
 	}
 }
 
-[ValueCast(typeof(short), typeof(double))]
+[global::ProtoFlux.Core.ValueCast(typeof(short), typeof(double))]
 public class Cast_short_To_double : ValueCast<short, double>
 {
 	protected override double Compute(ExecutionContext context)
@@ -385,7 +385,7 @@ public class Cast_short_To_double : ValueCast<short, double>
 	}
 }
 
-[ValueCast(typeof(short), typeof(decimal))]
+[global::ProtoFlux.Core.ValueCast(typeof(short), typeof(decimal))]
 public class Cast_short_To_decimal : ValueCast<short, decimal>
 {
 	protected override decimal Compute(ExecutionContext context)
@@ -394,7 +394,7 @@ public class Cast_short_To_decimal : ValueCast<short, decimal>
 	}
 }
 
-[ValueCast(typeof(short), typeof(char))]
+[global::ProtoFlux.Core.ValueCast(typeof(short), typeof(char))]
 public class Cast_short_To_char : ValueCast<short, char>
 {
 	protected override char Compute(ExecutionContext context)
@@ -403,7 +403,7 @@ public class Cast_short_To_char : ValueCast<short, char>
 	}
 }
 
-[ValueCast(typeof(int), typeof(byte))]
+[global::ProtoFlux.Core.ValueCast(typeof(int), typeof(byte))]
 public class Cast_int_To_byte : ValueCast<int, byte>
 {
 	protected override byte Compute(ExecutionContext context)
@@ -413,7 +413,7 @@ public class Cast_int_To_byte : ValueCast<int, byte>
 	}
 }
 
-[ValueCast(typeof(int), typeof(ushort))]
+[global::ProtoFlux.Core.ValueCast(typeof(int), typeof(ushort))]
 public class Cast_int_To_ushort : ValueCast<int, ushort>
 {
 	protected override ushort Compute(ExecutionContext context)
@@ -422,7 +422,7 @@ public class Cast_int_To_ushort : ValueCast<int, ushort>
 	}
 }
 
-[ValueCast(typeof(int), typeof(uint))]
+[global::ProtoFlux.Core.ValueCast(typeof(int), typeof(uint))]
 public class Cast_int_To_uint : ValueCast<int, uint>
 {
 	protected override uint Compute(ExecutionContext context)
@@ -432,7 +432,7 @@ public class Cast_int_To_uint : ValueCast<int, uint>
 	}
 }
 
-[ValueCast(typeof(int), typeof(ulong))]
+[global::ProtoFlux.Core.ValueCast(typeof(int), typeof(ulong))]
 public class Cast_int_To_ulong : ValueCast<int, ulong>
 {
 	protected override ulong Compute(ExecutionContext context)
@@ -442,7 +442,7 @@ public class Cast_int_To_ulong : ValueCast<int, ulong>
 	}
 }
 
-[ValueCast(typeof(int), typeof(sbyte))]
+[global::ProtoFlux.Core.ValueCast(typeof(int), typeof(sbyte))]
 public class Cast_int_To_sbyte : ValueCast<int, sbyte>
 {
 	protected override sbyte Compute(ExecutionContext context)
@@ -451,7 +451,7 @@ public class Cast_int_To_sbyte : ValueCast<int, sbyte>
 	}
 }
 
-[ValueCast(typeof(int), typeof(short))]
+[global::ProtoFlux.Core.ValueCast(typeof(int), typeof(short))]
 public class Cast_int_To_short : ValueCast<int, short>
 {
 	protected override short Compute(ExecutionContext context)
@@ -461,7 +461,7 @@ public class Cast_int_To_short : ValueCast<int, short>
 	}
 }
 
-[ValueCast(typeof(int), typeof(long))]
+[global::ProtoFlux.Core.ValueCast(typeof(int), typeof(long))]
 public class Cast_int_To_long : ValueCast<int, long>
 {
 	protected override long Compute(ExecutionContext context)
@@ -470,7 +470,7 @@ public class Cast_int_To_long : ValueCast<int, long>
 	}
 }
 
-[ValueCast(typeof(int), typeof(float))]
+[global::ProtoFlux.Core.ValueCast(typeof(int), typeof(float))]
 public class Cast_int_To_float : ValueCast<int, float>
 {
 	protected override float Compute(ExecutionContext context)
@@ -480,7 +480,7 @@ public class Cast_int_To_float : ValueCast<int, float>
 	}
 }
 
-[ValueCast(typeof(int), typeof(double))]
+[global::ProtoFlux.Core.ValueCast(typeof(int), typeof(double))]
 public class Cast_int_To_double : ValueCast<int, double>
 {
 	protected override double Compute(ExecutionContext context)
@@ -489,7 +489,7 @@ public class Cast_int_To_double : ValueCast<int, double>
 	}
 }
 
-[ValueCast(typeof(int), typeof(decimal))]
+[global::ProtoFlux.Core.ValueCast(typeof(int), typeof(decimal))]
 public class Cast_int_To_decimal : ValueCast<int, decimal>
 {
 	protected override decimal Compute(ExecutionContext context)
@@ -498,7 +498,7 @@ public class Cast_int_To_decimal : ValueCast<int, decimal>
 	}
 }
 
-[ValueCast(typeof(int), typeof(char))]
+[global::ProtoFlux.Core.ValueCast(typeof(int), typeof(char))]
 public class Cast_int_To_char : ValueCast<int, char>
 {
 	protected override char Compute(ExecutionContext context)
@@ -507,7 +507,7 @@ public class Cast_int_To_char : ValueCast<int, char>
 	}
 }
 
-[ValueCast(typeof(long), typeof(byte))]
+[global::ProtoFlux.Core.ValueCast(typeof(long), typeof(byte))]
 public class Cast_long_To_byte : ValueCast<long, byte>
 {
 	protected override byte Compute(ExecutionContext context)
@@ -516,7 +516,7 @@ public class Cast_long_To_byte : ValueCast<long, byte>
 	}
 }
 
-[ValueCast(typeof(long), typeof(ushort))]
+[global::ProtoFlux.Core.ValueCast(typeof(long), typeof(ushort))]
 public class Cast_long_To_ushort : ValueCast<long, ushort>
 {
 	protected override ushort Compute(ExecutionContext context)
@@ -525,7 +525,7 @@ public class Cast_long_To_ushort : ValueCast<long, ushort>
 	}
 }
 
-[ValueCast(typeof(long), typeof(uint))]
+[global::ProtoFlux.Core.ValueCast(typeof(long), typeof(uint))]
 public class Cast_long_To_uint : ValueCast<long, uint>
 {
 	protected override uint Compute(ExecutionContext context)
@@ -534,7 +534,7 @@ public class Cast_long_To_uint : ValueCast<long, uint>
 	}
 }
 
-[ValueCast(typeof(long), typeof(ulong))]
+[global::ProtoFlux.Core.ValueCast(typeof(long), typeof(ulong))]
 public class Cast_long_To_ulong : ValueCast<long, ulong>
 {
 	protected override ulong Compute(ExecutionContext context)
@@ -544,7 +544,7 @@ public class Cast_long_To_ulong : ValueCast<long, ulong>
 	}
 }
 
-[ValueCast(typeof(long), typeof(sbyte))]
+[global::ProtoFlux.Core.ValueCast(typeof(long), typeof(sbyte))]
 public class Cast_long_To_sbyte : ValueCast<long, sbyte>
 {
 	protected override sbyte Compute(ExecutionContext context)
@@ -553,7 +553,7 @@ public class Cast_long_To_sbyte : ValueCast<long, sbyte>
 	}
 }
 
-[ValueCast(typeof(long), typeof(short))]
+[global::ProtoFlux.Core.ValueCast(typeof(long), typeof(short))]
 public class Cast_long_To_short : ValueCast<long, short>
 {
 	protected override short Compute(ExecutionContext context)
@@ -562,7 +562,7 @@ public class Cast_long_To_short : ValueCast<long, short>
 	}
 }
 
-[ValueCast(typeof(long), typeof(int))]
+[global::ProtoFlux.Core.ValueCast(typeof(long), typeof(int))]
 public class Cast_long_To_int : ValueCast<long, int>
 {
 	protected override int Compute(ExecutionContext context)
@@ -573,7 +573,7 @@ public class Cast_long_To_int : ValueCast<long, int>
 	}
 }
 
-[ValueCast(typeof(long), typeof(float))]
+[global::ProtoFlux.Core.ValueCast(typeof(long), typeof(float))]
 public class Cast_long_To_float : ValueCast<long, float>
 {
 	protected override float Compute(ExecutionContext context)
@@ -583,7 +583,7 @@ public class Cast_long_To_float : ValueCast<long, float>
 	}
 }
 
-[ValueCast(typeof(long), typeof(double))]
+[global::ProtoFlux.Core.ValueCast(typeof(long), typeof(double))]
 public class Cast_long_To_double : ValueCast<long, double>
 {
 	protected override double Compute(ExecutionContext context)
@@ -593,7 +593,7 @@ public class Cast_long_To_double : ValueCast<long, double>
 	}
 }
 
-[ValueCast(typeof(long), typeof(decimal))]
+[global::ProtoFlux.Core.ValueCast(typeof(long), typeof(decimal))]
 public class Cast_long_To_decimal : ValueCast<long, decimal>
 {
 	protected override decimal Compute(ExecutionContext context)
@@ -602,7 +602,7 @@ public class Cast_long_To_decimal : ValueCast<long, decimal>
 	}
 }
 
-[ValueCast(typeof(long), typeof(char))]
+[global::ProtoFlux.Core.ValueCast(typeof(long), typeof(char))]
 public class Cast_long_To_char : ValueCast<long, char>
 {
 	protected override char Compute(ExecutionContext context)
@@ -612,7 +612,7 @@ public class Cast_long_To_char : ValueCast<long, char>
 	}
 }
 
-[ValueCast(typeof(float), typeof(byte))]
+[global::ProtoFlux.Core.ValueCast(typeof(float), typeof(byte))]
 public class Cast_float_To_byte : ValueCast<float, byte>
 {
 	protected override byte Compute(ExecutionContext context)
@@ -623,7 +623,7 @@ public class Cast_float_To_byte : ValueCast<float, byte>
 	}
 }
 
-[ValueCast(typeof(float), typeof(ushort))]
+[global::ProtoFlux.Core.ValueCast(typeof(float), typeof(ushort))]
 public class Cast_float_To_ushort : ValueCast<float, ushort>
 {
 	protected override ushort Compute(ExecutionContext context)
@@ -632,7 +632,7 @@ public class Cast_float_To_ushort : ValueCast<float, ushort>
 	}
 }
 
-[ValueCast(typeof(float), typeof(uint))]
+[global::ProtoFlux.Core.ValueCast(typeof(float), typeof(uint))]
 public class Cast_float_To_uint : ValueCast<float, uint>
 {
 	protected override uint Compute(ExecutionContext context)
@@ -642,7 +642,7 @@ public class Cast_float_To_uint : ValueCast<float, uint>
 	}
 }
 
-[ValueCast(typeof(float), typeof(ulong))]
+[global::ProtoFlux.Core.ValueCast(typeof(float), typeof(ulong))]
 public class Cast_float_To_ulong : ValueCast<float, ulong>
 {
 	protected override ulong Compute(ExecutionContext context)
@@ -652,7 +652,7 @@ public class Cast_float_To_ulong : ValueCast<float, ulong>
 	}
 }
 
-[ValueCast(typeof(float), typeof(sbyte))]
+[global::ProtoFlux.Core.ValueCast(typeof(float), typeof(sbyte))]
 public class Cast_float_To_sbyte : ValueCast<float, sbyte>
 {
 	protected override sbyte Compute(ExecutionContext context)
@@ -662,7 +662,7 @@ public class Cast_float_To_sbyte : ValueCast<float, sbyte>
 	}
 }
 
-[ValueCast(typeof(float), typeof(short))]
+[global::ProtoFlux.Core.ValueCast(typeof(float), typeof(short))]
 public class Cast_float_To_short : ValueCast<float, short>
 {
 	protected override short Compute(ExecutionContext context)
@@ -676,7 +676,7 @@ public class Cast_float_To_short : ValueCast<float, short>
 /// 0, so graphs using the legacy node are swapped to this one when that feature is upgraded. Keep
 /// the source and target types matching the legacy node, or the swap cannot line up.
 /// </summary>
-[ValueCast(typeof(float), typeof(int))]
+[global::ProtoFlux.Core.ValueCast(typeof(float), typeof(int))]
 [FeatureUpgradeReplacement("NetCore", 0, typeof(Legacy_Cast_float_To_int))]
 public class Cast_float_To_int : ValueCast<float, int>
 {
@@ -689,7 +689,7 @@ public class Cast_float_To_int : ValueCast<float, int>
 	}
 }
 
-[ValueCast(typeof(float), typeof(long))]
+[global::ProtoFlux.Core.ValueCast(typeof(float), typeof(long))]
 public class Cast_float_To_long : ValueCast<float, long>
 {
 	protected override long Compute(ExecutionContext context)
@@ -700,7 +700,7 @@ public class Cast_float_To_long : ValueCast<float, long>
 	}
 }
 
-[ValueCast(typeof(float), typeof(double))]
+[global::ProtoFlux.Core.ValueCast(typeof(float), typeof(double))]
 public class Cast_float_To_double : ValueCast<float, double>
 {
 	protected override double Compute(ExecutionContext context)

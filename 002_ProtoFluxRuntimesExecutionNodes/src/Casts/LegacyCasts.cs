@@ -12,7 +12,7 @@ public class Legacy_Cast_float_To_int : ValueCast<float, int>
 {
 	protected override int Compute(ExecutionContext context)
 	{
-		return MathX.LegacyCastToInt(Value.Read(context));
+		return MathX.LegacyCastToInt(Input.Read(context));
 	}
 }
 /// <summary>
@@ -23,7 +23,7 @@ public class Legacy_Cast_float2_To_int2 : ValueCast<float2, int2>
 {
 	protected override int2 Compute(ExecutionContext context)
 	{
-		float2 value = Value.Read(context);
+		float2 value = Input.Read(context);
 		return MathX.LegacyCastToInt(in value);
 	}
 }
@@ -31,7 +31,7 @@ public class Legacy_Cast_float3_To_int3 : ValueCast<float3, int3>
 {
 	protected override int3 Compute(ExecutionContext context)
 	{
-		float3 value = Value.Read(context);
+		float3 value = Input.Read(context);
 		return MathX.LegacyCastToInt(in value);
 	}
 }
@@ -39,7 +39,7 @@ public class Legacy_Cast_float4_To_int4 : ValueCast<float4, int4>
 {
 	protected override int4 Compute(ExecutionContext context)
 	{
-		float4 value = Value.Read(context);
+		float4 value = Input.Read(context);
 		return MathX.LegacyCastToInt(in value);
 	}
 }
@@ -51,14 +51,14 @@ public class Legacy_Cast_double_To_int : ValueCast<double, int>
 {
 	protected override int Compute(ExecutionContext context)
 	{
-		return MathX.LegacyCastToInt(Value.Read(context));
+		return MathX.LegacyCastToInt(Input.Read(context));
 	}
 }
 public class Legacy_Cast_double2_To_int2 : ValueCast<double2, int2>
 {
 	protected override int2 Compute(ExecutionContext context)
 	{
-		double2 value = Value.Read(context);
+		double2 value = Input.Read(context);
 		return MathX.LegacyCastToInt(in value);
 	}
 }
@@ -66,7 +66,7 @@ public class Legacy_Cast_double3_To_int3 : ValueCast<double3, int3>
 {
 	protected override int3 Compute(ExecutionContext context)
 	{
-		double3 value = Value.Read(context);
+		double3 value = Input.Read(context);
 		return MathX.LegacyCastToInt(in value);
 	}
 }
@@ -74,7 +74,7 @@ public class Legacy_Cast_double4_To_int4 : ValueCast<double4, int4>
 {
 	protected override int4 Compute(ExecutionContext context)
 	{
-		double4 value = Value.Read(context);
+		double4 value = Input.Read(context);
 		return MathX.LegacyCastToInt(in value);
 	}
 }

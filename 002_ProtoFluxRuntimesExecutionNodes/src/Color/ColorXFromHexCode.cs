@@ -23,7 +23,7 @@ public class ColorXFromHexCode : VoidNode<ExecutionContext>
         string value = context.ReadObject(HexCode);
         colorX value2;
         bool value3 = colorX.FromHexCode(value, out value2);
-        context.Write(Parsed, value3);
-        context.Write(Color, value2);
+        Parsed.Write(value3, context);
+        Color.Write(value2, context);
     }
 }

@@ -21,8 +21,8 @@ public class ColorXToHSL : VoidNode<ExecutionContext>
     protected override void ComputeOutputs(ExecutionContext context)
     {
         ColorHSL colorHSL = new ColorHSL(context.ReadValue(C));
-        context.Write(H, colorHSL.h);
-        context.Write(S, colorHSL.s);
-        context.Write(L, colorHSL.l);
+        H.Write(colorHSL.h, context);
+        S.Write(colorHSL.s, context);
+        L.Write(colorHSL.l, context);
     }
 }

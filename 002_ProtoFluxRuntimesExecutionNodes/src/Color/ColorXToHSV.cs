@@ -22,8 +22,8 @@ public class ColorXToHSV : VoidNode<ExecutionContext>
     {
         colorX value = context.ReadValue(C);
         ColorHSV colorHSV = new ColorHSV(in value);
-        context.Write(H, colorHSV.h);
-        context.Write(S, colorHSV.s);
-        context.Write(V, colorHSV.v);
+        H.Write(colorHSV.h, context);
+        S.Write(colorHSV.s, context);
+        V.Write(colorHSV.v, context);
     }
 }

@@ -56,7 +56,7 @@ public class TryEnumToUshort<E> : ValueFunctionNode<ExecutionContext, ushort> wh
 			// ToUInt16 here is the EnumsNET extension, which converts with range checking. A
 			// negative member of an sbyte- or int-backed enum, or any value above 65535, throws,
 			// and the node then returns FailValue.
-			return enumValue.ToUInt16();
+			return EnumsNET.Enums.ToUInt16(enumValue);
 		} catch (Exception ) {
 			return FailValue.Evaluate(context);
 		}
@@ -158,7 +158,7 @@ public class TryEnumToUint<E> : ValueFunctionNode<ExecutionContext, uint> where 
 		try {
 			// A negative member or a value above uint.MaxValue throws, and the node then returns
 			// FailValue. For example, a long member of 5000000000 fails.
-			return enumValue.ToUInt32();
+			return EnumsNET.Enums.ToUInt32(enumValue);
 		} catch (Exception ) {
 			return FailValue.Evaluate(context);
 		}
@@ -254,7 +254,7 @@ public class TryEnumToUlong<E> : ValueFunctionNode<ExecutionContext, ulong> wher
 		try {
 			// Negative members of signed enums fail here. For example, -1 in an int-backed enum
 			// returns FailValue rather than a wrapped 18446744073709551615.
-			return enumValue.ToUInt64();
+			return EnumsNET.Enums.ToUInt64(enumValue);
 		} catch (Exception ) {
 			return FailValue.Evaluate(context);
 		}
@@ -350,7 +350,7 @@ public class TryEnumToSbyte<E> : ValueFunctionNode<ExecutionContext, sbyte> wher
 		E enumValue = Value.Evaluate(context);
 		try {
 			// Values outside -128..127 fail. For example, a member of 200 returns FailValue.
-			return enumValue.ToSByte();
+			return EnumsNET.Enums.ToSByte(enumValue);
 		} catch (Exception ) {
 			return FailValue.Evaluate(context);
 		}
@@ -445,7 +445,7 @@ public class TryEnumToShort<E> : ValueFunctionNode<ExecutionContext, short> wher
 		E enumValue = Value.Evaluate(context);
 		try {
 			// Values outside -32768..32767 fail and return FailValue.
-			return enumValue.ToInt16();
+			return EnumsNET.Enums.ToInt16(enumValue);
 		} catch (Exception ) {
 			return FailValue.Evaluate(context);
 		}
@@ -540,7 +540,7 @@ public class TryEnumToInt<E> : ValueFunctionNode<ExecutionContext, int> where E 
 		E enumValue = Value.Evaluate(context);
 		try {
 			// A uint member above int.MaxValue, or a long member outside int range, fails here.
-			return enumValue.ToInt32();
+			return EnumsNET.Enums.ToInt32(enumValue);
 		} catch (Exception ) {
 			return FailValue.Evaluate(context);
 		}
@@ -636,7 +636,7 @@ public class TryEnumToLong<E> : ValueFunctionNode<ExecutionContext, long> where 
 		try {
 			// Only a ulong member above long.MaxValue can fail here, since every other underlying
 			// type fits in a long.
-			return enumValue.ToInt64();
+			return EnumsNET.Enums.ToInt64(enumValue);
 		} catch (Exception ) {
 			return FailValue.Evaluate(context);
 		}

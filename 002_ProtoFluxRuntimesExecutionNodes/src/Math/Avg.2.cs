@@ -37,4 +37,18 @@ public class AvgMulti_Float3 : ValueFunctionNode<ExecutionContext, float3>
 	{
 		Operands = new ValueArgumentList<float3>();
 	}
+
+	protected override float3 Compute(ExecutionContext context)
+	{
+		float3 num = float3.Zero;
+		if (Operands.Count == 0)
+		{
+			return num;
+		}
+		for (int i = 0; i < Operands.Count; i++)
+		{
+			num += Operands.ReadValue(i, context);
+		}
+		return num / (float)Operands.Count;
+	}
 }

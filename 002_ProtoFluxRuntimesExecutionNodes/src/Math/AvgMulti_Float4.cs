@@ -19,5 +19,19 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Math
     public class AvgMulti_Float4 : ValueFunctionNode<ExecutionContext, float4>
     {
         public readonly ValueArgumentList<float4> Operands = new ValueArgumentList<float4>();
+
+        protected override float4 Compute(ExecutionContext context)
+        {
+            float4 num = float4.Zero;
+            if (Operands.Count == 0)
+            {
+                return num;
+            }
+            for (int i = 0; i < Operands.Count; i++)
+            {
+                num += Operands.ReadValue(i, context);
+            }
+            return num / (float)Operands.Count;
+        }
     }
 }

@@ -21,4 +21,18 @@ public class AvgMulti_Double4 : ValueFunctionNode<ExecutionContext, double4>
         // The list starts empty and is filled with inputs as they are connected.
         Operands = new ValueArgumentList<double4>();
     }
+
+    protected override double4 Compute(ExecutionContext context)
+    {
+        double4 num = double4.Zero;
+        if (Operands.Count == 0)
+        {
+            return num;
+        }
+        for (int i = 0; i < Operands.Count; i++)
+        {
+            num += Operands.ReadValue(i, context);
+        }
+        return num / (double)Operands.Count;
+    }
 }

@@ -14,5 +14,11 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Math
 		public ValueArgument<colorX> B;
 
 		public ValueArgument<float> Lerp;
+
+		protected override colorX Compute(ExecutionContext context)
+		{
+			float num = (1f - MathX.Cos(Lerp.ReadValue(context) * 3.1415927f)) / 2f;
+			return A.ReadValue(context) * (1f - num) + B.ReadValue(context) * num;
+		}
 	}
 }

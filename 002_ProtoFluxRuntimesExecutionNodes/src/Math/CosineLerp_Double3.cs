@@ -17,5 +17,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Math
         public ValueArgument<double3> B;
 
         public ValueArgument<float> Lerp;
+
+        protected override double3 Compute(ExecutionContext context) => MathX.CosineLerp(A.ReadValue(context), B.ReadValue(context), Lerp.ReadValue(context));
     }
 }

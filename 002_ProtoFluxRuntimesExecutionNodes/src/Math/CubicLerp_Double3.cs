@@ -22,7 +22,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Math
             TangentPointDouble3 toX_b = 1.ReadValue<TangentPointDouble3>(context);
             // The value and tangent of each endpoint are passed interleaved, so the order is from
             // value, from tangent, to value, then to tangent.
-            return MathX.CubicLerp(ref fromX_b.value, ref fromX_b.tangent, ref toX_b.value, ref toX_b.tangent, 2.ReadValue<float>(context));
+            return MathX.CubicLerp(in fromX_b.value, in fromX_b.tangent, in toX_b.value, in toX_b.tangent, 2.ReadValue<float>(context));
         }
 
         public ValueArgument<TangentPointDouble3> From;

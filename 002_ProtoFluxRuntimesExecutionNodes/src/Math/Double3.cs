@@ -218,6 +218,20 @@ public class AvgMulti_Double3 : ValueFunctionNode<ExecutionContext, double3>
     {
         Operands = new ValueArgumentList<double3>();
     }
+
+    protected override double3 Compute(ExecutionContext context)
+    {
+        double3 num = double3.Zero;
+        if (Operands.Count == 0)
+        {
+            return num;
+        }
+        for (int i = 0; i < Operands.Count; i++)
+        {
+            num += Operands.ReadValue(i, context);
+        }
+        return num / (double)Operands.Count;
+    }
 }
 
 [NodeName("Repeat 01")]

@@ -35,6 +35,9 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Math {
 			this.value = value;
 			this.tangent = tangent;
 		}
+		public bool Equals(TangentPointDouble2 other) {
+			return value.Equals(other.value) && tangent.Equals(other.tangent);
+		}
 	}
 
 	[NodeName("Pack Tangent Point")]
@@ -120,6 +123,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Math {
 		public ValueArgument<double2> A;
 		public ValueArgument<double2> B;
 		public ValueArgument<float> Lerp;
+		protected override double2 Compute(ExecutionContext context) => MathX.CosineLerp(A.ReadValue(context), B.ReadValue(context), Lerp.ReadValue(context));
 	}
 
 	[NodeName("Cosine Lerp")]
@@ -129,6 +133,30 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Math {
 	{
 		public readonly ValueInputList<double2> Operands = new ValueInputList<double2>();
 		public ValueArgument<float> Lerp;
+
+		protected override double2 Compute(ExecutionContext context)
+		{
+			if (Operands.Count == 0)
+			{
+				return default(double2);
+			}
+			float lerp = Lerp.ReadValue(context);
+			if (float.IsNaN(lerp))
+			{
+				return double2.NaN;
+			}
+			if (lerp <= 0f)
+			{
+				return Operands.Evaluate(0, context);
+			}
+			if (lerp >= (float)(Operands.Count - 1))
+			{
+				return Operands.Evaluate(Operands.Count - 1, context);
+			}
+			int num = (int)lerp;
+			lerp -= (float)num;
+			return MathX.CosineLerp(Operands.Evaluate(num, context), Operands.Evaluate(num + 1, context), lerp);
+		}
 	}
 
 	[NodeName("Bezier Curve")]
@@ -348,6 +376,20 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Math {
 	public partial class AvgMulti_Double2 : ValueFunctionNode<ExecutionContext, double2>
 	{
 		public readonly ValueArgumentList<double2> Operands = new ValueArgumentList<double2>();
+
+		protected override double2 Compute(ExecutionContext context)
+		{
+			double2 num = double2.Zero;
+			if (Operands.Count == 0)
+			{
+				return num;
+			}
+			for (int i = 0; i < Operands.Count; i++)
+			{
+				num += Operands.ReadValue(i, context);
+			}
+			return num / (double)Operands.Count;
+		}
 	}
 
 	[NodeName("Repeat 01")]

@@ -317,6 +317,11 @@ public readonly partial struct TangentPointFloat3 : IEquatable<TangentPointFloat
 		this.value = value;
 		this.tangent = tangent;
 	}
+
+	public bool Equals(TangentPointFloat3 other)
+	{
+		return value.Equals(other.value) && tangent.Equals(other.tangent);
+	}
 }
 [NodeName("Pack Tangent Point")]
 [NodeCategory("Math/Trigonometry")]
@@ -422,6 +427,7 @@ public partial class CosineLerp_Float3 : ValueFunctionNode<ExecutionContext, flo
 	public ValueArgument<float3> A;
 	public ValueArgument<float3> B;
 	public ValueArgument<float> Lerp;
+	protected override float3 Compute(ExecutionContext context) => MathX.CosineLerp(A.ReadValue(context), B.ReadValue(context), Lerp.ReadValue(context));
 }
 [NodeName("Cosine Lerp")]
 [NodeCategory("Math/Interpolation")]
@@ -430,6 +436,30 @@ public partial class MultiCosineLerp_Float3 : ValueFunctionNode<ExecutionContext
 {
 	public readonly ValueInputList<float3> Operands = new ValueInputList<float3>();
 	public ValueArgument<float> Lerp;
+
+	protected override float3 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return default(float3);
+		}
+		float lerp = Lerp.ReadValue(context);
+		if (float.IsNaN(lerp))
+		{
+			return float3.NaN;
+		}
+		if (lerp <= 0f)
+		{
+			return Operands.Evaluate(0, context);
+		}
+		if (lerp >= (float)(Operands.Count - 1))
+		{
+			return Operands.Evaluate(Operands.Count - 1, context);
+		}
+		int num = (int)lerp;
+		lerp -= (float)num;
+		return MathX.CosineLerp(Operands.Evaluate(num, context), Operands.Evaluate(num + 1, context), lerp);
+	}
 }
 [NodeName("Bezier Curve")]
 [NodeCategory("Math/Interpolation")]

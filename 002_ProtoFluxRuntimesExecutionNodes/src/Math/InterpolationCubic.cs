@@ -25,6 +25,11 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Math
 			this.value = value;
 			this.tangent = tangent;
 		}
+
+		public bool Equals(TangentPointDouble4 other)
+		{
+			return value.Equals(other.value) && tangent.Equals(other.tangent);
+		}
 	}
 	/// <summary>
 	/// Bundles a value and its tangent so one wire can carry both into the curve nodes.
@@ -63,7 +68,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Math
 		{
 			TangentPointDouble4 tangentPointDouble = From.Evaluate(context);
 			TangentPointDouble4 tangentPointDouble2 = To.Evaluate(context);
-			return MathX.CubicLerp(ref tangentPointDouble.value, ref tangentPointDouble.tangent, ref tangentPointDouble2.value, ref tangentPointDouble2.tangent, Lerp.Evaluate(context));
+			return MathX.CubicLerp(in tangentPointDouble.value, in tangentPointDouble.tangent, in tangentPointDouble2.value, in tangentPointDouble2.tangent, Lerp.Evaluate(context));
 		}
 	}
 	[NodeName("Cubic Lerp", false)]
@@ -106,7 +111,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Math
 			num -= (float)num2;
 			TangentPointDouble4 tangentPointDouble = Operands.Evaluate(num2, context, default(TangentPointDouble4));
 			TangentPointDouble4 tangentPointDouble2 = Operands.Evaluate(num2 + 1, context, default(TangentPointDouble4));
-			return MathX.CubicLerp(ref tangentPointDouble.value, ref tangentPointDouble.tangent, ref tangentPointDouble2.value, ref tangentPointDouble2.tangent, num);
+			return MathX.CubicLerp(in tangentPointDouble.value, in tangentPointDouble.tangent, in tangentPointDouble2.value, in tangentPointDouble2.tangent, num);
 		}
 	}
 }

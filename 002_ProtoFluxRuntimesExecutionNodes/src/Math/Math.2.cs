@@ -175,6 +175,8 @@ public readonly partial struct TangentPointColor(color value, color tangent) : I
 {
     public readonly color value = value;
     public readonly color tangent = tangent;
+
+    public bool Equals(TangentPointColor other) => value.Equals(other.value) && tangent.Equals(other.tangent);
 }
 
 [NodeName("Pack Tangent Point")]
@@ -283,6 +285,12 @@ public class CosineLerp_Color : ValueFunctionNode<ExecutionContext, color>
     public ValueArgument<color> A;
     public ValueArgument<color> B;
     public ValueArgument<float> Lerp;
+
+    protected override color Compute(ExecutionContext context)
+    {
+        float num = (1f - MathX.Cos(Lerp.ReadValue(context) * 3.1415927f)) / 2f;
+        return A.ReadValue(context) * (1f - num) + B.ReadValue(context) * num;
+    }
 }
 
 [NodeName("Cosine Lerp")]
@@ -297,6 +305,31 @@ public class MultiCosineLerp_Color : ValueFunctionNode<ExecutionContext, color>
     public MultiCosineLerp_Color()
     {
         Operands = new ValueInputList<color>();
+    }
+
+    protected override color Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return default(color);
+        }
+        float lerp = Lerp.ReadValue(context);
+        if (float.IsNaN(lerp))
+        {
+            return color.NaN;
+        }
+        if (lerp <= 0f)
+        {
+            return Operands.Evaluate(0, context);
+        }
+        if (lerp >= (float)(Operands.Count - 1))
+        {
+            return Operands.Evaluate(Operands.Count - 1, context);
+        }
+        int num = (int)lerp;
+        lerp -= (float)num;
+        float num2 = (1f - MathX.Cos(lerp * 3.1415927f)) / 2f;
+        return Operands.Evaluate(num, context) * (1f - num2) + Operands.Evaluate(num + 1, context) * num2;
     }
 }
 

@@ -20,6 +20,11 @@ public readonly partial struct TangentPointFloat4 : IEquatable<TangentPointFloat
 		this.value = value;
 		this.tangent = tangent;
 	}
+
+	public bool Equals(TangentPointFloat4 other)
+	{
+		return value.Equals(other.value) && tangent.Equals(other.tangent);
+	}
 }
 
 [NodeName("Pack Tangent Point")]
@@ -121,6 +126,8 @@ public partial class CosineLerp_Float4 : ValueFunctionNode<ExecutionContext, flo
 	public ValueArgument<float4> B;
 
 	public ValueArgument<float> Lerp;
+
+	protected override float4 Compute(ExecutionContext context) => MathX.CosineLerp(A.ReadValue(context), B.ReadValue(context), Lerp.ReadValue(context));
 }
 
 [NodeName("Cosine Lerp")]
@@ -135,6 +142,30 @@ public partial class MultiCosineLerp_Float4 : ValueFunctionNode<ExecutionContext
 	public MultiCosineLerp_Float4()
 	{
 		Operands = new ValueInputList<float4>();
+	}
+
+	protected override float4 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return default(float4);
+		}
+		float lerp = Lerp.ReadValue(context);
+		if (float.IsNaN(lerp))
+		{
+			return float4.NaN;
+		}
+		if (lerp <= 0f)
+		{
+			return Operands.Evaluate(0, context);
+		}
+		if (lerp >= (float)(Operands.Count - 1))
+		{
+			return Operands.Evaluate(Operands.Count - 1, context);
+		}
+		int num = (int)lerp;
+		lerp -= (float)num;
+		return MathX.CosineLerp(Operands.Evaluate(num, context), Operands.Evaluate(num + 1, context), lerp);
 	}
 }
 

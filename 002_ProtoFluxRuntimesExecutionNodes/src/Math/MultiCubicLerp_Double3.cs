@@ -52,7 +52,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Math
             lerp_b -= point;
             TangentPointDouble3 fromX_b = Operands.Evaluate(point, context, default);
             TangentPointDouble3 toX_b = Operands.Evaluate((point + 1), context, default);
-            return MathX.CubicLerp(ref fromX_b.value, ref fromX_b.tangent, ref toX_b.value, ref toX_b.tangent, lerp_b);
+            return MathX.CubicLerp(in fromX_b.value, in fromX_b.tangent, in toX_b.value, in toX_b.tangent, lerp_b);
         }
 
         public readonly ValueInputList<TangentPointDouble3> Operands;

@@ -166,6 +166,20 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Math
 		/// connected.
 		/// </summary>
 		public readonly ValueArgumentList<color> Operands = new ValueArgumentList<color>();
+
+		protected override color Compute(ExecutionContext context)
+		{
+			color num = default(color);
+			if (Operands.Count == 0)
+			{
+				return num;
+			}
+			for (int i = 0; i < Operands.Count; i++)
+			{
+				num += Operands.ReadValue(i, context);
+			}
+			return num / (float)Operands.Count;
+		}
 	}
 
 	[NodeName("Repeat 01", false)]

@@ -43,6 +43,20 @@ public class Avg_Float2 : ValueFunctionNode<ExecutionContext, float2>
 public class AvgMulti_Float2 : ValueFunctionNode<ExecutionContext, float2>
 {
 	public readonly ValueArgumentList<float2> Operands = new();
+
+	protected override float2 Compute(ExecutionContext context)
+	{
+		float2 num = float2.Zero;
+		if (Operands.Count == 0)
+		{
+			return num;
+		}
+		for (int i = 0; i < Operands.Count; i++)
+		{
+			num += Operands.ReadValue(i, context);
+		}
+		return num / (float)Operands.Count;
+	}
 }
 
 [NodeName("Repeat 01", false)]

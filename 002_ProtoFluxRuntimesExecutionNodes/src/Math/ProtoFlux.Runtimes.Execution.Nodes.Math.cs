@@ -136,6 +136,20 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Math
         /// this partial class.
         /// </summary>
         public readonly ValueArgumentList<Elements.Core.colorX> Operands = new ValueArgumentList<Elements.Core.colorX>();
+
+        protected override Elements.Core.colorX Compute(ExecutionContext context)
+        {
+            if (Operands.Count == 0)
+            {
+                return default(Elements.Core.colorX);
+            }
+            Elements.Core.colorX sum = Operands.ReadValue(0, context);
+            for (int i = 1; i < Operands.Count; i++)
+            {
+                sum += Operands.ReadValue(i, context);
+            }
+            return sum / (float)Operands.Count;
+        }
     }
 
     /// <summary> NodeCategory: Math <para/>

@@ -15,7 +15,7 @@ public class Sin_Double2 : ValueFunctionNode<ExecutionContext, double2>
 	{
 		double2 value = N.ReadValue(context);
 		// Applied per component in radians at double precision.
-		return Sin(ref value);
+		return MathX.Sin(ref value);
 	}
 }
 
@@ -29,7 +29,7 @@ public class Cos_Double2 : ValueFunctionNode<ExecutionContext, double2>
 	protected override double2 Compute(ExecutionContext context)
 	{
 		double2 value = N.ReadValue(context);
-		return Cos(ref value);
+		return MathX.Cos(ref value);
 	}
 }
 
@@ -45,7 +45,7 @@ public class Tan_Double2 : ValueFunctionNode<ExecutionContext, double2>
 		double2 value = N.ReadValue(context);
 		// Per component, so a component near an odd multiple of pi/2 can become very large without
 		// affecting the other.
-		return Tan(ref value);
+		return MathX.Tan(ref value);
 	}
 }
 
@@ -60,7 +60,7 @@ public class Asin_Double2 : ValueFunctionNode<ExecutionContext, double2>
 	{
 		double2 value = N.ReadValue(context);
 		// Each component needs to lie in -1 to 1 for a real result; the result is in radians.
-		return Asin(ref value);
+		return MathX.Asin(ref value);
 	}
 }
 
@@ -75,6 +75,6 @@ public class Acos_Double2 : ValueFunctionNode<ExecutionContext, double2>
 	{
 		double2 value = N.ReadValue(context);
 		// Each component needs to lie in -1 to 1; the output is radians, from 0 to pi.
-		return Acos(ref value);
+		return MathX.Acos(ref value);
 	}
 }

@@ -20,5 +20,10 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Math
 			this.value = value;
 			this.tangent = tangent;
 		}
+
+		public bool Equals(TangentPointColorX other)
+		{
+			return value.Equals(other.value) && tangent.Equals(other.tangent);
+		}
 	}
 }

@@ -23,5 +23,10 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Math
         public readonly double3 value;
 
         public readonly double3 tangent;
+
+        public bool Equals(TangentPointDouble3 other)
+        {
+            return value.Equals(other.value) && tangent.Equals(other.tangent);
+        }
     }
 }

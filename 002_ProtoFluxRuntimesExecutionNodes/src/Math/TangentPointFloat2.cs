@@ -15,6 +15,8 @@ public readonly struct TangentPointFloat2(float2 value, float2 tangent) : IEquat
 {
 	public readonly float2 value = value;
 	public readonly float2 tangent = tangent;
+
+	public bool Equals(TangentPointFloat2 other) => value.Equals(other.value) && tangent.Equals(other.tangent);
 }
 
 [NodeCategory("Math/Trigonometry")]
@@ -89,6 +91,30 @@ public class MultiCosineLerp_Float2 : ValueFunctionNode<ExecutionContext, float2
 {
 	public readonly ValueInputList<float2> Operands = new();
 	public ValueArgument<float> Lerp;
+
+	protected override float2 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return default(float2);
+		}
+		float lerp = Lerp.ReadValue(context);
+		if (float.IsNaN(lerp))
+		{
+			return float2.NaN;
+		}
+		if (lerp <= 0f)
+		{
+			return Operands.Evaluate(0, context);
+		}
+		if (lerp >= (float)(Operands.Count - 1))
+		{
+			return Operands.Evaluate(Operands.Count - 1, context);
+		}
+		int num = (int)lerp;
+		lerp -= (float)num;
+		return MathX.CosineLerp(Operands.Evaluate(num, context), Operands.Evaluate(num + 1, context), lerp);
+	}
 }
 
 [NodeCategory("Math/Interpolation")]

@@ -15,4 +15,8 @@ public class AND_Long2 : ValueFunctionNode<ExecutionContext, long2> {
     public static long2 ADefault => long2.MaxValue;
 
     public static long2 BDefault => long2.MaxValue;
+
+    protected override long2 Compute(ExecutionContext context) {
+        return A.Evaluate(context) & B.Evaluate(context);
+    }
 }

@@ -16,4 +16,18 @@ public class AND_Multi_Uint3 : ValueFunctionNode<ExecutionContext, uint3>
 	/// bits in the result.
 	/// </summary>
 	public static uint3 OperandsDefault => uint3.MaxValue;
+
+	protected override uint3 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return uint3.Zero;
+		}
+		uint3 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result &= Operands.ReadValue(i, context);
+		}
+		return result;
+	}
 }

@@ -20,4 +20,9 @@ public class AND_Uint3 : ValueFunctionNode<ExecutionContext, uint3>
 	public static uint3 ADefault => uint3.MaxValue;
 
 	public static uint3 BDefault => uint3.MaxValue;
+
+	protected override uint3 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) & B.Evaluate(context);
+	}
 }

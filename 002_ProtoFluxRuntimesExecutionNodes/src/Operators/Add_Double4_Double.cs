@@ -14,4 +14,9 @@ public partial class Add_Double4_Double : ValueFunctionNode<ExecutionContext, do
 	/// The scalar B is paired with every component of A.
 	/// </summary>
 	public ValueArgument<double> B;
+
+	protected override double4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) + B.Evaluate(context);
+	}
 }

@@ -15,4 +15,9 @@ public class Add_Double_Double2 : ValueFunctionNode<ExecutionContext, double2>
 	public ValueArgument<double> A;
 
 	public ValueArgument<double2> B;
+
+	protected override double2 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) + B.Evaluate(context);
+	}
 }

@@ -14,4 +14,9 @@ public partial class Add_Double_Double4 : ValueFunctionNode<ExecutionContext, do
 	/// The scalar A is paired with every component of B.
 	/// </summary>
 	public ValueArgument<double4> B;
+
+	protected override double4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) + B.Evaluate(context);
+	}
 }

@@ -18,5 +18,10 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
     {
         public ValueArgument<float> A;
         public ValueArgument<color> B;
+
+        protected override color Compute(ExecutionContext context)
+        {
+            return A.Evaluate(context) + B.Evaluate(context);
+        }
     }
 }

@@ -15,5 +15,10 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
     {
         public ValueArgument<float> A;
         public ValueArgument<colorX> B;
+
+        protected override colorX Compute(ExecutionContext context)
+        {
+            return A.Evaluate(context) + B.Evaluate(context);
+        }
     }
 }

@@ -10,4 +10,8 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators;
 public class Add_Long2_Long : ValueFunctionNode<ExecutionContext, long2> {
     public ValueArgument<long2> A;
     public ValueArgument<long> B;
+
+    protected override long2 Compute(ExecutionContext context) {
+        return A.Evaluate(context) + B.Evaluate(context);
+    }
 }

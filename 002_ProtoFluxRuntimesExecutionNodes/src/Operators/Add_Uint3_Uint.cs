@@ -15,4 +15,9 @@ public class Add_Uint3_Uint : ValueFunctionNode<ExecutionContext, uint3>
 	public ValueArgument<uint3> A;
 
 	public ValueArgument<uint> B;
+
+	protected override uint3 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) + B.Evaluate(context);
+	}
 }

@@ -13,4 +13,9 @@ public class Add_Ulong4_Ulong : ValueFunctionNode<ExecutionContext, ulong4>
 	public ValueArgument<ulong4> A;
 
 	public ValueArgument<ulong> B;
+
+	protected override ulong4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) + B.Evaluate(context);
+	}
 }

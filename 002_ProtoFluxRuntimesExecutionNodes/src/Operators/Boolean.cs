@@ -18,6 +18,11 @@ public class AND_Uint4 : ValueFunctionNode<ExecutionContext, uint4>
 	public static uint4 ADefault => uint4.MaxValue;
 
 	public static uint4 BDefault => uint4.MaxValue;
+
+	protected override uint4 Compute(ExecutionContext context)
+	{
+		return A.ReadValue(context) & B.ReadValue(context);
+	}
 }
 [NodeOverload("Core.Operators.MultiAND")]
 [NodeCategory("Operators/Boolean")]
@@ -31,6 +36,20 @@ public class AND_Multi_Uint4 : ValueFunctionNode<ExecutionContext, uint4>
 	/// the result.
 	/// </summary>
 	public static uint4 OperandsDefault => uint4.MaxValue;
+
+	protected override uint4 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return uint4.Zero;
+		}
+		uint4 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result &= Operands.ReadValue(i, context);
+		}
+		return result;
+	}
 }
 [NodeOverload("Core.Operators.OR")]
 [NodeCategory("Operators/Boolean")]
@@ -40,6 +59,11 @@ public class OR_Uint4 : ValueFunctionNode<ExecutionContext, uint4>
 	public ValueArgument<uint4> A;
 
 	public ValueArgument<uint4> B;
+
+	protected override uint4 Compute(ExecutionContext context)
+	{
+		return A.ReadValue(context) | B.ReadValue(context);
+	}
 }
 [NodeOverload("Core.Operators.MultiOR")]
 [NodeCategory("Operators/Boolean")]
@@ -47,6 +71,20 @@ public class OR_Uint4 : ValueFunctionNode<ExecutionContext, uint4>
 public class OR_Multi_Uint4 : ValueFunctionNode<ExecutionContext, uint4>
 {
 	public readonly ValueArgumentList<uint4> Operands = new ValueArgumentList<uint4>();
+
+	protected override uint4 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return uint4.Zero;
+		}
+		uint4 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result |= Operands.ReadValue(i, context);
+		}
+		return result;
+	}
 }
 [NodeOverload("Core.Operators.XOR")]
 [NodeCategory("Operators/Boolean")]
@@ -56,6 +94,11 @@ public class XOR_Uint4 : ValueFunctionNode<ExecutionContext, uint4>
 	public ValueArgument<uint4> A;
 
 	public ValueArgument<uint4> B;
+
+	protected override uint4 Compute(ExecutionContext context)
+	{
+		return A.ReadValue(context) ^ B.ReadValue(context);
+	}
 }
 [NodeOverload("Core.Operators.MultiXOR")]
 [NodeCategory("Operators/Boolean")]
@@ -63,6 +106,20 @@ public class XOR_Uint4 : ValueFunctionNode<ExecutionContext, uint4>
 public class XOR_Multi_Uint4 : ValueFunctionNode<ExecutionContext, uint4>
 {
 	public readonly ValueArgumentList<uint4> Operands = new ValueArgumentList<uint4>();
+
+	protected override uint4 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return uint4.Zero;
+		}
+		uint4 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result ^= Operands.ReadValue(i, context);
+		}
+		return result;
+	}
 }
 [NodeOverload("Core.Operators.NOT")]
 [NodeCategory("Operators/Boolean")]
@@ -95,6 +152,11 @@ public class NAND_Uint4 : ValueFunctionNode<ExecutionContext, uint4>
 	public static uint4 ADefault => uint4.MaxValue;
 
 	public static uint4 BDefault => uint4.MaxValue;
+
+	protected override uint4 Compute(ExecutionContext context)
+	{
+		return ~(A.ReadValue(context) & B.ReadValue(context));
+	}
 }
 [NodeOverload("Core.Operators.MultiNAND")]
 [NodeCategory("Operators/Boolean")]
@@ -102,6 +164,20 @@ public class NAND_Uint4 : ValueFunctionNode<ExecutionContext, uint4>
 public class NAND_Multi_Uint4 : ValueFunctionNode<ExecutionContext, uint4>
 {
 	public readonly ValueArgumentList<uint4> Operands = new ValueArgumentList<uint4>();
+
+	protected override uint4 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return uint4.MaxValue;
+		}
+		uint4 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result &= Operands.ReadValue(i, context);
+		}
+		return ~result;
+	}
 }
 [NodeOverload("Core.Operators.NOR")]
 [NodeCategory("Operators/Boolean")]
@@ -111,6 +187,11 @@ public class NOR_Uint4 : ValueFunctionNode<ExecutionContext, uint4>
 	public ValueArgument<uint4> A;
 
 	public ValueArgument<uint4> B;
+
+	protected override uint4 Compute(ExecutionContext context)
+	{
+		return ~(A.ReadValue(context) | B.ReadValue(context));
+	}
 }
 [NodeOverload("Core.Operators.MultiNOR")]
 [NodeCategory("Operators/Boolean")]
@@ -118,6 +199,20 @@ public class NOR_Uint4 : ValueFunctionNode<ExecutionContext, uint4>
 public class NOR_Multi_Uint4 : ValueFunctionNode<ExecutionContext, uint4>
 {
 	public readonly ValueArgumentList<uint4> Operands = new ValueArgumentList<uint4>();
+
+	protected override uint4 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return uint4.MaxValue;
+		}
+		uint4 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result |= Operands.ReadValue(i, context);
+		}
+		return ~result;
+	}
 }
 [NodeOverload("Core.Operators.XNOR")]
 [NodeCategory("Operators/Boolean")]
@@ -127,6 +222,11 @@ public class XNOR_Uint4 : ValueFunctionNode<ExecutionContext, uint4>
 	public ValueArgument<uint4> A;
 
 	public ValueArgument<uint4> B;
+
+	protected override uint4 Compute(ExecutionContext context)
+	{
+		return ~(A.ReadValue(context) ^ B.ReadValue(context));
+	}
 }
 [NodeOverload("Core.Operators.MultiXNOR")]
 [NodeCategory("Operators/Boolean")]
@@ -134,4 +234,18 @@ public class XNOR_Uint4 : ValueFunctionNode<ExecutionContext, uint4>
 public class XNOR_Multi_Uint4 : ValueFunctionNode<ExecutionContext, uint4>
 {
 	public readonly ValueArgumentList<uint4> Operands = new ValueArgumentList<uint4>();
+
+	protected override uint4 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return uint4.MaxValue;
+		}
+		uint4 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result ^= Operands.ReadValue(i, context);
+		}
+		return ~result;
+	}
 }

@@ -81,6 +81,11 @@ public class AND_Bool3 : ValueFunctionNode<ExecutionContext, bool3>
 	public static bool3 ADefault => bool3.True;
 
 	public static bool3 BDefault => bool3.True;
+
+	protected override bool3 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) & B.Evaluate(context);
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("AND", false)]
@@ -98,6 +103,20 @@ public class AND_Multi_Bool3 : ValueFunctionNode<ExecutionContext, bool3>
 	{
 		Operands = new ValueArgumentList<bool3>();
 	}
+
+	protected override bool3 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return bool3.False;
+		}
+		bool3 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result &= Operands.ReadValue(i, context);
+		}
+		return result;
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("OR", true)]
@@ -107,6 +126,11 @@ public class OR_Bool3 : ValueFunctionNode<ExecutionContext, bool3>
 	public ValueArgument<bool3> A;
 
 	public ValueArgument<bool3> B;
+
+	protected override bool3 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) | B.Evaluate(context);
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("OR", false)]
@@ -119,6 +143,20 @@ public class OR_Multi_Bool3 : ValueFunctionNode<ExecutionContext, bool3>
 	{
 		Operands = new ValueArgumentList<bool3>();
 	}
+
+	protected override bool3 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return bool3.False;
+		}
+		bool3 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result |= Operands.ReadValue(i, context);
+		}
+		return result;
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("XOR", true)]
@@ -128,6 +166,11 @@ public class XOR_Bool3 : ValueFunctionNode<ExecutionContext, bool3>
 	public ValueArgument<bool3> A;
 
 	public ValueArgument<bool3> B;
+
+	protected override bool3 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) ^ B.Evaluate(context);
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("XOR", false)]
@@ -139,6 +182,20 @@ public class XOR_Multi_Bool3 : ValueFunctionNode<ExecutionContext, bool3>
 	public XOR_Multi_Bool3()
 	{
 		Operands = new ValueArgumentList<bool3>();
+	}
+
+	protected override bool3 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return bool3.False;
+		}
+		bool3 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result ^= Operands.ReadValue(i, context);
+		}
+		return result;
 	}
 }
 [NodeCategory("Operators/Boolean")]
@@ -168,6 +225,11 @@ public class NAND_Bool3 : ValueFunctionNode<ExecutionContext, bool3>
 	public static bool3 ADefault => bool3.True;
 
 	public static bool3 BDefault => bool3.True;
+
+	protected override bool3 Compute(ExecutionContext context)
+	{
+		return !(A.Evaluate(context) & B.Evaluate(context));
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("NAND", false)]
@@ -180,6 +242,20 @@ public class NAND_Multi_Bool3 : ValueFunctionNode<ExecutionContext, bool3>
 	{
 		Operands = new ValueArgumentList<bool3>();
 	}
+
+	protected override bool3 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return bool3.True;
+		}
+		bool3 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result &= Operands.ReadValue(i, context);
+		}
+		return !result;
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("NOR", true)]
@@ -189,6 +265,11 @@ public class NOR_Bool3 : ValueFunctionNode<ExecutionContext, bool3>
 	public ValueArgument<bool3> A;
 
 	public ValueArgument<bool3> B;
+
+	protected override bool3 Compute(ExecutionContext context)
+	{
+		return !(A.Evaluate(context) | B.Evaluate(context));
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("NOR", false)]
@@ -201,6 +282,20 @@ public class NOR_Multi_Bool3 : ValueFunctionNode<ExecutionContext, bool3>
 	{
 		Operands = new ValueArgumentList<bool3>();
 	}
+
+	protected override bool3 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return bool3.True;
+		}
+		bool3 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result |= Operands.ReadValue(i, context);
+		}
+		return !result;
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("XNOR", true)]
@@ -210,6 +305,11 @@ public class XNOR_Bool3 : ValueFunctionNode<ExecutionContext, bool3>
 	public ValueArgument<bool3> A;
 
 	public ValueArgument<bool3> B;
+
+	protected override bool3 Compute(ExecutionContext context)
+	{
+		return !(A.Evaluate(context) ^ B.Evaluate(context));
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("XNOR", false)]
@@ -221,6 +321,20 @@ public class XNOR_Multi_Bool3 : ValueFunctionNode<ExecutionContext, bool3>
 	public XNOR_Multi_Bool3()
 	{
 		Operands = new ValueArgumentList<bool3>();
+	}
+
+	protected override bool3 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return bool3.True;
+		}
+		bool3 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result ^= Operands.ReadValue(i, context);
+		}
+		return !result;
 	}
 }
 [NodeCategory("Operators/Boolean")]

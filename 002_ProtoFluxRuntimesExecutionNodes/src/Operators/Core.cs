@@ -13,6 +13,11 @@ public class NOR_Ulong3 : ValueFunctionNode<ExecutionContext, ulong3>
     public ValueArgument<ulong3> A;
 
     public ValueArgument<ulong3> B;
+
+    protected override ulong3 Compute(ExecutionContext context)
+    {
+        return ~(A.Evaluate(context) | B.Evaluate(context));
+    }
 }
 
 [NodeName("NOR", false)]
@@ -29,6 +34,20 @@ public class NOR_Multi_Ulong3 : ValueFunctionNode<ExecutionContext, ulong3>
     {
         Operands = new ValueArgumentList<ulong3>();
     }
+
+    protected override ulong3 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return ulong3.MaxValue;
+        }
+        ulong3 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result |= Operands.ReadValue(i, context);
+        }
+        return ~result;
+    }
 }
 
 [NodeName("XNOR", true)]
@@ -39,6 +58,11 @@ public class XNOR_Ulong3 : ValueFunctionNode<ExecutionContext, ulong3>
     public ValueArgument<ulong3> A;
 
     public ValueArgument<ulong3> B;
+
+    protected override ulong3 Compute(ExecutionContext context)
+    {
+        return ~(A.Evaluate(context) ^ B.Evaluate(context));
+    }
 }
 
 [NodeName("XNOR", false)]
@@ -51,6 +75,20 @@ public class XNOR_Multi_Ulong3 : ValueFunctionNode<ExecutionContext, ulong3>
     public XNOR_Multi_Ulong3()
     {
         Operands = new ValueArgumentList<ulong3>();
+    }
+
+    protected override ulong3 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return ulong3.MaxValue;
+        }
+        ulong3 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result ^= Operands.ReadValue(i, context);
+        }
+        return ~result;
     }
 }
 
@@ -218,6 +256,11 @@ public class Add_Int3_Int : ValueFunctionNode<ExecutionContext, int3>
     public ValueArgument<int3> A;
 
     public ValueArgument<int> B;
+
+    protected override int3 Compute(ExecutionContext context)
+    {
+        return A.Evaluate(context) + B.Evaluate(context);
+    }
 }
 
 [NodeName("+", true)]
@@ -231,6 +274,11 @@ public class Add_Int_Int3 : ValueFunctionNode<ExecutionContext, int3>
     public ValueArgument<int> A;
 
     public ValueArgument<int3> B;
+
+    protected override int3 Compute(ExecutionContext context)
+    {
+        return A.Evaluate(context) + B.Evaluate(context);
+    }
 }
 
 [NodeCategory("Operators")]
@@ -241,6 +289,11 @@ public class Sub_Int3_Int : ValueFunctionNode<ExecutionContext, int3>
     public ValueArgument<int3> A;
 
     public ValueArgument<int> B;
+
+    protected override int3 Compute(ExecutionContext context)
+    {
+        return A.Evaluate(context) - B.Evaluate(context);
+    }
 }
 
 [NodeCategory("Operators")]
@@ -255,6 +308,11 @@ public class Sub_Int_Int3 : ValueFunctionNode<ExecutionContext, int3>
     public ValueArgument<int> A;
 
     public ValueArgument<int3> B;
+
+    protected override int3 Compute(ExecutionContext context)
+    {
+        return A.Evaluate(context) - B.Evaluate(context);
+    }
 }
 
 [NodeName("×", true)]
@@ -273,6 +331,11 @@ public class Mul_Int3_Int : ValueFunctionNode<ExecutionContext, int3>
     public static int3 ADefault => int3.One;
 
     public static int BDefault => 1;
+
+    protected override int3 Compute(ExecutionContext context)
+    {
+        return A.Evaluate(context) * B.Evaluate(context);
+    }
 }
 
 [NodeName("×", true)]
@@ -287,6 +350,11 @@ public class Mul_Int_Int3 : ValueFunctionNode<ExecutionContext, int3>
     public static int ADefault => 1;
 
     public static int3 BDefault => int3.One;
+
+    protected override int3 Compute(ExecutionContext context)
+    {
+        return A.Evaluate(context) * B.Evaluate(context);
+    }
 }
 
 [NodeCategory("Operators")]
@@ -305,6 +373,11 @@ public class Div_Int3_Int : ValueFunctionNode<ExecutionContext, int3>
     public static int3 ADefault => int3.One;
 
     public static int BDefault => 1;
+
+    protected override int3 Compute(ExecutionContext context)
+    {
+        return A.Evaluate(context) / B.Evaluate(context);
+    }
 }
 
 [NodeCategory("Operators")]
@@ -322,6 +395,11 @@ public class Div_Int_Int3 : ValueFunctionNode<ExecutionContext, int3>
     public static int ADefault => 1;
 
     public static int3 BDefault => int3.One;
+
+    protected override int3 Compute(ExecutionContext context)
+    {
+        return A.Evaluate(context) / B.Evaluate(context);
+    }
 }
 
 [NodeCategory("Operators/Vectors")]
@@ -502,6 +580,11 @@ public class AND_Int3 : ValueFunctionNode<ExecutionContext, int3>
     public static int3 ADefault => int3.MaxValue;
 
     public static int3 BDefault => int3.MaxValue;
+
+    protected override int3 Compute(ExecutionContext context)
+    {
+        return A.Evaluate(context) & B.Evaluate(context);
+    }
 }
 
 [NodeCategory("Operators/Boolean")]
@@ -520,6 +603,20 @@ public class AND_Multi_Int3 : ValueFunctionNode<ExecutionContext, int3> {
     {
         Operands = new ValueArgumentList<int3>();
     }
+
+    protected override int3 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return int3.Zero;
+        }
+        int3 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result &= Operands.ReadValue(i, context);
+        }
+        return result;
+    }
 }
 
 [NodeCategory("Operators/Boolean")]
@@ -530,6 +627,11 @@ public class OR_Int3 : ValueFunctionNode<ExecutionContext, int3>
     public ValueArgument<int3> A;
 
     public ValueArgument<int3> B;
+
+    protected override int3 Compute(ExecutionContext context)
+    {
+        return A.Evaluate(context) | B.Evaluate(context);
+    }
 }
 
 [NodeName("OR", false)]
@@ -542,6 +644,20 @@ public class OR_Multi_Int3 : ValueFunctionNode<ExecutionContext, int3> {
     {
         Operands = new ValueArgumentList<int3>();
     }
+
+    protected override int3 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return int3.Zero;
+        }
+        int3 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result |= Operands.ReadValue(i, context);
+        }
+        return result;
+    }
 }
 
 [NodeName("XOR", true)]
@@ -552,6 +668,11 @@ public class XOR_Int3 : ValueFunctionNode<ExecutionContext, int3>
     public ValueArgument<int3> A;
 
     public ValueArgument<int3> B;
+
+    protected override int3 Compute(ExecutionContext context)
+    {
+        return A.Evaluate(context) ^ B.Evaluate(context);
+    }
 }
 
 [NodeCategory("Operators/Boolean")]
@@ -563,5 +684,19 @@ public class XOR_Multi_Int3 : ValueFunctionNode<ExecutionContext, int3> {
     public XOR_Multi_Int3()
     {
         Operands = new ValueArgumentList<int3>();
+    }
+
+    protected override int3 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return int3.Zero;
+        }
+        int3 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result ^= Operands.ReadValue(i, context);
+        }
+        return result;
     }
 }

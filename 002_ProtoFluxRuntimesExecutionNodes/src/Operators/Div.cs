@@ -20,6 +20,11 @@ public class Div_Double2_Double : ValueFunctionNode<ExecutionContext, double2>
 	public static double2 ADefault => double2.One;
 
 	public static double BDefault => 1.0;
+
+	protected override double2 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) / B.Evaluate(context);
+	}
 }
 [NodeName("÷", true)]
 [NodeCategory("Operators")]
@@ -36,4 +41,9 @@ public class Div_Double_Double2 : ValueFunctionNode<ExecutionContext, double2>
 	public static double ADefault => 1.0;
 
 	public static double2 BDefault => double2.One;
+
+	protected override double2 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) / B.Evaluate(context);
+	}
 }

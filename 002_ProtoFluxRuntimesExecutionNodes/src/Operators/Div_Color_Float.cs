@@ -24,5 +24,10 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
         /// A default divisor of 1 leaves A unchanged when B is unset.
         /// </summary>
         public static float BDefault => 1f;
+
+        protected override color Compute(ExecutionContext context)
+        {
+            return A.Evaluate(context) / B.Evaluate(context);
+        }
     }
 }

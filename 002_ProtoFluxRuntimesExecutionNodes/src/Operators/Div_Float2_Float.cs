@@ -20,4 +20,9 @@ public class Div_Float2_Float : ValueFunctionNode<ExecutionContext, float2>
 	public static float2 ADefault => float2.One;
 
 	public static float BDefault => 1f;
+
+	protected override float2 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) / B.Evaluate(context);
+	}
 }

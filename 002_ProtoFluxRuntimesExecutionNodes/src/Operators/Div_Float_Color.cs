@@ -23,5 +23,10 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
         /// </summary>
         public static float ADefault => 1f;
         public static color BDefault => color.White;
+
+        protected override color Compute(ExecutionContext context)
+        {
+            return A.Evaluate(context) / B.Evaluate(context);
+        }
     }
 }

@@ -14,4 +14,8 @@ public class Div_Long2_Long : ValueFunctionNode<ExecutionContext, long2> {
     public static long2 ADefault => long2.One;
 
     public static long BDefault => 1;
+
+    protected override long2 Compute(ExecutionContext context) {
+        return A.Evaluate(context) / B.Evaluate(context);
+    }
 }

@@ -20,4 +20,9 @@ public class Div_Uint_Uint3 : ValueFunctionNode<ExecutionContext, uint3>
 	public static uint ADefault => 1u;
 
 	public static uint3 BDefault => uint3.One;
+
+	protected override uint3 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) / B.Evaluate(context);
+	}
 }

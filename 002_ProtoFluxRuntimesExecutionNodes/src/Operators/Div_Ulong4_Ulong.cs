@@ -17,4 +17,9 @@ public class Div_Ulong4_Ulong : ValueFunctionNode<ExecutionContext, ulong4>
 	public static ulong4 ADefault => ulong4.One;
 
 	public static ulong BDefault => 1uL;
+
+	protected override ulong4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) / B.Evaluate(context);
+	}
 }

@@ -17,4 +17,9 @@ public class Div_Ulong_Ulong4 : ValueFunctionNode<ExecutionContext, ulong4>
 	public static ulong ADefault => 1uL;
 
 	public static ulong4 BDefault => ulong4.One;
+
+	protected override ulong4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) / B.Evaluate(context);
+	}
 }

@@ -17,5 +17,10 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
     {
         public ValueArgument<color> A;
         public ValueArgument<color> B;
+
+        protected override bool4 Compute(ExecutionContext context)
+        {
+            return A.Evaluate(context) > B.Evaluate(context);
+        }
     }
 }

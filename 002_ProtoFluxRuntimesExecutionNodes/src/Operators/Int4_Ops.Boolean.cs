@@ -22,6 +22,11 @@ public class AND_Int4 : ValueFunctionNode<ExecutionContext, int4>
 	public static int4 ADefault => int4.MaxValue;
 
 	public static int4 BDefault => int4.MaxValue;
+
+	protected override int4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) & B.Evaluate(context);
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("AND", false)]
@@ -40,6 +45,20 @@ public class AND_Multi_Int4 : ValueFunctionNode<ExecutionContext, int4>
 	{
 		Operands = new ValueArgumentList<int4>();
 	}
+
+	protected override int4 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return int4.Zero;
+		}
+		int4 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result &= Operands.ReadValue(i, context);
+		}
+		return result;
+	}
 }
 /// <summary>
 /// OR, XOR, NOR and XNOR declare no defaults, so unconnected inputs take the type's default value.
@@ -52,6 +71,11 @@ public class OR_Int4 : ValueFunctionNode<ExecutionContext, int4>
 	public ValueArgument<int4> A;
 
 	public ValueArgument<int4> B;
+
+	protected override int4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) | B.Evaluate(context);
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("OR", false)]
@@ -64,6 +88,20 @@ public class OR_Multi_Int4 : ValueFunctionNode<ExecutionContext, int4>
 	{
 		Operands = new ValueArgumentList<int4>();
 	}
+
+	protected override int4 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return int4.Zero;
+		}
+		int4 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result |= Operands.ReadValue(i, context);
+		}
+		return result;
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("XOR", true)]
@@ -73,6 +111,11 @@ public class XOR_Int4 : ValueFunctionNode<ExecutionContext, int4>
 	public ValueArgument<int4> A;
 
 	public ValueArgument<int4> B;
+
+	protected override int4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) ^ B.Evaluate(context);
+	}
 }
 [NodeName("XOR", false)]
 [NodeCategory("Operators/Boolean")]
@@ -84,6 +127,20 @@ public class XOR_Multi_Int4 : ValueFunctionNode<ExecutionContext, int4>
 	public XOR_Multi_Int4()
 	{
 		Operands = new ValueArgumentList<int4>();
+	}
+
+	protected override int4 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return int4.Zero;
+		}
+		int4 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result ^= Operands.ReadValue(i, context);
+		}
+		return result;
 	}
 }
 [NodeCategory("Operators/Boolean")]
@@ -117,6 +174,11 @@ public class NAND_Int4 : ValueFunctionNode<ExecutionContext, int4>
 	public static int4 ADefault => int4.MaxValue;
 
 	public static int4 BDefault => int4.MaxValue;
+
+	protected override int4 Compute(ExecutionContext context)
+	{
+		return ~(A.Evaluate(context) & B.Evaluate(context));
+	}
 }
 /// <summary>
 /// The multi-input forms take any number of operands through a list filled in the constructor; the
@@ -133,6 +195,20 @@ public class NAND_Multi_Int4 : ValueFunctionNode<ExecutionContext, int4>
 	{
 		Operands = new ValueArgumentList<int4>();
 	}
+
+	protected override int4 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return ~int4.Zero;
+		}
+		int4 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result &= Operands.ReadValue(i, context);
+		}
+		return ~result;
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("NOR", true)]
@@ -142,6 +218,11 @@ public class NOR_Int4 : ValueFunctionNode<ExecutionContext, int4>
 	public ValueArgument<int4> A;
 
 	public ValueArgument<int4> B;
+
+	protected override int4 Compute(ExecutionContext context)
+	{
+		return ~(A.Evaluate(context) | B.Evaluate(context));
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("NOR", false)]
@@ -154,6 +235,20 @@ public class NOR_Multi_Int4 : ValueFunctionNode<ExecutionContext, int4>
 	{
 		Operands = new ValueArgumentList<int4>();
 	}
+
+	protected override int4 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return ~int4.Zero;
+		}
+		int4 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result |= Operands.ReadValue(i, context);
+		}
+		return ~result;
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("XNOR", true)]
@@ -163,6 +258,11 @@ public class XNOR_Int4 : ValueFunctionNode<ExecutionContext, int4>
 	public ValueArgument<int4> A;
 
 	public ValueArgument<int4> B;
+
+	protected override int4 Compute(ExecutionContext context)
+	{
+		return ~(A.Evaluate(context) ^ B.Evaluate(context));
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("XNOR", false)]
@@ -174,5 +274,19 @@ public class XNOR_Multi_Int4 : ValueFunctionNode<ExecutionContext, int4>
 	public XNOR_Multi_Int4()
 	{
 		Operands = new ValueArgumentList<int4>();
+	}
+
+	protected override int4 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return ~int4.Zero;
+		}
+		int4 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result ^= Operands.ReadValue(i, context);
+		}
+		return ~result;
 	}
 }

@@ -17,6 +17,11 @@ public class Add_Long4_Long : ValueFunctionNode<ExecutionContext, long4>
 	public ValueArgument<long4> A;
 
 	public ValueArgument<long> B;
+
+	protected override long4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) + B.Evaluate(context);
+	}
 }
 [NodeName("+", true)]
 [NodeCategory("Operators")]
@@ -26,6 +31,11 @@ public class Add_Long_Long4 : ValueFunctionNode<ExecutionContext, long4>
 	public ValueArgument<long> A;
 
 	public ValueArgument<long4> B;
+
+	protected override long4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) + B.Evaluate(context);
+	}
 }
 [NodeCategory("Operators")]
 [NodeName("-", true)]
@@ -35,6 +45,11 @@ public class Sub_Long4_Long : ValueFunctionNode<ExecutionContext, long4>
 	public ValueArgument<long4> A;
 
 	public ValueArgument<long> B;
+
+	protected override long4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) - B.Evaluate(context);
+	}
 }
 [NodeCategory("Operators")]
 [NodeName("-", true)]
@@ -44,6 +59,11 @@ public class Sub_Long_Long4 : ValueFunctionNode<ExecutionContext, long4>
 	public ValueArgument<long> A;
 
 	public ValueArgument<long4> B;
+
+	protected override long4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) - B.Evaluate(context);
+	}
 }
 [NodeCategory("Operators")]
 [NodeName("×", true)]
@@ -61,6 +81,11 @@ public class Mul_Long4_Long : ValueFunctionNode<ExecutionContext, long4>
 	public static long4 ADefault => long4.One;
 
 	public static long BDefault => 1L;
+
+	protected override long4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) * B.Evaluate(context);
+	}
 }
 [NodeCategory("Operators")]
 [NodeName("×", true)]
@@ -74,6 +99,11 @@ public class Mul_Long_Long4 : ValueFunctionNode<ExecutionContext, long4>
 	public static long ADefault => 1L;
 
 	public static long4 BDefault => long4.One;
+
+	protected override long4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) * B.Evaluate(context);
+	}
 }
 [NodeCategory("Operators")]
 [NodeName("÷", true)]
@@ -90,6 +120,11 @@ public class Div_Long4_Long : ValueFunctionNode<ExecutionContext, long4>
 	public static long4 ADefault => long4.One;
 
 	public static long BDefault => 1L;
+
+	protected override long4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) / B.Evaluate(context);
+	}
 }
 [NodeCategory("Operators")]
 [NodeName("÷", true)]
@@ -106,6 +141,11 @@ public class Div_Long_Long4 : ValueFunctionNode<ExecutionContext, long4>
 	/// A zero component in B still divides by zero in that component once a value is connected.
 	/// </summary>
 	public static long4 BDefault => long4.One;
+
+	protected override long4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) / B.Evaluate(context);
+	}
 }
 [NodeCategory("Operators/Vectors")]
 [NodeName("|V|", true)]

@@ -120,6 +120,11 @@ public class AND_Ulong4 : ValueFunctionNode<ExecutionContext, ulong4>
 	public static ulong4 ADefault => ulong4.MaxValue;
 
 	public static ulong4 BDefault => ulong4.MaxValue;
+
+	protected override ulong4 Compute(ExecutionContext context)
+	{
+		return A.ReadValue(context) & B.ReadValue(context);
+	}
 }
 /// <summary>
 /// Takes any number of operands; an unconnected operand defaults to all bits set so it leaves the
@@ -138,6 +143,20 @@ public class AND_Multi_Ulong4 : ValueFunctionNode<ExecutionContext, ulong4>
 	{
 		Operands = new ValueArgumentList<ulong4>();
 	}
+
+	protected override ulong4 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return ulong4.Zero;
+		}
+		ulong4 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result &= Operands.ReadValue(i, context);
+		}
+		return result;
+	}
 }
 /// <summary>
 /// No default is declared here, so unconnected inputs use the zero value, which is already the
@@ -151,6 +170,11 @@ public class OR_Ulong4 : ValueFunctionNode<ExecutionContext, ulong4>
 	public ValueArgument<ulong4> A;
 
 	public ValueArgument<ulong4> B;
+
+	protected override ulong4 Compute(ExecutionContext context)
+	{
+		return A.ReadValue(context) | B.ReadValue(context);
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("OR", inline: false)]
@@ -163,6 +187,20 @@ public class OR_Multi_Ulong4 : ValueFunctionNode<ExecutionContext, ulong4>
 	{
 		Operands = new ValueArgumentList<ulong4>();
 	}
+
+	protected override ulong4 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return ulong4.Zero;
+		}
+		ulong4 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result |= Operands.ReadValue(i, context);
+		}
+		return result;
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("XOR", inline: true)]
@@ -172,6 +210,11 @@ public class XOR_Ulong4 : ValueFunctionNode<ExecutionContext, ulong4>
 	public ValueArgument<ulong4> A;
 
 	public ValueArgument<ulong4> B;
+
+	protected override ulong4 Compute(ExecutionContext context)
+	{
+		return A.ReadValue(context) ^ B.ReadValue(context);
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("XOR", inline: false)]
@@ -183,6 +226,20 @@ public class XOR_Multi_Ulong4 : ValueFunctionNode<ExecutionContext, ulong4>
 	public XOR_Multi_Ulong4()
 	{
 		Operands = new ValueArgumentList<ulong4>();
+	}
+
+	protected override ulong4 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return ulong4.Zero;
+		}
+		ulong4 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result ^= Operands.ReadValue(i, context);
+		}
+		return result;
 	}
 }
 /// <summary>
@@ -216,6 +273,11 @@ public class NAND_Ulong4 : ValueFunctionNode<ExecutionContext, ulong4>
 	public static ulong4 ADefault => ulong4.MaxValue;
 
 	public static ulong4 BDefault => ulong4.MaxValue;
+
+	protected override ulong4 Compute(ExecutionContext context)
+	{
+		return ~(A.ReadValue(context) & B.ReadValue(context));
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("NAND", inline: false)]
@@ -228,6 +290,20 @@ public class NAND_Multi_Ulong4 : ValueFunctionNode<ExecutionContext, ulong4>
 	{
 		Operands = new ValueArgumentList<ulong4>();
 	}
+
+	protected override ulong4 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return ulong4.MaxValue;
+		}
+		ulong4 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result &= Operands.ReadValue(i, context);
+		}
+		return ~result;
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("NOR", inline: true)]
@@ -237,6 +313,11 @@ public class NOR_Ulong4 : ValueFunctionNode<ExecutionContext, ulong4>
 	public ValueArgument<ulong4> A;
 
 	public ValueArgument<ulong4> B;
+
+	protected override ulong4 Compute(ExecutionContext context)
+	{
+		return ~(A.ReadValue(context) | B.ReadValue(context));
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("NOR", inline: false)]
@@ -249,6 +330,20 @@ public class NOR_Multi_Ulong4 : ValueFunctionNode<ExecutionContext, ulong4>
 	{
 		Operands = new ValueArgumentList<ulong4>();
 	}
+
+	protected override ulong4 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return ulong4.MaxValue;
+		}
+		ulong4 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result |= Operands.ReadValue(i, context);
+		}
+		return ~result;
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("XNOR", inline: true)]
@@ -258,6 +353,11 @@ public class XNOR_Ulong4 : ValueFunctionNode<ExecutionContext, ulong4>
 	public ValueArgument<ulong4> A;
 
 	public ValueArgument<ulong4> B;
+
+	protected override ulong4 Compute(ExecutionContext context)
+	{
+		return ~(A.ReadValue(context) ^ B.ReadValue(context));
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("XNOR", inline: false)]
@@ -269,5 +369,19 @@ public class XNOR_Multi_Ulong4 : ValueFunctionNode<ExecutionContext, ulong4>
 	public XNOR_Multi_Ulong4()
 	{
 		Operands = new ValueArgumentList<ulong4>();
+	}
+
+	protected override ulong4 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return ulong4.MaxValue;
+		}
+		ulong4 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result ^= Operands.ReadValue(i, context);
+		}
+		return ~result;
 	}
 }

@@ -24,5 +24,10 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
         /// </summary>
         public static color ADefault => color.White;
         public static float BDefault => 1f;
+
+        protected override color Compute(ExecutionContext context)
+        {
+            return A.Evaluate(context) * B.Evaluate(context);
+        }
     }
 }

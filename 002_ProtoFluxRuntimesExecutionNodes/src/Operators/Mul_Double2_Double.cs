@@ -20,4 +20,9 @@ public class Mul_Double2_Double : ValueFunctionNode<ExecutionContext, double2>
 	public static double2 ADefault => double2.One;
 
 	public static double BDefault => 1.0;
+
+	protected override double2 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) * B.Evaluate(context);
+	}
 }

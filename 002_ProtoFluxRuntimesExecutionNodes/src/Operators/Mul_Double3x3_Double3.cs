@@ -14,4 +14,9 @@ public class Mul_Double3x3_Double3 : ValueFunctionNode<ExecutionContext, double3
 {
 	public ValueArgument<double3x3> A;
 	public ValueArgument<double3> B;
+
+	protected override double3 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) * B.Evaluate(context);
+	}
 }

@@ -17,4 +17,9 @@ public partial class Mul_Double4_Double : ValueFunctionNode<ExecutionContext, do
 	/// </summary>
 	public new static double4 ADefault => double4.One;
 	public new static double BDefault => 1.0f;
+
+	protected override double4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) * B.Evaluate(context);
+	}
 }

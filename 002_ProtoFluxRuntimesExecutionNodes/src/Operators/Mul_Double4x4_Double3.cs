@@ -11,4 +11,9 @@ public class Mul_Double4x4_Double3 : ValueFunctionNode<ExecutionContext, double3
 	public ValueArgument<double4x4> A;
 
 	public ValueArgument<double3> B;
+
+	protected override double3 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) * B.Evaluate(context);
+	}
 }

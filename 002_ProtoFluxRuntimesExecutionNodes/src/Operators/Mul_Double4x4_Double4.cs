@@ -11,4 +11,9 @@ public class Mul_Double4x4_Double4 : ValueFunctionNode<ExecutionContext, double4
 	public ValueArgument<double4x4> A;
 
 	public ValueArgument<double4> B;
+
+	protected override double4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) * B.Evaluate(context);
+	}
 }

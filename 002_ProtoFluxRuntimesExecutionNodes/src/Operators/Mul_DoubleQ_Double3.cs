@@ -20,5 +20,10 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
         /// Identity is the default for A, so an unset rotation leaves B as it is.
         /// </summary>
         public static doubleQ ADefault => doubleQ.Identity;
+
+        protected override double3 Compute(ExecutionContext context)
+        {
+            return A.Evaluate(context) * B.Evaluate(context);
+        }
     }
 }

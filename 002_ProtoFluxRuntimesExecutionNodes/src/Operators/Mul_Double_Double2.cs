@@ -20,4 +20,9 @@ public class Mul_Double_Double2 : ValueFunctionNode<ExecutionContext, double2>
 	public static double ADefault => 1.0;
 
 	public static double2 BDefault => double2.One;
+
+	protected override double2 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) * B.Evaluate(context);
+	}
 }

@@ -17,4 +17,9 @@ public partial class Mul_Double_Double4 : ValueFunctionNode<ExecutionContext, do
 	/// </summary>
 	public new static double ADefault => 1.0f;
 	public new static double4 BDefault => double4.One;
+
+	protected override double4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) * B.Evaluate(context);
+	}
 }

@@ -15,4 +15,9 @@ public class Mul_Float4x4_Float3 : ValueFunctionNode<ExecutionContext, float3>
 {
 	public ValueArgument<float4x4> A;
 	public ValueArgument<float3> B;
+
+	protected override float3 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) * B.Evaluate(context);
+	}
 }

@@ -14,4 +14,9 @@ public class Mul_Float4x4_Float4 : ValueFunctionNode<ExecutionContext, float4>
 {
 	public ValueArgument<float4x4> A;
 	public ValueArgument<float4> B;
+
+	protected override float4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) * B.Evaluate(context);
+	}
 }

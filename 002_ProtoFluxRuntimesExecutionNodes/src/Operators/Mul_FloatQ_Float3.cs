@@ -13,5 +13,10 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
 		public ValueArgument<float3> B;
 
 		public static floatQ ADefault => floatQ.Identity;
+
+		protected override float3 Compute(ExecutionContext context)
+		{
+			return A.Evaluate(context) * B.Evaluate(context);
+		}
 	}
 }

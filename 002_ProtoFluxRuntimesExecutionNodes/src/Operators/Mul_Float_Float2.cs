@@ -20,4 +20,9 @@ public class Mul_Float_Float2 : ValueFunctionNode<ExecutionContext, float2>
 	public static float ADefault => 1f;
 
 	public static float2 BDefault => float2.One;
+
+	protected override float2 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) * B.Evaluate(context);
+	}
 }

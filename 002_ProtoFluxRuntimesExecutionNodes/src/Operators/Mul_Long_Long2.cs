@@ -14,4 +14,8 @@ public class Mul_Long_Long2 : ValueFunctionNode<ExecutionContext, long2> {
     public static long ADefault => 1;
 
     public static long2 BDefault => long2.One;
+
+    protected override long2 Compute(ExecutionContext context) {
+        return A.Evaluate(context) * B.Evaluate(context);
+    }
 }

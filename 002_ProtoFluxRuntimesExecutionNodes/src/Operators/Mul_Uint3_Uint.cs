@@ -20,4 +20,9 @@ public class Mul_Uint3_Uint : ValueFunctionNode<ExecutionContext, uint3>
 	public static uint3 ADefault => uint3.One;
 
 	public static uint BDefault => 1u;
+
+	protected override uint3 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) * B.Evaluate(context);
+	}
 }

@@ -11,4 +11,8 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators;
 public class OR_Long2 : ValueFunctionNode<ExecutionContext, long2> {
     public ValueArgument<long2> A;
     public ValueArgument<long2> B;
+
+    protected override long2 Compute(ExecutionContext context) {
+        return A.Evaluate(context) | B.Evaluate(context);
+    }
 }

@@ -23,10 +23,10 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
 			{
 				return 0u;
 			}
-			uint num = Operands.ReadValue(0, context, 0);
+			uint num = Operands.ReadValue(0, context);
 			for (int i = 1; i < Operands.Count; i++)
 			{
-				num |= Operands.ReadValue(i, context, 0);
+				num |= Operands.ReadValue(i, context);
 			}
 			return num;
 		}

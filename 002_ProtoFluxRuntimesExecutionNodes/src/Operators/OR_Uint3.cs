@@ -15,4 +15,9 @@ public class OR_Uint3 : ValueFunctionNode<ExecutionContext, uint3>
 	public ValueArgument<uint3> A;
 
 	public ValueArgument<uint3> B;
+
+	protected override uint3 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) | B.Evaluate(context);
+	}
 }

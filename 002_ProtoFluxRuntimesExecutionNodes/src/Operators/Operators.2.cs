@@ -126,6 +126,11 @@ public class AND_Long4 : ValueFunctionNode<ExecutionContext, long4>
 
     [DefaultValueForAttribute(nameof(B))]
     public static long4 BDefault => long4.MaxValue;
+
+    protected override long4 Compute(ExecutionContext context)
+    {
+        return A.Evaluate(context) & B.Evaluate(context);
+    }
 }
 
 [NodeName("AND")]
@@ -145,6 +150,20 @@ public class AND_Multi_Long4 : ValueFunctionNode<ExecutionContext, long4>
     {
         Operands = new();
     }
+
+    protected override long4 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return long4.Zero;
+        }
+        long4 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result &= Operands.ReadValue(i, context);
+        }
+        return result;
+    }
 }
 
 [NodeName("OR", true)]
@@ -154,6 +173,11 @@ public class OR_Long4 : ValueFunctionNode<ExecutionContext, long4>
 {
     public ValueArgument<long4> A;
     public ValueArgument<long4> B;
+
+    protected override long4 Compute(ExecutionContext context)
+    {
+        return A.Evaluate(context) | B.Evaluate(context);
+    }
 }
 
 [NodeName("OR")]
@@ -167,6 +191,20 @@ public class OR_Multi_Long4 : ValueFunctionNode<ExecutionContext, long4>
     {
         Operands = new();
     }
+
+    protected override long4 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return long4.Zero;
+        }
+        long4 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result |= Operands.ReadValue(i, context);
+        }
+        return result;
+    }
 }
 
 [NodeName("XOR", true)]
@@ -176,6 +214,11 @@ public class XOR_Long4 : ValueFunctionNode<ExecutionContext, long4>
 {
     public ValueArgument<long4> A;
     public ValueArgument<long4> B;
+
+    protected override long4 Compute(ExecutionContext context)
+    {
+        return A.Evaluate(context) ^ B.Evaluate(context);
+    }
 }
 
 [NodeName("XOR")]
@@ -188,6 +231,20 @@ public class XOR_Multi_Long4 : ValueFunctionNode<ExecutionContext, long4>
     public XOR_Multi_Long4()
     {
         Operands = new();
+    }
+
+    protected override long4 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return long4.Zero;
+        }
+        long4 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result ^= Operands.ReadValue(i, context);
+        }
+        return result;
     }
 }
 
@@ -222,6 +279,11 @@ public class NAND_Long4 : ValueFunctionNode<ExecutionContext, long4>
 
     [DefaultValueForAttribute(nameof(B))]
     public static long4 BDefault => long4.MaxValue;
+
+    protected override long4 Compute(ExecutionContext context)
+    {
+        return ~(A.Evaluate(context) & B.Evaluate(context));
+    }
 }
 
 [NodeName("NAND")]
@@ -235,6 +297,20 @@ public class NAND_Multi_Long4 : ValueFunctionNode<ExecutionContext, long4>
     {
         Operands = new();
     }
+
+    protected override long4 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return ~long4.Zero;
+        }
+        long4 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result &= Operands.ReadValue(i, context);
+        }
+        return ~result;
+    }
 }
 
 [NodeName("NOR", true)]
@@ -244,6 +320,11 @@ public class NOR_Long4 : ValueFunctionNode<ExecutionContext, long4>
 {
     public ValueArgument<long4> A;
     public ValueArgument<long4> B;
+
+    protected override long4 Compute(ExecutionContext context)
+    {
+        return ~(A.Evaluate(context) | B.Evaluate(context));
+    }
 }
 
 [NodeName("NOR")]
@@ -257,6 +338,20 @@ public class NOR_Multi_Long4 : ValueFunctionNode<ExecutionContext, long4>
     {
         Operands = new();
     }
+
+    protected override long4 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return ~long4.Zero;
+        }
+        long4 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result |= Operands.ReadValue(i, context);
+        }
+        return ~result;
+    }
 }
 
 [NodeName("XNOR", true)]
@@ -266,6 +361,11 @@ public class XNOR_Long4 : ValueFunctionNode<ExecutionContext, long4>
 {
     public ValueArgument<long4> A;
     public ValueArgument<long4> B;
+
+    protected override long4 Compute(ExecutionContext context)
+    {
+        return ~(A.Evaluate(context) ^ B.Evaluate(context));
+    }
 }
 
 [NodeName("XNOR")]
@@ -278,6 +378,20 @@ public class XNOR_Multi_Long4 : ValueFunctionNode<ExecutionContext, long4>
     public XNOR_Multi_Long4()
     {
         Operands = new();
+    }
+
+    protected override long4 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return ~long4.Zero;
+        }
+        long4 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result ^= Operands.ReadValue(i, context);
+        }
+        return ~result;
     }
 }
 #endregion // long4
@@ -412,6 +526,11 @@ public class Add_Float4_Float : ValueFunctionNode<ExecutionContext, float4>
 {
     public ValueArgument<float4> A;
     public ValueArgument<float> B;
+
+    protected override float4 Compute(ExecutionContext context)
+    {
+        return A.Evaluate(context) + B.Evaluate(context);
+    }
 }
 
 [NodeName("+", true)]
@@ -421,6 +540,11 @@ public class Add_Float_Float4 : ValueFunctionNode<ExecutionContext, float4>
 {
     public ValueArgument<float> A;
     public ValueArgument<float4> B;
+
+    protected override float4 Compute(ExecutionContext context)
+    {
+        return A.Evaluate(context) + B.Evaluate(context);
+    }
 }
 
 [NodeName("-", true)]
@@ -430,6 +554,11 @@ public class Sub_Float4_Float : ValueFunctionNode<ExecutionContext, float4>
 {
     public ValueArgument<float4> A;
     public ValueArgument<float> B;
+
+    protected override float4 Compute(ExecutionContext context)
+    {
+        return A.Evaluate(context) - B.Evaluate(context);
+    }
 }
 
 [NodeName("-", true)]
@@ -439,6 +568,11 @@ public class Sub_Float_Float4 : ValueFunctionNode<ExecutionContext, float4>
 {
     public ValueArgument<float> A;
     public ValueArgument<float4> B;
+
+    protected override float4 Compute(ExecutionContext context)
+    {
+        return A.Evaluate(context) - B.Evaluate(context);
+    }
 }
 
 [NodeName("×", true)]
@@ -458,6 +592,11 @@ public class Mul_Float4_Float : ValueFunctionNode<ExecutionContext, float4>
 
     [DefaultValueForAttribute(nameof(B))]
     public static float BDefault => 1f;
+
+    protected override float4 Compute(ExecutionContext context)
+    {
+        return A.Evaluate(context) * B.Evaluate(context);
+    }
 }
 
 [NodeName("×", true)]
@@ -473,6 +612,11 @@ public class Mul_Float_Float4 : ValueFunctionNode<ExecutionContext, float4>
 
     [DefaultValueForAttribute(nameof(B))]
     public static float4 BDefault => float4.One;
+
+    protected override float4 Compute(ExecutionContext context)
+    {
+        return A.Evaluate(context) * B.Evaluate(context);
+    }
 }
 
 [NodeName("÷", true)]
@@ -492,6 +636,11 @@ public class Div_Float4_Float : ValueFunctionNode<ExecutionContext, float4>
 
     [DefaultValueForAttribute(nameof(B))]
     public static float BDefault => 1f;
+
+    protected override float4 Compute(ExecutionContext context)
+    {
+        return A.Evaluate(context) / B.Evaluate(context);
+    }
 }
 
 [NodeName("÷", true)]
@@ -511,6 +660,11 @@ public class Div_Float_Float4 : ValueFunctionNode<ExecutionContext, float4>
 
     [DefaultValueForAttribute(nameof(B))]
     public static float4 BDefault => float4.One;
+
+    protected override float4 Compute(ExecutionContext context)
+    {
+        return A.Evaluate(context) / B.Evaluate(context);
+    }
 }
 
 [NodeName("|V|", true)]

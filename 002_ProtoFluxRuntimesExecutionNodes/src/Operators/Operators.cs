@@ -18,6 +18,11 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
     {
         public ValueArgument<uint4> A;
         public ValueArgument<uint> B;
+
+        protected override uint4 Compute(ExecutionContext context)
+        {
+            return A.Evaluate(context) + B.Evaluate(context);
+        }
     }
 
     /// <summary>
@@ -31,6 +36,11 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
     {
         public ValueArgument<uint> A;
         public ValueArgument<uint4> B;
+
+        protected override uint4 Compute(ExecutionContext context)
+        {
+            return A.Evaluate(context) + B.Evaluate(context);
+        }
     }
 
     /// <summary>
@@ -44,6 +54,11 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
     {
         public ValueArgument<uint4> A;
         public ValueArgument<uint> B;
+
+        protected override uint4 Compute(ExecutionContext context)
+        {
+            return A.Evaluate(context) - B.Evaluate(context);
+        }
     }
 
     /// <summary>
@@ -57,6 +72,11 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
     {
         public ValueArgument<uint> A;
         public ValueArgument<uint4> B;
+
+        protected override uint4 Compute(ExecutionContext context)
+        {
+            return A.Evaluate(context) - B.Evaluate(context);
+        }
     }
 
     [NodeCategory("Operators")]
@@ -73,6 +93,11 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
         /// </summary>
         public static uint4 ADefault => uint4.One;
         public static uint BDefault => 1;
+
+        protected override uint4 Compute(ExecutionContext context)
+        {
+            return A.Evaluate(context) * B.Evaluate(context);
+        }
     }
 
     [NodeCategory("Operators")]
@@ -85,6 +110,11 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
 
         public static uint ADefault => 1;
         public static uint4 BDefault => uint4.One;
+
+        protected override uint4 Compute(ExecutionContext context)
+        {
+            return A.Evaluate(context) * B.Evaluate(context);
+        }
     }
 
     [NodeCategory("Operators")]
@@ -100,6 +130,11 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
         /// </summary>
         public static uint4 ADefault => uint4.One;
         public static uint BDefault => 1;
+
+        protected override uint4 Compute(ExecutionContext context)
+        {
+            return A.Evaluate(context) / B.Evaluate(context);
+        }
     }
 
     [NodeCategory("Operators")]
@@ -116,6 +151,11 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
         /// </summary>
         public static uint ADefault => 1;
         public static uint4 BDefault => uint4.One;
+
+        protected override uint4 Compute(ExecutionContext context)
+        {
+            return A.Evaluate(context) / B.Evaluate(context);
+        }
     }
 
     [NodeCategory("Operators/Vectors")]

@@ -110,6 +110,11 @@ public class Add_Int2_Int : global::ProtoFlux.Runtimes.Execution.ValueFunctionNo
 {
     public global::ProtoFlux.Core.ValueArgument<global::Elements.Core.int2> A;
     public global::ProtoFlux.Core.ValueArgument<int> B;
+
+    protected override global::Elements.Core.int2 Compute(ExecutionContext context)
+    {
+        return this.A.ReadValue(context) + this.B.ReadValue(context);
+    }
 }
 
 [global::ProtoFlux.Core.NodeName("+", true)]
@@ -119,6 +124,11 @@ public class Add_Int_Int2 : global::ProtoFlux.Runtimes.Execution.ValueFunctionNo
 {
     public global::ProtoFlux.Core.ValueArgument<int> A;
     public global::ProtoFlux.Core.ValueArgument<global::Elements.Core.int2> B;
+
+    protected override global::Elements.Core.int2 Compute(ExecutionContext context)
+    {
+        return this.A.ReadValue(context) + this.B.ReadValue(context);
+    }
 }
 
 [global::ProtoFlux.Core.NodeCategory("Operators")]
@@ -128,6 +138,11 @@ public class Sub_Int2_Int : global::ProtoFlux.Runtimes.Execution.ValueFunctionNo
 {
     public global::ProtoFlux.Core.ValueArgument<global::Elements.Core.int2> A;
     public global::ProtoFlux.Core.ValueArgument<int> B;
+
+    protected override global::Elements.Core.int2 Compute(ExecutionContext context)
+    {
+        return this.A.ReadValue(context) - this.B.ReadValue(context);
+    }
 }
 
 [global::ProtoFlux.Core.NodeCategory("Operators")]
@@ -137,6 +152,11 @@ public class Sub_Int_Int2 : global::ProtoFlux.Runtimes.Execution.ValueFunctionNo
 {
     public global::ProtoFlux.Core.ValueArgument<int> A;
     public global::ProtoFlux.Core.ValueArgument<global::Elements.Core.int2> B;
+
+    protected override global::Elements.Core.int2 Compute(ExecutionContext context)
+    {
+        return this.A.ReadValue(context) - this.B.ReadValue(context);
+    }
 }
 
 [global::ProtoFlux.Core.NodeCategory("Operators")]
@@ -148,6 +168,11 @@ public class Mul_Int2_Int : global::ProtoFlux.Runtimes.Execution.ValueFunctionNo
     public static global::Elements.Core.int2 ADefault => global::Elements.Core.int2.One;
     public global::ProtoFlux.Core.ValueArgument<int> B;
     public static int BDefault => 1;
+
+    protected override global::Elements.Core.int2 Compute(ExecutionContext context)
+    {
+        return this.A.ReadValue(context) * this.B.ReadValue(context);
+    }
 }
 
 [global::ProtoFlux.Core.NodeCategory("Operators")]
@@ -159,6 +184,11 @@ public class Mul_Int_Int2 : global::ProtoFlux.Runtimes.Execution.ValueFunctionNo
     public static int ADefault => 1;
     public global::ProtoFlux.Core.ValueArgument<global::Elements.Core.int2> B;
     public static global::Elements.Core.int2 BDefault => global::Elements.Core.int2.One;
+
+    protected override global::Elements.Core.int2 Compute(ExecutionContext context)
+    {
+        return this.A.ReadValue(context) * this.B.ReadValue(context);
+    }
 }
 
 [global::ProtoFlux.Core.NodeCategory("Operators")]
@@ -170,6 +200,11 @@ public class Div_Int2_Int : global::ProtoFlux.Runtimes.Execution.ValueFunctionNo
     public static global::Elements.Core.int2 ADefault => global::Elements.Core.int2.One;
     public global::ProtoFlux.Core.ValueArgument<int> B;
     public static int BDefault => 1;
+
+    protected override global::Elements.Core.int2 Compute(ExecutionContext context)
+    {
+        return this.A.ReadValue(context) / this.B.ReadValue(context);
+    }
 }
 
 [global::ProtoFlux.Core.NodeCategory("Operators")]
@@ -181,6 +216,11 @@ public class Div_Int_Int2 : global::ProtoFlux.Runtimes.Execution.ValueFunctionNo
     public static int ADefault => 1;
     public global::ProtoFlux.Core.ValueArgument<global::Elements.Core.int2> B;
     public static global::Elements.Core.int2 BDefault => global::Elements.Core.int2.One;
+
+    protected override global::Elements.Core.int2 Compute(ExecutionContext context)
+    {
+        return this.A.ReadValue(context) / this.B.ReadValue(context);
+    }
 }
 
 [global::ProtoFlux.Core.NodeCategory("Operators/Vectors")]
@@ -328,6 +368,11 @@ public class AND_Int2 : global::ProtoFlux.Runtimes.Execution.ValueFunctionNode<E
     public static global::Elements.Core.int2 ADefault => global::Elements.Core.int2.MaxValue;
     public global::ProtoFlux.Core.ValueArgument<global::Elements.Core.int2> B;
     public static global::Elements.Core.int2 BDefault => global::Elements.Core.int2.MaxValue;
+
+    protected override global::Elements.Core.int2 Compute(ExecutionContext context)
+    {
+        return this.A.ReadValue(context) & this.B.ReadValue(context);
+    }
 }
 
 [global::ProtoFlux.Core.NodeCategory("Operators/Boolean")]
@@ -341,6 +386,20 @@ public class AND_Multi_Int2 : global::ProtoFlux.Runtimes.Execution.ValueFunction
     {
         Operands = new global::ProtoFlux.Core.ValueArgumentList<global::Elements.Core.int2>();
     }
+
+    protected override global::Elements.Core.int2 Compute(ExecutionContext context)
+    {
+        if (this.Operands.Count == 0)
+        {
+            return global::Elements.Core.int2.Zero;
+        }
+        global::Elements.Core.int2 result = this.Operands.ReadValue(0, context);
+        for (int i = 1; i < this.Operands.Count; i++)
+        {
+            result &= this.Operands.ReadValue(i, context);
+        }
+        return result;
+    }
 }
 
 [global::ProtoFlux.Core.NodeCategory("Operators/Boolean")]
@@ -350,6 +409,11 @@ public class OR_Int2 : global::ProtoFlux.Runtimes.Execution.ValueFunctionNode<Ex
 {
     public global::ProtoFlux.Core.ValueArgument<global::Elements.Core.int2> A;
     public global::ProtoFlux.Core.ValueArgument<global::Elements.Core.int2> B;
+
+    protected override global::Elements.Core.int2 Compute(ExecutionContext context)
+    {
+        return this.A.ReadValue(context) | this.B.ReadValue(context);
+    }
 }
 
 [global::ProtoFlux.Core.NodeCategory("Operators/Boolean")]
@@ -362,6 +426,20 @@ public class OR_Multi_Int2 : global::ProtoFlux.Runtimes.Execution.ValueFunctionN
     {
         Operands = new global::ProtoFlux.Core.ValueArgumentList<global::Elements.Core.int2>();
     }
+
+    protected override global::Elements.Core.int2 Compute(ExecutionContext context)
+    {
+        if (this.Operands.Count == 0)
+        {
+            return global::Elements.Core.int2.Zero;
+        }
+        global::Elements.Core.int2 result = this.Operands.ReadValue(0, context);
+        for (int i = 1; i < this.Operands.Count; i++)
+        {
+            result |= this.Operands.ReadValue(i, context);
+        }
+        return result;
+    }
 }
 
 [global::ProtoFlux.Core.NodeCategory("Operators/Boolean")]
@@ -371,6 +449,11 @@ public class XOR_Int2 : global::ProtoFlux.Runtimes.Execution.ValueFunctionNode<E
 {
     public global::ProtoFlux.Core.ValueArgument<global::Elements.Core.int2> A;
     public global::ProtoFlux.Core.ValueArgument<global::Elements.Core.int2> B;
+
+    protected override global::Elements.Core.int2 Compute(ExecutionContext context)
+    {
+        return this.A.ReadValue(context) ^ this.B.ReadValue(context);
+    }
 }
 
 [global::ProtoFlux.Core.NodeName("XOR", false)]
@@ -382,6 +465,20 @@ public class XOR_Multi_Int2 : global::ProtoFlux.Runtimes.Execution.ValueFunction
     public XOR_Multi_Int2() : base()
     {
         Operands = new global::ProtoFlux.Core.ValueArgumentList<global::Elements.Core.int2>();
+    }
+
+    protected override global::Elements.Core.int2 Compute(ExecutionContext context)
+    {
+        if (this.Operands.Count == 0)
+        {
+            return global::Elements.Core.int2.Zero;
+        }
+        global::Elements.Core.int2 result = this.Operands.ReadValue(0, context);
+        for (int i = 1; i < this.Operands.Count; i++)
+        {
+            result ^= this.Operands.ReadValue(i, context);
+        }
+        return result;
     }
 }
 
@@ -408,6 +505,11 @@ public class NAND_Int2 : global::ProtoFlux.Runtimes.Execution.ValueFunctionNode<
     public static global::Elements.Core.int2 ADefault => global::Elements.Core.int2.MaxValue;
     public global::ProtoFlux.Core.ValueArgument<global::Elements.Core.int2> B;
     public static global::Elements.Core.int2 BDefault => global::Elements.Core.int2.MaxValue;
+
+    protected override global::Elements.Core.int2 Compute(ExecutionContext context)
+    {
+        return ~(this.A.ReadValue(context) & this.B.ReadValue(context));
+    }
 }
 
 [global::ProtoFlux.Core.NodeCategory("Operators/Boolean")]
@@ -420,6 +522,20 @@ public class NAND_Multi_Int2 : global::ProtoFlux.Runtimes.Execution.ValueFunctio
     {
         Operands = new global::ProtoFlux.Core.ValueArgumentList<global::Elements.Core.int2>();
     }
+
+    protected override global::Elements.Core.int2 Compute(ExecutionContext context)
+    {
+        if (this.Operands.Count == 0)
+        {
+            return ~global::Elements.Core.int2.Zero;
+        }
+        global::Elements.Core.int2 result = this.Operands.ReadValue(0, context);
+        for (int i = 1; i < this.Operands.Count; i++)
+        {
+            result &= this.Operands.ReadValue(i, context);
+        }
+        return ~result;
+    }
 }
 
 [global::ProtoFlux.Core.NodeCategory("Operators/Boolean")]
@@ -429,6 +545,11 @@ public class NOR_Int2 : global::ProtoFlux.Runtimes.Execution.ValueFunctionNode<E
 {
     public global::ProtoFlux.Core.ValueArgument<global::Elements.Core.int2> A;
     public global::ProtoFlux.Core.ValueArgument<global::Elements.Core.int2> B;
+
+    protected override global::Elements.Core.int2 Compute(ExecutionContext context)
+    {
+        return ~(this.A.ReadValue(context) | this.B.ReadValue(context));
+    }
 }
 
 [global::ProtoFlux.Core.NodeCategory("Operators/Boolean")]
@@ -441,6 +562,20 @@ public class NOR_Multi_Int2 : global::ProtoFlux.Runtimes.Execution.ValueFunction
     {
         Operands = new global::ProtoFlux.Core.ValueArgumentList<global::Elements.Core.int2>();
     }
+
+    protected override global::Elements.Core.int2 Compute(ExecutionContext context)
+    {
+        if (this.Operands.Count == 0)
+        {
+            return ~global::Elements.Core.int2.Zero;
+        }
+        global::Elements.Core.int2 result = this.Operands.ReadValue(0, context);
+        for (int i = 1; i < this.Operands.Count; i++)
+        {
+            result |= this.Operands.ReadValue(i, context);
+        }
+        return ~result;
+    }
 }
 
 [global::ProtoFlux.Core.NodeCategory("Operators/Boolean")]
@@ -450,6 +585,11 @@ public class XNOR_Int2 : global::ProtoFlux.Runtimes.Execution.ValueFunctionNode<
 {
     public global::ProtoFlux.Core.ValueArgument<global::Elements.Core.int2> A;
     public global::ProtoFlux.Core.ValueArgument<global::Elements.Core.int2> B;
+
+    protected override global::Elements.Core.int2 Compute(ExecutionContext context)
+    {
+        return ~(this.A.ReadValue(context) ^ this.B.ReadValue(context));
+    }
 }
 
 [global::ProtoFlux.Core.NodeCategory("Operators/Boolean")]
@@ -461,5 +601,19 @@ public class XNOR_Multi_Int2 : global::ProtoFlux.Runtimes.Execution.ValueFunctio
     public XNOR_Multi_Int2() : base()
     {
         Operands = new global::ProtoFlux.Core.ValueArgumentList<global::Elements.Core.int2>();
+    }
+
+    protected override global::Elements.Core.int2 Compute(ExecutionContext context)
+    {
+        if (this.Operands.Count == 0)
+        {
+            return ~global::Elements.Core.int2.Zero;
+        }
+        global::Elements.Core.int2 result = this.Operands.ReadValue(0, context);
+        for (int i = 1; i < this.Operands.Count; i++)
+        {
+            result ^= this.Operands.ReadValue(i, context);
+        }
+        return ~result;
     }
 }

@@ -27,6 +27,11 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
         /// </summary>
         public static bool4 ADefault => bool4.True;
         public static bool4 BDefault => bool4.True;
+
+        protected override bool4 Compute(ExecutionContext context)
+        {
+            return A.Evaluate(context) & B.Evaluate(context);
+        }
     }
 
     /// <summary>
@@ -49,6 +54,20 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
         /// never replaced. Operands are added to this same instance.
         /// </summary>
         public AND_Multi_Bool4() => Operands = new ValueArgumentList<bool4>();
+
+        protected override bool4 Compute(ExecutionContext context)
+        {
+            if (Operands.Count == 0)
+            {
+                return bool4.False;
+            }
+            bool4 result = Operands.ReadValue(0, context);
+            for (int i = 1; i < Operands.Count; i++)
+            {
+                result &= Operands.ReadValue(i, context);
+            }
+            return result;
+        }
     }
 
     [NodeCategory("Operators/Boolean")]
@@ -58,6 +77,11 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
     {
         public ValueArgument<bool4> A;
         public ValueArgument<bool4> B;
+
+        protected override bool4 Compute(ExecutionContext context)
+        {
+            return A.Evaluate(context) | B.Evaluate(context);
+        }
     }
 
     /// <summary>
@@ -71,6 +95,20 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
         public readonly ValueArgumentList<bool4> Operands;
 
         public OR_Multi_Bool4() => Operands = new ValueArgumentList<bool4>();
+
+        protected override bool4 Compute(ExecutionContext context)
+        {
+            if (Operands.Count == 0)
+            {
+                return bool4.False;
+            }
+            bool4 result = Operands.ReadValue(0, context);
+            for (int i = 1; i < Operands.Count; i++)
+            {
+                result |= Operands.ReadValue(i, context);
+            }
+            return result;
+        }
     }
 
     [NodeCategory("Operators/Boolean")]
@@ -80,6 +118,11 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
     {
         public ValueArgument<bool4> A;
         public ValueArgument<bool4> B;
+
+        protected override bool4 Compute(ExecutionContext context)
+        {
+            return A.Evaluate(context) ^ B.Evaluate(context);
+        }
     }
 
     /// <summary>
@@ -93,6 +136,20 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
         public readonly ValueArgumentList<bool4> Operands;
 
         public XOR_Multi_Bool4() => Operands = new ValueArgumentList<bool4>();
+
+        protected override bool4 Compute(ExecutionContext context)
+        {
+            if (Operands.Count == 0)
+            {
+                return bool4.False;
+            }
+            bool4 result = Operands.ReadValue(0, context);
+            for (int i = 1; i < Operands.Count; i++)
+            {
+                result ^= Operands.ReadValue(i, context);
+            }
+            return result;
+        }
     }
 
     [NodeCategory("Operators/Boolean")]
@@ -123,6 +180,11 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
         /// </summary>
         public static bool4 ADefault => bool4.True;
         public static bool4 BDefault => bool4.True;
+
+        protected override bool4 Compute(ExecutionContext context)
+        {
+            return !(A.Evaluate(context) & B.Evaluate(context));
+        }
     }
 
     [NodeCategory("Operators/Boolean")]
@@ -133,6 +195,20 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
         public readonly ValueArgumentList<bool4> Operands;
 
         public NAND_Multi_Bool4() => Operands = new ValueArgumentList<bool4>();
+
+        protected override bool4 Compute(ExecutionContext context)
+        {
+            if (Operands.Count == 0)
+            {
+                return bool4.True;
+            }
+            bool4 result = Operands.ReadValue(0, context);
+            for (int i = 1; i < Operands.Count; i++)
+            {
+                result &= Operands.ReadValue(i, context);
+            }
+            return !result;
+        }
     }
 
     [NodeCategory("Operators/Boolean")]
@@ -142,6 +218,11 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
     {
         public ValueArgument<bool4> A;
         public ValueArgument<bool4> B;
+
+        protected override bool4 Compute(ExecutionContext context)
+        {
+            return !(A.Evaluate(context) | B.Evaluate(context));
+        }
     }
 
     [NodeCategory("Operators/Boolean")]
@@ -152,6 +233,20 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
         public readonly ValueArgumentList<bool4> Operands;
 
         public NOR_Multi_Bool4() => Operands = new ValueArgumentList<bool4>();
+
+        protected override bool4 Compute(ExecutionContext context)
+        {
+            if (Operands.Count == 0)
+            {
+                return bool4.True;
+            }
+            bool4 result = Operands.ReadValue(0, context);
+            for (int i = 1; i < Operands.Count; i++)
+            {
+                result |= Operands.ReadValue(i, context);
+            }
+            return !result;
+        }
     }
 
     [NodeCategory("Operators/Boolean")]
@@ -161,6 +256,11 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
     {
         public ValueArgument<bool4> A;
         public ValueArgument<bool4> B;
+
+        protected override bool4 Compute(ExecutionContext context)
+        {
+            return !(A.Evaluate(context) ^ B.Evaluate(context));
+        }
     }
 
     [NodeCategory("Operators/Boolean")]
@@ -171,6 +271,20 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
         public readonly ValueArgumentList<bool4> Operands;
 
         public XNOR_Multi_Bool4() => Operands = new ValueArgumentList<bool4>();
+
+        protected override bool4 Compute(ExecutionContext context)
+        {
+            if (Operands.Count == 0)
+            {
+                return bool4.True;
+            }
+            bool4 result = Operands.ReadValue(0, context);
+            for (int i = 1; i < Operands.Count; i++)
+            {
+                result ^= Operands.ReadValue(i, context);
+            }
+            return !result;
+        }
     }
 
     /// <summary>

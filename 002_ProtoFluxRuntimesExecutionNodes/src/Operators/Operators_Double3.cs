@@ -2,7 +2,7 @@ using System;
 using ProtoFlux.Core;
 using ProtoFlux.Runtimes.Execution;
 using Elements.Core;
-using Enums.NET;
+using EnumsNET;
 using Elements.Data;
 using static ProtoFlux.Runtimes.Execution.ExecutionContextExtensions;
 
@@ -94,6 +94,11 @@ public class Add_Double3_Double : ValueFunctionNode<ExecutionContext, double3>
     public ValueArgument<double3> A;
 
     public ValueArgument<double> B;
+
+    protected override double3 Compute(ExecutionContext context)
+    {
+        return ReadValue<double3>(0, context) + ReadValue<double>(1, context);
+    }
 }
 [NodeName("+", true)]
 [NodeCategory("Operators")]
@@ -103,6 +108,11 @@ public class Add_Double_Double3 : ValueFunctionNode<ExecutionContext, double3>
     public ValueArgument<double> A;
 
     public ValueArgument<double3> B;
+
+    protected override double3 Compute(ExecutionContext context)
+    {
+        return ReadValue<double>(0, context) + ReadValue<double3>(1, context);
+    }
 }
 [NodeCategory("Operators")]
 [NodeName("-", true)]
@@ -112,6 +122,11 @@ public class Sub_Double3_Double : ValueFunctionNode<ExecutionContext, double3>
     public ValueArgument<double3> A;
 
     public ValueArgument<double> B;
+
+    protected override double3 Compute(ExecutionContext context)
+    {
+        return ReadValue<double3>(0, context) - ReadValue<double>(1, context);
+    }
 }
 [NodeCategory("Operators")]
 [NodeName("-", true)]
@@ -121,6 +136,11 @@ public class Sub_Double_Double3 : ValueFunctionNode<ExecutionContext, double3>
     public ValueArgument<double> A;
 
     public ValueArgument<double3> B;
+
+    protected override double3 Compute(ExecutionContext context)
+    {
+        return ReadValue<double>(0, context) - ReadValue<double3>(1, context);
+    }
 }
 [NodeCategory("Operators")]
 [NodeName("×", true)]
@@ -137,6 +157,11 @@ public class Mul_Double3_Double : ValueFunctionNode<ExecutionContext, double3>
     public static double3 ADefault => double3.One;
 
     public static double BDefault => 1.0;
+
+    protected override double3 Compute(ExecutionContext context)
+    {
+        return ReadValue<double3>(0, context) * ReadValue<double>(1, context);
+    }
 }
 [NodeCategory("Operators")]
 [NodeName("×", true)]
@@ -150,6 +175,11 @@ public class Mul_Double_Double3 : ValueFunctionNode<ExecutionContext, double3>
     public static double ADefault => 1.0;
 
     public static double3 BDefault => double3.One;
+
+    protected override double3 Compute(ExecutionContext context)
+    {
+        return ReadValue<double>(0, context) * ReadValue<double3>(1, context);
+    }
 }
 [NodeCategory("Operators")]
 [NodeName("÷", true)]
@@ -167,6 +197,11 @@ public class Div_Double3_Double : ValueFunctionNode<ExecutionContext, double3>
     public static double3 ADefault => double3.One;
 
     public static double BDefault => 1.0;
+
+    protected override double3 Compute(ExecutionContext context)
+    {
+        return ReadValue<double3>(0, context) / ReadValue<double>(1, context);
+    }
 }
 [NodeCategory("Operators")]
 [NodeName("÷", true)]
@@ -184,6 +219,11 @@ public class Div_Double_Double3 : ValueFunctionNode<ExecutionContext, double3>
     public static double ADefault => 1.0;
 
     public static double3 BDefault => double3.One;
+
+    protected override double3 Compute(ExecutionContext context)
+    {
+        return ReadValue<double>(0, context) / ReadValue<double3>(1, context);
+    }
 }
 [NodeCategory("Operators/Vectors")]
 [NodeName("|V|", true)]

@@ -138,6 +138,11 @@ public class AND_Bool2 : ValueFunctionNode<ExecutionContext, bool2>
 	public ValueArgument<bool2> A;
 
 	public ValueArgument<bool2> B;
+
+	protected override bool2 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) & B.Evaluate(context);
+	}
 }
 
 [NodeName("AND", false)]
@@ -152,6 +157,20 @@ public class AND_Multi_Bool2 : ValueFunctionNode<ExecutionContext, bool2>
 	public static bool2 OperandsDefault => bool2.True;
 
 	public readonly ValueArgumentList<bool2> Operands = new ValueArgumentList<bool2>();
+
+	protected override bool2 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return bool2.False;
+		}
+		bool2 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result &= Operands.ReadValue(i, context);
+		}
+		return result;
+	}
 }
 
 [NodeOverload("Core.Operators.OR")]
@@ -162,6 +181,11 @@ public class OR_Bool2 : ValueFunctionNode<ExecutionContext, bool2>
 	public ValueArgument<bool2> A;
 
 	public ValueArgument<bool2> B;
+
+	protected override bool2 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) | B.Evaluate(context);
+	}
 }
 
 [NodeOverload("Core.Operators.MultiOR")]
@@ -170,6 +194,20 @@ public class OR_Bool2 : ValueFunctionNode<ExecutionContext, bool2>
 public class OR_Multi_Bool2 : ValueFunctionNode<ExecutionContext, bool2>
 {
 	public readonly ValueArgumentList<bool2> Operands = new ValueArgumentList<bool2>();
+
+	protected override bool2 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return bool2.False;
+		}
+		bool2 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result |= Operands.ReadValue(i, context);
+		}
+		return result;
+	}
 }
 
 [NodeOverload("Core.Operators.XOR")]
@@ -180,6 +218,11 @@ public class XOR_Bool2 : ValueFunctionNode<ExecutionContext, bool2>
 	public ValueArgument<bool2> A;
 
 	public ValueArgument<bool2> B;
+
+	protected override bool2 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) ^ B.Evaluate(context);
+	}
 }
 
 [NodeOverload("Core.Operators.MultiXOR")]
@@ -188,6 +231,20 @@ public class XOR_Bool2 : ValueFunctionNode<ExecutionContext, bool2>
 public class XOR_Multi_Bool2 : ValueFunctionNode<ExecutionContext, bool2>
 {
 	public readonly ValueArgumentList<bool2> Operands = new ValueArgumentList<bool2>();
+
+	protected override bool2 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return bool2.False;
+		}
+		bool2 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result ^= Operands.ReadValue(i, context);
+		}
+		return result;
+	}
 }
 
 [NodeOverload("Core.Operators.NOT")]
@@ -221,6 +278,11 @@ public class NAND_Bool2 : ValueFunctionNode<ExecutionContext, bool2>
 	public ValueArgument<bool2> A;
 
 	public ValueArgument<bool2> B;
+
+	protected override bool2 Compute(ExecutionContext context)
+	{
+		return !(A.Evaluate(context) & B.Evaluate(context));
+	}
 }
 
 [NodeName("NAND", false)]
@@ -229,6 +291,20 @@ public class NAND_Bool2 : ValueFunctionNode<ExecutionContext, bool2>
 public class NAND_Multi_Bool2 : ValueFunctionNode<ExecutionContext, bool2>
 {
 	public readonly ValueArgumentList<bool2> Operands = new ValueArgumentList<bool2>();
+
+	protected override bool2 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return bool2.True;
+		}
+		bool2 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result &= Operands.ReadValue(i, context);
+		}
+		return !result;
+	}
 }
 
 [NodeOverload("Core.Operators.NOR")]
@@ -239,6 +315,11 @@ public class NOR_Bool2 : ValueFunctionNode<ExecutionContext, bool2>
 	public ValueArgument<bool2> A;
 
 	public ValueArgument<bool2> B;
+
+	protected override bool2 Compute(ExecutionContext context)
+	{
+		return !(A.Evaluate(context) | B.Evaluate(context));
+	}
 }
 
 [NodeOverload("Core.Operators.MultiNOR")]
@@ -247,6 +328,20 @@ public class NOR_Bool2 : ValueFunctionNode<ExecutionContext, bool2>
 public class NOR_Multi_Bool2 : ValueFunctionNode<ExecutionContext, bool2>
 {
 	public readonly ValueArgumentList<bool2> Operands = new ValueArgumentList<bool2>();
+
+	protected override bool2 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return bool2.True;
+		}
+		bool2 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result |= Operands.ReadValue(i, context);
+		}
+		return !result;
+	}
 }
 
 [NodeOverload("Core.Operators.XNOR")]
@@ -257,6 +352,11 @@ public class XNOR_Bool2 : ValueFunctionNode<ExecutionContext, bool2>
 	public ValueArgument<bool2> A;
 
 	public ValueArgument<bool2> B;
+
+	protected override bool2 Compute(ExecutionContext context)
+	{
+		return !(A.Evaluate(context) ^ B.Evaluate(context));
+	}
 }
 
 [NodeOverload("Core.Operators.MultiXNOR")]
@@ -265,6 +365,20 @@ public class XNOR_Bool2 : ValueFunctionNode<ExecutionContext, bool2>
 public class XNOR_Multi_Bool2 : ValueFunctionNode<ExecutionContext, bool2>
 {
 	public readonly ValueArgumentList<bool2> Operands = new ValueArgumentList<bool2>();
+
+	protected override bool2 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return bool2.True;
+		}
+		bool2 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result ^= Operands.ReadValue(i, context);
+		}
+		return !result;
+	}
 }
 
 /// <summary>

@@ -67,8 +67,8 @@ public class Unpack_Byte2 : VoidNode<ProtoFlux.Runtimes.Execution.ExecutionConte
 	{
 		// V is read only once, which keeps X and Y from the same vector value.
 		var temp = context.ReadValue(this.V);
-		context.Write(this.X, temp.x);
-		context.Write(this.Y, temp.y);
+		this.X.Write(temp.x, context);
+		this.Y.Write(temp.y, context);
 	}
 }
 
@@ -124,8 +124,8 @@ public class Unpack_Ushort2 : VoidNode<ProtoFlux.Runtimes.Execution.ExecutionCon
 	protected override void ComputeOutputs(ProtoFlux.Runtimes.Execution.ExecutionContext context)
 	{
 		var temp = context.ReadValue(this.V);
-		context.Write(this.X, temp.x);
-		context.Write(this.Y, temp.y);
+		this.X.Write(temp.x, context);
+		this.Y.Write(temp.y, context);
 	}
 }
 
@@ -181,8 +181,8 @@ public class Unpack_Uint2 : VoidNode<ProtoFlux.Runtimes.Execution.ExecutionConte
 	protected override void ComputeOutputs(ProtoFlux.Runtimes.Execution.ExecutionContext context)
 	{
 		var temp = context.ReadValue(this.V);
-		context.Write(this.X, temp.x);
-		context.Write(this.Y, temp.y);
+		this.X.Write(temp.x, context);
+		this.Y.Write(temp.y, context);
 	}
 }
 

@@ -17,6 +17,11 @@ public class Add_Int4_Int : ValueFunctionNode<ExecutionContext, int4>
 	public ValueArgument<int4> A;
 
 	public ValueArgument<int> B;
+
+	protected override int4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) + B.Evaluate(context);
+	}
 }
 [NodeCategory("Operators")]
 [NodeName("+", inline: true)]
@@ -26,6 +31,11 @@ public class Add_Int_Int4 : ValueFunctionNode<ExecutionContext, int4>
 	public ValueArgument<int> A;
 
 	public ValueArgument<int4> B;
+
+	protected override int4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) + B.Evaluate(context);
+	}
 }
 [NodeCategory("Operators")]
 [NodeName("-", inline: true)]
@@ -35,6 +45,11 @@ public class Sub_Int4_Int : ValueFunctionNode<ExecutionContext, int4>
 	public ValueArgument<int4> A;
 
 	public ValueArgument<int> B;
+
+	protected override int4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) - B.Evaluate(context);
+	}
 }
 /// <summary>
 /// Both operand orders get their own class because subtraction and division do not commute: 10 -
@@ -48,6 +63,11 @@ public class Sub_Int_Int4 : ValueFunctionNode<ExecutionContext, int4>
 	public ValueArgument<int> A;
 
 	public ValueArgument<int4> B;
+
+	protected override int4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) - B.Evaluate(context);
+	}
 }
 [NodeCategory("Operators")]
 [NodeName("×", inline: true)]
@@ -65,6 +85,11 @@ public class Mul_Int4_Int : ValueFunctionNode<ExecutionContext, int4>
 	public static int4 ADefault => int4.One;
 
 	public static int BDefault => 1;
+
+	protected override int4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) * B.Evaluate(context);
+	}
 }
 [NodeCategory("Operators")]
 [NodeName("×", inline: true)]
@@ -78,6 +103,11 @@ public class Mul_Int_Int4 : ValueFunctionNode<ExecutionContext, int4>
 	public static int ADefault => 1;
 
 	public static int4 BDefault => int4.One;
+
+	protected override int4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) * B.Evaluate(context);
+	}
 }
 /// <summary>
 /// Integer division truncates per component; a connected zero divisor in any component is not
@@ -95,6 +125,11 @@ public class Div_Int4_Int : ValueFunctionNode<ExecutionContext, int4>
 	public static int4 ADefault => int4.One;
 
 	public static int BDefault => 1;
+
+	protected override int4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) / B.Evaluate(context);
+	}
 }
 [NodeCategory("Operators")]
 [NodeName("÷", inline: true)]
@@ -108,4 +143,9 @@ public class Div_Int_Int4 : ValueFunctionNode<ExecutionContext, int4>
 	public static int ADefault => 1;
 
 	public static int4 BDefault => int4.One;
+
+	protected override int4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) / B.Evaluate(context);
+	}
 }

@@ -15,5 +15,10 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
     {
         public ValueArgument<colorX> A;
         public ValueArgument<float> B;
+
+        protected override colorX Compute(ExecutionContext context)
+        {
+            return A.Evaluate(context) - B.Evaluate(context);
+        }
     }
 }

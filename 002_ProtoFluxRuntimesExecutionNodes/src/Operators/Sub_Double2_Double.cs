@@ -15,4 +15,9 @@ public class Sub_Double2_Double : ValueFunctionNode<ExecutionContext, double2>
 	public ValueArgument<double2> A;
 
 	public ValueArgument<double> B;
+
+	protected override double2 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) - B.Evaluate(context);
+	}
 }

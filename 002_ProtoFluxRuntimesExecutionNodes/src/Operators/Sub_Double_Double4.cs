@@ -14,4 +14,9 @@ public partial class Sub_Double_Double4 : ValueFunctionNode<ExecutionContext, do
 	/// A is the minuend, so each component of the result is A minus that component of B.
 	/// </summary>
 	public ValueArgument<double4> B;
+
+	protected override double4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) - B.Evaluate(context);
+	}
 }

@@ -15,4 +15,9 @@ public class Sub_Float2_Float : ValueFunctionNode<ExecutionContext, float2>
 	public ValueArgument<float2> A;
 
 	public ValueArgument<float> B;
+
+	protected override float2 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) - B.Evaluate(context);
+	}
 }

@@ -15,4 +15,9 @@ public class Sub_Float_Float2 : ValueFunctionNode<ExecutionContext, float2>
 	public ValueArgument<float> A;
 
 	public ValueArgument<float2> B;
+
+	protected override float2 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) - B.Evaluate(context);
+	}
 }

@@ -10,4 +10,9 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators;
 public class Sub_Long2_Long : ValueFunctionNode<ExecutionContext, long2> {
     public ValueArgument<long2> A;
     public ValueArgument<long> B;
+
+    protected override long2 Compute(ExecutionContext context)
+    {
+        return A.Evaluate(context) - B.Evaluate(context);
+    }
 }

@@ -15,4 +15,9 @@ public class Sub_Uint_Uint3 : ValueFunctionNode<ExecutionContext, uint3>
 	public ValueArgument<uint> A;
 
 	public ValueArgument<uint3> B;
+
+	protected override uint3 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) - B.Evaluate(context);
+	}
 }

@@ -13,4 +13,9 @@ public class Sub_Ulong_Ulong4 : ValueFunctionNode<ExecutionContext, ulong4>
 	public ValueArgument<ulong> A;
 
 	public ValueArgument<ulong4> B;
+
+	protected override ulong4 Compute(ExecutionContext context)
+	{
+		return A.Evaluate(context) - B.Evaluate(context);
+	}
 }

@@ -21,6 +21,11 @@ public partial class Add_Uint2_Uint : ProtoFlux.Runtimes.Execution.ValueFunction
 
 	public ValueArgument<uint2> A;
 	public ValueArgument<uint> B;
+
+	protected override Elements.Core.uint2 Compute(ProtoFlux.Runtimes.Execution.ExecutionContext context)
+	{
+		return context.ReadValue(this.A) + context.ReadValue(this.B);
+	}
 }
 
 }
@@ -37,6 +42,11 @@ public partial class Add_Uint_Uint2 : ProtoFlux.Runtimes.Execution.ValueFunction
 
 	public ValueArgument<uint> A;
 	public ValueArgument<uint2> B;
+
+	protected override Elements.Core.uint2 Compute(ProtoFlux.Runtimes.Execution.ExecutionContext context)
+	{
+		return context.ReadValue(this.A) + context.ReadValue(this.B);
+	}
 }
 
 }
@@ -53,6 +63,11 @@ public partial class Sub_Uint2_Uint : ProtoFlux.Runtimes.Execution.ValueFunction
 
 	public ValueArgument<uint2> A;
 	public ValueArgument<uint> B;
+
+	protected override Elements.Core.uint2 Compute(ProtoFlux.Runtimes.Execution.ExecutionContext context)
+	{
+		return context.ReadValue(this.A) - context.ReadValue(this.B);
+	}
 }
 
 }
@@ -69,6 +84,11 @@ public partial class Sub_Uint_Uint2 : ProtoFlux.Runtimes.Execution.ValueFunction
 
 	public ValueArgument<uint> A;
 	public ValueArgument<uint2> B;
+
+	protected override Elements.Core.uint2 Compute(ProtoFlux.Runtimes.Execution.ExecutionContext context)
+	{
+		return context.ReadValue(this.A) - context.ReadValue(this.B);
+	}
 }
 
 }
@@ -94,6 +114,11 @@ public partial class Mul_Uint2_Uint : ProtoFlux.Runtimes.Execution.ValueFunction
 	public ValueArgument<uint> B;
 
 	public static uint BDefault => 1;
+
+	protected override Elements.Core.uint2 Compute(ProtoFlux.Runtimes.Execution.ExecutionContext context)
+	{
+		return context.ReadValue(this.A) * context.ReadValue(this.B);
+	}
 }
 
 }
@@ -118,6 +143,11 @@ public partial class Mul_Uint_Uint2 : ProtoFlux.Runtimes.Execution.ValueFunction
 	public ValueArgument<uint2> B;
 
 	public static uint2 BDefault => Elements.Core.uint2.One;
+
+	protected override Elements.Core.uint2 Compute(ProtoFlux.Runtimes.Execution.ExecutionContext context)
+	{
+		return context.ReadValue(this.A) * context.ReadValue(this.B);
+	}
 }
 
 }
@@ -142,6 +172,11 @@ public partial class Div_Uint2_Uint : ProtoFlux.Runtimes.Execution.ValueFunction
 	public ValueArgument<uint> B;
 
 	public static uint BDefault => 1;
+
+	protected override Elements.Core.uint2 Compute(ProtoFlux.Runtimes.Execution.ExecutionContext context)
+	{
+		return context.ReadValue(this.A) / context.ReadValue(this.B);
+	}
 }
 
 }
@@ -167,6 +202,11 @@ public partial class Div_Uint_Uint2 : ProtoFlux.Runtimes.Execution.ValueFunction
 	public ValueArgument<uint2> B;
 
 	public static uint2 BDefault => Elements.Core.uint2.One;
+
+	protected override Elements.Core.uint2 Compute(ProtoFlux.Runtimes.Execution.ExecutionContext context)
+	{
+		return context.ReadValue(this.A) / context.ReadValue(this.B);
+	}
 }
 
 }
@@ -399,6 +439,11 @@ public partial class AND_Uint2 : ProtoFlux.Runtimes.Execution.ValueFunctionNode<
 	public ValueArgument<uint2> B;
 
 	public static Elements.Core.uint2 BDefault => Elements.Core.uint2.MaxValue;
+
+	protected override Elements.Core.uint2 Compute(ProtoFlux.Runtimes.Execution.ExecutionContext context)
+	{
+		return context.ReadValue(this.A) & context.ReadValue(this.B);
+	}
 }
 
 }
@@ -419,6 +464,20 @@ public partial class AND_Multi_Uint2 : ProtoFlux.Runtimes.Execution.ValueFunctio
 	/// any bits of the result.
 	/// </summary>
 	public static uint2 OperandsDefault => Elements.Core.uint2.MaxValue;
+
+	protected override Elements.Core.uint2 Compute(ProtoFlux.Runtimes.Execution.ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return uint2.Zero;
+		}
+		uint2 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result &= Operands.ReadValue(i, context);
+		}
+		return result;
+	}
 }
 
 }
@@ -435,6 +494,11 @@ public partial class OR_Uint2 : ProtoFlux.Runtimes.Execution.ValueFunctionNode<P
 
 	public ValueArgument<uint2> A;
 	public ValueArgument<uint2> B;
+
+	protected override Elements.Core.uint2 Compute(ProtoFlux.Runtimes.Execution.ExecutionContext context)
+	{
+		return context.ReadValue(this.A) | context.ReadValue(this.B);
+	}
 }
 
 }
@@ -449,6 +513,20 @@ public partial class OR_Multi_Uint2 : ProtoFlux.Runtimes.Execution.ValueFunction
 {
 
 	public readonly ValueArgumentList<uint2> Operands = new ValueArgumentList<uint2>();
+
+	protected override Elements.Core.uint2 Compute(ProtoFlux.Runtimes.Execution.ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return uint2.Zero;
+		}
+		uint2 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result |= Operands.ReadValue(i, context);
+		}
+		return result;
+	}
 }
 
 }
@@ -465,6 +543,11 @@ public partial class XOR_Uint2 : ProtoFlux.Runtimes.Execution.ValueFunctionNode<
 
 	public ValueArgument<uint2> A;
 	public ValueArgument<uint2> B;
+
+	protected override Elements.Core.uint2 Compute(ProtoFlux.Runtimes.Execution.ExecutionContext context)
+	{
+		return context.ReadValue(this.A) ^ context.ReadValue(this.B);
+	}
 }
 
 }
@@ -480,6 +563,20 @@ public partial class XOR_Multi_Uint2 : ProtoFlux.Runtimes.Execution.ValueFunctio
 {
 
 	public readonly ValueArgumentList<uint2> Operands = new ValueArgumentList<uint2>();
+
+	protected override Elements.Core.uint2 Compute(ProtoFlux.Runtimes.Execution.ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return uint2.Zero;
+		}
+		uint2 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result ^= Operands.ReadValue(i, context);
+		}
+		return result;
+	}
 }
 
 }
@@ -527,6 +624,11 @@ public partial class NAND_Uint2 : ProtoFlux.Runtimes.Execution.ValueFunctionNode
 	public ValueArgument<uint2> B;
 
 	public static Elements.Core.uint2 BDefault => Elements.Core.uint2.MaxValue;
+
+	protected override Elements.Core.uint2 Compute(ProtoFlux.Runtimes.Execution.ExecutionContext context)
+	{
+		return ~(context.ReadValue(this.A) & context.ReadValue(this.B));
+	}
 }
 
 }
@@ -541,6 +643,20 @@ public partial class NAND_Multi_Uint2 : ProtoFlux.Runtimes.Execution.ValueFuncti
 {
 
 	public readonly ValueArgumentList<uint2> Operands = new ValueArgumentList<uint2>();
+
+	protected override Elements.Core.uint2 Compute(ProtoFlux.Runtimes.Execution.ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return uint2.MaxValue;
+		}
+		uint2 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result &= Operands.ReadValue(i, context);
+		}
+		return ~result;
+	}
 }
 
 }
@@ -557,6 +673,11 @@ public partial class NOR_Uint2 : ProtoFlux.Runtimes.Execution.ValueFunctionNode<
 
 	public ValueArgument<uint2> A;
 	public ValueArgument<uint2> B;
+
+	protected override Elements.Core.uint2 Compute(ProtoFlux.Runtimes.Execution.ExecutionContext context)
+	{
+		return ~(context.ReadValue(this.A) | context.ReadValue(this.B));
+	}
 }
 
 }
@@ -571,6 +692,20 @@ public partial class NOR_Multi_Uint2 : ProtoFlux.Runtimes.Execution.ValueFunctio
 {
 
 	public readonly ValueArgumentList<uint2> Operands = new ValueArgumentList<uint2>();
+
+	protected override Elements.Core.uint2 Compute(ProtoFlux.Runtimes.Execution.ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return uint2.MaxValue;
+		}
+		uint2 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result |= Operands.ReadValue(i, context);
+		}
+		return ~result;
+	}
 }
 
 }

@@ -16,6 +16,11 @@ public class XNOR_Uint2 : ValueFunctionNode<ExecutionContext, uint2>
 {
     public ValueArgument<uint2> A;
     public ValueArgument<uint2> B;
+
+    protected override uint2 Compute(ExecutionContext context)
+    {
+        return ~(0.ReadValue<uint2>(context) ^ 1.ReadValue<uint2>(context));
+    }
 }
 
 /// <summary>
@@ -31,6 +36,20 @@ public class XNOR_Multi_Uint2 : ValueFunctionNode<ExecutionContext, uint2>
     /// XNOR_Uint2.
     /// </summary>
     public readonly ValueArgumentList<uint2> Operands = new ValueArgumentList<uint2>();
+
+    protected override uint2 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return uint2.MaxValue;
+        }
+        uint2 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result ^= Operands.ReadValue(i, context);
+        }
+        return ~result;
+    }
 }
 
 /// <summary>
@@ -96,6 +115,11 @@ public class Add_Ulong2_Ulong : ValueFunctionNode<ExecutionContext, ulong2>
 {
     public ValueArgument<ulong2> A;
     public ValueArgument<ulong> B;
+
+    protected override ulong2 Compute(ExecutionContext context)
+    {
+        return 0.ReadValue<ulong2>(context) + 1.ReadValue<ulong>(context);
+    }
 }
 /// <summary>
 /// Adds a ulong2 to a ulong
@@ -107,6 +131,11 @@ public class Add_Ulong_Ulong2 : ValueFunctionNode<ExecutionContext, ulong2>
 {
     public ValueArgument<ulong> A;
     public ValueArgument<ulong2> B;
+
+    protected override ulong2 Compute(ExecutionContext context)
+    {
+        return 0.ReadValue<ulong>(context) + 1.ReadValue<ulong2>(context);
+    }
 }
 
 /// <summary>
@@ -119,6 +148,11 @@ public class Sub_Ulong2_Ulong : ValueFunctionNode<ExecutionContext, ulong2>
 {
     public ValueArgument<ulong2> A;
     public ValueArgument<ulong> B;
+
+    protected override ulong2 Compute(ExecutionContext context)
+    {
+        return 0.ReadValue<ulong2>(context) - 1.ReadValue<ulong>(context);
+    }
 }
 
 /// <summary>
@@ -131,6 +165,11 @@ public class Sub_Ulong_Ulong2 : ValueFunctionNode<ExecutionContext, ulong2>
 {
     public ValueArgument<ulong> A;
     public ValueArgument<ulong2> B;
+
+    protected override ulong2 Compute(ExecutionContext context)
+    {
+        return 0.ReadValue<ulong>(context) - 1.ReadValue<ulong2>(context);
+    }
 }
 
 /// <summary>
@@ -149,6 +188,11 @@ public class Mul_Ulong2_Ulong : ValueFunctionNode<ExecutionContext, ulong2>
     /// </summary>
     public static ulong2 ADefault => ulong2.One;
     public static ulong BDefault => 1UL;
+
+    protected override ulong2 Compute(ExecutionContext context)
+    {
+        return 0.ReadValue<ulong2>(context) * 1.ReadValue<ulong>(context);
+    }
 }
 
 /// <summary>
@@ -164,6 +208,11 @@ public class Mul_Ulong_Ulong2 : ValueFunctionNode<ExecutionContext, ulong2>
 
     public static ulong ADefault => 1UL;
     public static ulong2 BDefault => ulong2.One;
+
+    protected override ulong2 Compute(ExecutionContext context)
+    {
+        return 0.ReadValue<ulong>(context) * 1.ReadValue<ulong2>(context);
+    }
 }
 
 /// <summary>
@@ -183,6 +232,11 @@ public class Div_Ulong2_Ulong : ValueFunctionNode<ExecutionContext, ulong2>
     /// </summary>
     public static ulong2 ADefault => ulong2.One;
     public static ulong BDefault => 1UL;
+
+    protected override ulong2 Compute(ExecutionContext context)
+    {
+        return 0.ReadValue<ulong2>(context) / 1.ReadValue<ulong>(context);
+    }
 }
 
 /// <summary>
@@ -202,6 +256,11 @@ public class Div_Ulong_Ulong2 : ValueFunctionNode<ExecutionContext, ulong2>
     /// </summary>
     public static ulong ADefault => 1UL;
     public static ulong2 BDefault => ulong2.One;
+
+    protected override ulong2 Compute(ExecutionContext context)
+    {
+        return 0.ReadValue<ulong>(context) / 1.ReadValue<ulong2>(context);
+    }
 }
 
 /// <summary>
@@ -392,6 +451,11 @@ public class AND_Ulong2 : ValueFunctionNode<ExecutionContext, ulong2>
     /// </summary>
     public static ulong2 ADefault => ulong2.MaxValue;
     public static ulong2 BDefault => ulong2.MaxValue;
+
+    protected override ulong2 Compute(ExecutionContext context)
+    {
+        return 0.ReadValue<ulong2>(context) & 1.ReadValue<ulong2>(context);
+    }
 }
 
 /// <summary>
@@ -409,6 +473,20 @@ public class AND_Multi_Ulong2 : ValueFunctionNode<ExecutionContext, ulong2>
     /// AND result unchanged.
     /// </summary>
     public static ulong2 OperandsDefault => ulong2.MaxValue;
+
+    protected override ulong2 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return ulong2.Zero;
+        }
+        ulong2 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result &= Operands.ReadValue(i, context);
+        }
+        return result;
+    }
 }
 
 /// <summary>
@@ -421,6 +499,11 @@ public class OR_Ulong2 : ValueFunctionNode<ExecutionContext, ulong2>
 {
     public ValueArgument<ulong2> A;
     public ValueArgument<ulong2> B;
+
+    protected override ulong2 Compute(ExecutionContext context)
+    {
+        return 0.ReadValue<ulong2>(context) | 1.ReadValue<ulong2>(context);
+    }
 }
 
 /// <summary>
@@ -432,6 +515,20 @@ public class OR_Ulong2 : ValueFunctionNode<ExecutionContext, ulong2>
 public class OR_Multi_Ulong2 : ValueFunctionNode<ExecutionContext, ulong2>
 {
     public readonly ValueArgumentList<ulong2> Operands = new ValueArgumentList<ulong2>();
+
+    protected override ulong2 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return ulong2.Zero;
+        }
+        ulong2 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result |= Operands.ReadValue(i, context);
+        }
+        return result;
+    }
 }
 
 /// <summary>
@@ -444,6 +541,11 @@ public class XOR_Ulong2 : ValueFunctionNode<ExecutionContext, ulong2>
 {
     public ValueArgument<ulong2> A;
     public ValueArgument<ulong2> B;
+
+    protected override ulong2 Compute(ExecutionContext context)
+    {
+        return 0.ReadValue<ulong2>(context) ^ 1.ReadValue<ulong2>(context);
+    }
 }
 
 /// <summary>
@@ -455,6 +557,20 @@ public class XOR_Ulong2 : ValueFunctionNode<ExecutionContext, ulong2>
 public class XOR_Multi_Ulong2 : ValueFunctionNode<ExecutionContext, ulong2>
 {
     public readonly ValueArgumentList<ulong2> Operands = new ValueArgumentList<ulong2>();
+
+    protected override ulong2 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return ulong2.Zero;
+        }
+        ulong2 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result ^= Operands.ReadValue(i, context);
+        }
+        return result;
+    }
 }
 
 /// <summary>
@@ -492,6 +608,11 @@ public class NAND_Ulong2 : ValueFunctionNode<ExecutionContext, ulong2>
     /// </summary>
     public static ulong2 ADefault => ulong2.MaxValue;
     public static ulong2 BDefault => ulong2.MaxValue;
+
+    protected override ulong2 Compute(ExecutionContext context)
+    {
+        return ~(0.ReadValue<ulong2>(context) & 1.ReadValue<ulong2>(context));
+    }
 }
 
 /// <summary>
@@ -503,6 +624,20 @@ public class NAND_Ulong2 : ValueFunctionNode<ExecutionContext, ulong2>
 public class NAND_Multi_Ulong2 : ValueFunctionNode<ExecutionContext, ulong2>
 {
     public readonly ValueArgumentList<ulong2> Operands = new ValueArgumentList<ulong2>();
+
+    protected override ulong2 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return ulong2.MaxValue;
+        }
+        ulong2 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result &= Operands.ReadValue(i, context);
+        }
+        return ~result;
+    }
 }
 
 /// <summary>
@@ -515,6 +650,11 @@ public class NOR_Ulong2 : ValueFunctionNode<ExecutionContext, ulong2>
 {
     public ValueArgument<ulong2> A;
     public ValueArgument<ulong2> B;
+
+    protected override ulong2 Compute(ExecutionContext context)
+    {
+        return ~(0.ReadValue<ulong2>(context) | 1.ReadValue<ulong2>(context));
+    }
 }
 
 /// <summary>
@@ -526,6 +666,20 @@ public class NOR_Ulong2 : ValueFunctionNode<ExecutionContext, ulong2>
 public class NOR_Multi_Ulong2 : ValueFunctionNode<ExecutionContext, ulong2>
 {
     public readonly ValueArgumentList<ulong2> Operands = new ValueArgumentList<ulong2>();
+
+    protected override ulong2 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return ulong2.MaxValue;
+        }
+        ulong2 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result |= Operands.ReadValue(i, context);
+        }
+        return ~result;
+    }
 }
 
 /// <summary>
@@ -538,6 +692,11 @@ public class XNOR_Ulong2 : ValueFunctionNode<ExecutionContext, ulong2>
 {
     public ValueArgument<ulong2> A;
     public ValueArgument<ulong2> B;
+
+    protected override ulong2 Compute(ExecutionContext context)
+    {
+        return ~(0.ReadValue<ulong2>(context) ^ 1.ReadValue<ulong2>(context));
+    }
 }
 
 /// <summary>
@@ -549,6 +708,20 @@ public class XNOR_Ulong2 : ValueFunctionNode<ExecutionContext, ulong2>
 public class XNOR_Multi_Ulong2 : ValueFunctionNode<ExecutionContext, ulong2>
 {
     public readonly ValueArgumentList<ulong2> Operands = new ValueArgumentList<ulong2>();
+
+    protected override ulong2 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return ulong2.MaxValue;
+        }
+        ulong2 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result ^= Operands.ReadValue(i, context);
+        }
+        return ~result;
+    }
 }
 
 /// <summary>

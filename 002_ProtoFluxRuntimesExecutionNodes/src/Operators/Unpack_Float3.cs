@@ -26,9 +26,9 @@ public class Unpack_Float3 : VoidNode<ExecutionContext>
 	protected override void ComputeOutputs(ExecutionContext context)
 	{
 		float3 val = context.ReadValue(V);
-		context.Write(X, val.x);
-		context.Write(Y, val.y);
-		context.Write(Z, val.z);
+		X.Write(val.x, context);
+		Y.Write(val.y, context);
+		Z.Write(val.z, context);
 	}
 
 	/// <summary>

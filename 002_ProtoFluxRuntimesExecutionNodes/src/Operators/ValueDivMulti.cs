@@ -41,10 +41,10 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
 			{
 				return Coder<T>.Default;
 			}
-			T val1 = this.Inputs.ReadValue<T>(0, context, 0);
+			T val1 = this.Inputs.ReadValue<T>(0, context);
 			for (int index = 1; index < Inputs.Count; ++index)
 			{
-				T val2 = this.Inputs.ReadValue<T>(index, context, 0);
+				T val2 = this.Inputs.ReadValue<T>(index, context);
 				// If any step cannot divide, the whole result becomes default(T) at once and later
 				// inputs are not read.
 				if (Coder<T>.CanDivide(val1, val2))

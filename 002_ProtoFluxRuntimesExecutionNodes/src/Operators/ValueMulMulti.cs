@@ -43,10 +43,10 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
 			{
 				return Coder<T>.Default;
 			}
-			T val1 = this.Inputs.ReadValue<T>(0, context, 0);
+			T val1 = this.Inputs.ReadValue<T>(0, context);
 			for (int index = 1; index < Inputs.Count; ++index)
 			{
-				val1 = Coder<T>.Mul(val1, this.Inputs.ReadValue<T>(index, context, 0));
+				val1 = Coder<T>.Mul(val1, this.Inputs.ReadValue<T>(index, context));
 			}
             return val1;
 		}

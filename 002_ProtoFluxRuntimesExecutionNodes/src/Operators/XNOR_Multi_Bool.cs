@@ -23,10 +23,10 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
 			{
 				return true;
 			}
-			bool flag = Operands.ReadValue(0, context, 0);
+			bool flag = Operands.ReadValue(0, context);
 			for (int i = 1; i < Operands.Count; i++)
 			{
-				flag ^= Operands.ReadValue(i, context, 0);
+				flag ^= Operands.ReadValue(i, context);
 			}
 			// The parity is built as XOR and negated at the end, e.g. true, true gives true.
 			return !flag;

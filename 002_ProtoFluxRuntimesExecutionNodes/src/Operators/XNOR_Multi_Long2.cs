@@ -17,4 +17,18 @@ public class XNOR_Multi_Long2 : ValueFunctionNode<ExecutionContext, long2> {
     public XNOR_Multi_Long2() {
         Operands = new ValueArgumentList<long2>();
     }
+
+    protected override long2 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return ~long2.Zero;
+        }
+        long2 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result ^= Operands.ReadValue(i, context);
+        }
+        return ~result;
+    }
 }

@@ -27,13 +27,13 @@ public class XNOR_Multi_Long3 : ValueFunctionNode<ExecutionContext, long3>
 	protected override long3 Compute(ExecutionContext context)
 	{
 		// At least two operands are needed, or indexing list[0] or list[1] throws.
-		IReadOnlyList<StaticArguments<ExecutionContext, long3>> list = Operands.Nodes;
+		ValueArgumentList<long3> list = Operands;
 		// The first two operands seed the result with their plain XNOR.
-		long3 num = ~(context.ReadValue(list[0]) ^ context.ReadValue(list[1]));
+		long3 num = ~(list.ReadValue(0, context) ^ list.ReadValue(1, context));
 		int i = 2;
 		for (int count = list.Count; i < count; i++)
 		{
-			num &= ~(context.ReadValue(list[i]) ^ num);
+			num &= ~(list.ReadValue(i, context) ^ num);
 		}
 		return num;
 	}

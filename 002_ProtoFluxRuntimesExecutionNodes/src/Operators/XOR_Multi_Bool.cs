@@ -23,12 +23,12 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
 			{
 				return false;
 			}
-			bool flag = Operands.ReadValue(0, context, 0);
+			bool flag = Operands.ReadValue(0, context);
 			for (int i = 1; i < Operands.Count; i++)
 			{
 				// Each step flips the running result when the operand is true, e.g. true, true,
 				// true gives true.
-				flag ^= Operands.ReadValue(i, context, 0);
+				flag ^= Operands.ReadValue(i, context);
 			}
 			return flag;
 		}

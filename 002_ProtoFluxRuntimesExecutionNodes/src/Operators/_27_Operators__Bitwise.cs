@@ -13,7 +13,7 @@ public class NOT_Uint3 : ValueFunctionNode<ExecutionContext, uint3>
 	{
 		// Bitwise complement per component, so NOT of (0,1,2) gives (MaxValue, MaxValue-1,
 		// MaxValue-2).
-		return ~A.ReadValue(in context);
+		return ~A.ReadValue(context);
 	}
 }
 [NodeCategory("Operators/Boolean")]
@@ -29,6 +29,11 @@ public class NAND_Uint3 : ValueFunctionNode<ExecutionContext, uint3>
 	/// </summary>
 	public static uint3 ADefault => uint3.MaxValue;
 	public static uint3 BDefault => uint3.MaxValue;
+
+	protected override uint3 Compute(ExecutionContext context)
+	{
+		return ~(A.ReadValue(context) & B.ReadValue(context));
+	}
 }
 [NodeName("NAND", false)]
 [NodeCategory("Operators/Boolean")]
@@ -36,6 +41,20 @@ public class NAND_Uint3 : ValueFunctionNode<ExecutionContext, uint3>
 public class NAND_Multi_Uint3 : ValueFunctionNode<ExecutionContext, uint3>
 {
 	public readonly ValueArgumentList<uint3> Operands = new ValueArgumentList<uint3>();
+
+	protected override uint3 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return uint3.MaxValue;
+		}
+		uint3 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result &= Operands.ReadValue(i, context);
+		}
+		return ~result;
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("NOR", true)]
@@ -44,6 +63,11 @@ public class NOR_Uint3 : ValueFunctionNode<ExecutionContext, uint3>
 {
 	public ValueArgument<uint3> A;
 	public ValueArgument<uint3> B;
+
+	protected override uint3 Compute(ExecutionContext context)
+	{
+		return ~(A.ReadValue(context) | B.ReadValue(context));
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("NOR", false)]
@@ -51,6 +75,20 @@ public class NOR_Uint3 : ValueFunctionNode<ExecutionContext, uint3>
 public class NOR_Multi_Uint3 : ValueFunctionNode<ExecutionContext, uint3>
 {
 	public readonly ValueArgumentList<uint3> Operands = new ValueArgumentList<uint3>();
+
+	protected override uint3 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return uint3.MaxValue;
+		}
+		uint3 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result |= Operands.ReadValue(i, context);
+		}
+		return ~result;
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("XNOR", true)]
@@ -59,6 +97,11 @@ public class XNOR_Uint3 : ValueFunctionNode<ExecutionContext, uint3>
 {
 	public ValueArgument<uint3> A;
 	public ValueArgument<uint3> B;
+
+	protected override uint3 Compute(ExecutionContext context)
+	{
+		return ~(A.ReadValue(context) ^ B.ReadValue(context));
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("XNOR", false)]
@@ -66,6 +109,20 @@ public class XNOR_Uint3 : ValueFunctionNode<ExecutionContext, uint3>
 public class XNOR_Multi_Uint3 : ValueFunctionNode<ExecutionContext, uint3>
 {
 	public readonly ValueArgumentList<uint3> Operands = new ValueArgumentList<uint3>();
+
+	protected override uint3 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return uint3.MaxValue;
+		}
+		uint3 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result ^= Operands.ReadValue(i, context);
+		}
+		return ~result;
+	}
 }
 [NodeOverload("Core.Operators.Pack3")]
 [NodeCategory("Operators/Packing")]
@@ -78,7 +135,7 @@ public class Pack_Ulong3 : ValueFunctionNode<ExecutionContext, ulong3>
 	protected override ulong3 Compute(ExecutionContext context)
 	{
 		// Reads X, Y and Z in order and packs them into one ulong3 with no conversion.
-		return new ulong3(X.ReadValue(in context), Y.ReadValue(in context), Z.ReadValue(in context));
+		return new ulong3(X.ReadValue(context), Y.ReadValue(context), Z.ReadValue(context));
 	}
 }
 [NodeCategory("Operators/Packing")]
@@ -93,7 +150,7 @@ public class Unpack_Ulong3 : VoidNode<ExecutionContext>
 	protected override void ComputeOutputs(ExecutionContext context)
 	{
 		// The vector is read once, so all three outputs come from the same value.
-		ulong3 val = V.ReadValue(in context);
+		ulong3 val = V.ReadValue(context);
 		X.Write(val.x, context);
 		Y.Write(val.y, context);
 		Z.Write(val.z, context);
@@ -119,6 +176,11 @@ public class Add_Ulong3_Ulong : ValueFunctionNode<ExecutionContext, ulong3>
 	/// B is a scalar applied to every component of A.
 	/// </summary>
 	public ValueArgument<ulong> B;
+
+	protected override ulong3 Compute(ExecutionContext context)
+	{
+		return A.ReadValue(context) + B.ReadValue(context);
+	}
 }
 [NodeName("+", true)]
 [NodeCategory("Operators")]
@@ -127,6 +189,11 @@ public class Add_Ulong_Ulong3 : ValueFunctionNode<ExecutionContext, ulong3>
 {
 	public ValueArgument<ulong> A;
 	public ValueArgument<ulong3> B;
+
+	protected override ulong3 Compute(ExecutionContext context)
+	{
+		return A.ReadValue(context) + B.ReadValue(context);
+	}
 }
 [NodeCategory("Operators")]
 [NodeName("-", true)]
@@ -138,6 +205,11 @@ public class Sub_Ulong3_Ulong : ValueFunctionNode<ExecutionContext, ulong3>
 	/// Unsigned subtraction: a component smaller than the scalar wraps rather than going negative.
 	/// </summary>
 	public ValueArgument<ulong> B;
+
+	protected override ulong3 Compute(ExecutionContext context)
+	{
+		return A.ReadValue(context) - B.ReadValue(context);
+	}
 }
 [NodeCategory("Operators")]
 [NodeName("-", true)]
@@ -149,6 +221,11 @@ public class Sub_Ulong_Ulong3 : ValueFunctionNode<ExecutionContext, ulong3>
 	/// </summary>
 	public ValueArgument<ulong> A;
 	public ValueArgument<ulong3> B;
+
+	protected override ulong3 Compute(ExecutionContext context)
+	{
+		return A.ReadValue(context) - B.ReadValue(context);
+	}
 }
 [NodeCategory("Operators")]
 [NodeName("×", true)]
@@ -162,6 +239,11 @@ public class Mul_Ulong3_Ulong : ValueFunctionNode<ExecutionContext, ulong3>
 	/// </summary>
 	public static ulong3 ADefault => ulong3.One;
 	public static ulong BDefault => 1uL;
+
+	protected override ulong3 Compute(ExecutionContext context)
+	{
+		return A.ReadValue(context) * B.ReadValue(context);
+	}
 }
 [NodeCategory("Operators")]
 [NodeName("×", true)]
@@ -172,6 +254,11 @@ public class Mul_Ulong_Ulong3 : ValueFunctionNode<ExecutionContext, ulong3>
 	public ValueArgument<ulong3> B;
 	public static ulong ADefault => 1uL;
 	public static ulong3 BDefault => ulong3.One;
+
+	protected override ulong3 Compute(ExecutionContext context)
+	{
+		return A.ReadValue(context) * B.ReadValue(context);
+	}
 }
 [NodeCategory("Operators")]
 [NodeName("÷", true)]
@@ -186,6 +273,11 @@ public class Div_Ulong3_Ulong : ValueFunctionNode<ExecutionContext, ulong3>
 	/// </summary>
 	public static ulong3 ADefault => ulong3.One;
 	public static ulong BDefault => 1uL;
+
+	protected override ulong3 Compute(ExecutionContext context)
+	{
+		return A.ReadValue(context) / B.ReadValue(context);
+	}
 }
 [NodeCategory("Operators")]
 [NodeName("÷", true)]
@@ -199,6 +291,11 @@ public class Div_Ulong_Ulong3 : ValueFunctionNode<ExecutionContext, ulong3>
 	/// </summary>
 	public static ulong ADefault => 1uL;
 	public static ulong3 BDefault => ulong3.One;
+
+	protected override ulong3 Compute(ExecutionContext context)
+	{
+		return A.ReadValue(context) / B.ReadValue(context);
+	}
 }
 [NodeCategory("Operators/Vectors")]
 [NodeName("|V|", true)]
@@ -210,7 +307,7 @@ public class Magnitude_Ulong3 : ValueFunctionNode<ExecutionContext, float>
 	{
 		// Magnitude comes back as float, so a ulong3 with huge components yields an approximate
 		// length rather than an exact integer.
-		return A.ReadValue(in context).Magnitude;
+		return A.ReadValue(context).Magnitude;
 	}
 }
 [NodeCategory("Operators/Vectors")]
@@ -223,7 +320,7 @@ public class SqrMagnitude_Ulong3 : ValueFunctionNode<ExecutionContext, float>
 	{
 		// The squared magnitude is also a float, and it can exceed the ulong range without
 		// wrapping because it is never held as an integer.
-		return A.ReadValue(in context).SqrMagnitude;
+		return A.ReadValue(context).SqrMagnitude;
 	}
 }
 [NodeCategory("Operators/Vectors")]
@@ -238,8 +335,8 @@ public class Dot_Ulong3 : ValueFunctionNode<ExecutionContext, float>
 		// Converts each vector to float3 before the dot product, so the sum is float and cannot
 		// wrap around like a ulong sum would; components above about 2^24 lose low bits in the
 		// conversion.
-		float3 A = (float3)this.A.ReadValue(in context);
-		float3 B = (float3)this.B.ReadValue(in context);
+		float3 A = (float3)this.A.ReadValue(context);
+		float3 B = (float3)this.B.ReadValue(context);
 		return MathX.Dot(in A, in B);
 	}
 }
@@ -254,8 +351,8 @@ public class Angle_Ulong3 : ValueFunctionNode<ExecutionContext, float>
 	{
 		// Both vectors become float3 before MathX.Angle, so the same float precision applies and
 		// very large components give an approximate angle.
-		float3 A = (float3)this.A.ReadValue(in context);
-		float3 B = (float3)this.B.ReadValue(in context);
+		float3 A = (float3)this.A.ReadValue(context);
+		float3 B = (float3)this.B.ReadValue(context);
 		return MathX.Angle(in A, in B);
 	}
 }
@@ -272,7 +369,7 @@ public class Mask_Ulong3 : ValueFunctionNode<ExecutionContext, ulong3>
 		// Mask picks per component: where the bool3 is true the OnTrue component is kept,
 		// otherwise the OnFalse component, e.g. mask (true,false,true) over (1,2,3) and (7,8,9)
 		// gives (1,8,3).
-		return OnTrue.ReadValue(in context).Mask(Mask.ReadValue(in context), OnFalse.ReadValue(in context));
+		return OnTrue.ReadValue(context).Mask(Mask.ReadValue(context), OnFalse.ReadValue(context));
 	}
 }
 [NodeCategory("Operators")]
@@ -286,7 +383,7 @@ public class LessThan_Ulong3 : ValueFunctionNode<ExecutionContext, Elements.Core
 	{
 		// Comparison is per component and returns a bool3, not a single ordering of whole vectors;
 		// (1,5,3) < (2,4,3) gives (true,false,false).
-		return A.ReadValue(in context) < B.ReadValue(in context);
+		return A.ReadValue(context) < B.ReadValue(context);
 	}
 }
 [NodeCategory("Operators")]
@@ -298,7 +395,7 @@ public class GreaterThan_Ulong3 : ValueFunctionNode<ExecutionContext, Elements.C
 	public ValueArgument<ulong3> B;
 	protected override Elements.Core.bool3 Compute(ExecutionContext context)
 	{
-		return A.ReadValue(in context) > B.ReadValue(in context);
+		return A.ReadValue(context) > B.ReadValue(context);
 	}
 }
 [NodeOverload("Core.Operators.LessOrEqual")]
@@ -311,7 +408,7 @@ public class LessOrEqual_Ulong3 : ValueFunctionNode<ExecutionContext, Elements.C
 	public ValueArgument<ulong3> B;
 	protected override Elements.Core.bool3 Compute(ExecutionContext context)
 	{
-		return A.ReadValue(in context) <= B.ReadValue(in context);
+		return A.ReadValue(context) <= B.ReadValue(context);
 	}
 }
 [NodeOverload("Core.Operators.GreaterOrEqual")]
@@ -323,7 +420,7 @@ public class GreaterOrEqual_Ulong3 : ValueFunctionNode<ExecutionContext, Element
 	public ValueArgument<ulong3> B;
 	protected override Elements.Core.bool3 Compute(ExecutionContext context)
 	{
-		return A.ReadValue(in context) >= B.ReadValue(in context);
+		return A.ReadValue(context) >= B.ReadValue(context);
 	}
 }
 [NodeCategory("Operators/Boolean")]
@@ -338,6 +435,11 @@ public class AND_Ulong3 : ValueFunctionNode<ExecutionContext, ulong3>
 	/// </summary>
 	public static ulong3 ADefault => ulong3.MaxValue;
 	public static ulong3 BDefault => ulong3.MaxValue;
+
+	protected override ulong3 Compute(ExecutionContext context)
+	{
+		return A.ReadValue(context) & B.ReadValue(context);
+	}
 }
 [NodeName("AND", false)]
 [NodeCategory("Operators/Boolean")]
@@ -350,6 +452,20 @@ public class AND_Multi_Ulong3 : ValueFunctionNode<ExecutionContext, ulong3>
 	/// result until it is wired.
 	/// </summary>
 	public static ulong3 OperandsDefault => ulong3.MaxValue;
+
+	protected override ulong3 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return ulong3.Zero;
+		}
+		ulong3 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result &= Operands.ReadValue(i, context);
+		}
+		return result;
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("OR", true)]
@@ -358,6 +474,11 @@ public class OR_Ulong3 : ValueFunctionNode<ExecutionContext, ulong3>
 {
 	public ValueArgument<ulong3> A;
 	public ValueArgument<ulong3> B;
+
+	protected override ulong3 Compute(ExecutionContext context)
+	{
+		return A.ReadValue(context) | B.ReadValue(context);
+	}
 }
 [NodeName("OR", false)]
 [NodeCategory("Operators/Boolean")]
@@ -365,6 +486,20 @@ public class OR_Ulong3 : ValueFunctionNode<ExecutionContext, ulong3>
 public class OR_Multi_Ulong3 : ValueFunctionNode<ExecutionContext, ulong3>
 {
 	public readonly ValueArgumentList<ulong3> Operands = new ValueArgumentList<ulong3>();
+
+	protected override ulong3 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return ulong3.Zero;
+		}
+		ulong3 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result |= Operands.ReadValue(i, context);
+		}
+		return result;
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("XOR", true)]
@@ -373,6 +508,11 @@ public class XOR_Ulong3 : ValueFunctionNode<ExecutionContext, ulong3>
 {
 	public ValueArgument<ulong3> A;
 	public ValueArgument<ulong3> B;
+
+	protected override ulong3 Compute(ExecutionContext context)
+	{
+		return A.ReadValue(context) ^ B.ReadValue(context);
+	}
 }
 [NodeName("XOR", false)]
 [NodeCategory("Operators/Boolean")]
@@ -380,6 +520,20 @@ public class XOR_Ulong3 : ValueFunctionNode<ExecutionContext, ulong3>
 public class XOR_Multi_Ulong3 : ValueFunctionNode<ExecutionContext, ulong3>
 {
 	public readonly ValueArgumentList<ulong3> Operands = new ValueArgumentList<ulong3>();
+
+	protected override ulong3 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return ulong3.Zero;
+		}
+		ulong3 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result ^= Operands.ReadValue(i, context);
+		}
+		return result;
+	}
 }
 [NodeCategory("Operators/Boolean")]
 [NodeName("NOT", true)]
@@ -391,7 +545,7 @@ public class NOT_Ulong3 : ValueFunctionNode<ExecutionContext, ulong3>
 	{
 		// Complements all 64 bits of each component; this node never yields a per-component
 		// boolean.
-		return ~A.ReadValue(in context);
+		return ~A.ReadValue(context);
 	}
 }
 [NodeCategory("Operators/Boolean")]
@@ -407,6 +561,11 @@ public class NAND_Ulong3 : ValueFunctionNode<ExecutionContext, ulong3>
 	/// </summary>
 	public static ulong3 ADefault => ulong3.MaxValue;
 	public static ulong3 BDefault => ulong3.MaxValue;
+
+	protected override ulong3 Compute(ExecutionContext context)
+	{
+		return ~(A.ReadValue(context) & B.ReadValue(context));
+	}
 }
 [NodeName("NAND", false)]
 [NodeCategory("Operators/Boolean")]
@@ -414,4 +573,18 @@ public class NAND_Ulong3 : ValueFunctionNode<ExecutionContext, ulong3>
 public class NAND_Multi_Ulong3 : ValueFunctionNode<ExecutionContext, ulong3>
 {
 	public readonly ValueArgumentList<ulong3> Operands = new ValueArgumentList<ulong3>();
+
+	protected override ulong3 Compute(ExecutionContext context)
+	{
+		if (Operands.Count == 0)
+		{
+			return ulong3.MaxValue;
+		}
+		ulong3 result = Operands.ReadValue(0, context);
+		for (int i = 1; i < Operands.Count; i++)
+		{
+			result &= Operands.ReadValue(i, context);
+		}
+		return ~result;
+	}
 }

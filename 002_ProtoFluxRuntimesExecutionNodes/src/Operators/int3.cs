@@ -37,6 +37,11 @@ public class NAND_Int3 : ValueFunctionNode<ExecutionContext, int3>
     public static int3 ADefault => int3.MaxValue;
 
     public static int3 BDefault => int3.MaxValue;
+
+    protected override int3 Compute(ExecutionContext context)
+    {
+        return ~(ExecutionContextExtensions.ReadValue<int3>(0, context) & ExecutionContextExtensions.ReadValue<int3>(1, context));
+    }
 }
 
 [NodeName("NAND", false)]
@@ -49,6 +54,20 @@ public class NAND_Multi_Int3 : ValueFunctionNode<ExecutionContext, int3>
     /// than across a fixed A and B.
     /// </summary>
     public readonly ValueArgumentList<int3> Operands = new ValueArgumentList<int3>();
+
+    protected override int3 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return ~int3.Zero;
+        }
+        int3 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result &= Operands.ReadValue(i, context);
+        }
+        return ~result;
+    }
 }
 
 [NodeCategory("Operators/Boolean")]
@@ -59,6 +78,11 @@ public class NOR_Int3 : ValueFunctionNode<ExecutionContext, int3>
     public ValueArgument<int3> A;
 
     public ValueArgument<int3> B;
+
+    protected override int3 Compute(ExecutionContext context)
+    {
+        return ~(ExecutionContextExtensions.ReadValue<int3>(0, context) | ExecutionContextExtensions.ReadValue<int3>(1, context));
+    }
 }
 
 [NodeCategory("Operators/Boolean")]
@@ -67,6 +91,20 @@ public class NOR_Int3 : ValueFunctionNode<ExecutionContext, int3>
 public class NOR_Multi_Int3 : ValueFunctionNode<ExecutionContext, int3>
 {
     public readonly ValueArgumentList<int3> Operands = new ValueArgumentList<int3>();
+
+    protected override int3 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return ~int3.Zero;
+        }
+        int3 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result |= Operands.ReadValue(i, context);
+        }
+        return ~result;
+    }
 }
 
 [NodeCategory("Operators/Boolean")]
@@ -77,6 +115,11 @@ public class XNOR_Int3 : ValueFunctionNode<ExecutionContext, int3>
     public ValueArgument<int3> A;
 
     public ValueArgument<int3> B;
+
+    protected override int3 Compute(ExecutionContext context)
+    {
+        return ~(ExecutionContextExtensions.ReadValue<int3>(0, context) ^ ExecutionContextExtensions.ReadValue<int3>(1, context));
+    }
 }
 
 [NodeCategory("Operators/Boolean")]
@@ -85,6 +128,20 @@ public class XNOR_Int3 : ValueFunctionNode<ExecutionContext, int3>
 public class XNOR_Multi_Int3 : ValueFunctionNode<ExecutionContext, int3>
 {
     public readonly ValueArgumentList<int3> Operands = new ValueArgumentList<int3>();
+
+    protected override int3 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return ~int3.Zero;
+        }
+        int3 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result ^= Operands.ReadValue(i, context);
+        }
+        return ~result;
+    }
 }
 
 [NodeName("Pack xyz", false)]
@@ -154,6 +211,11 @@ public class Add_Long3_Long : ValueFunctionNode<ExecutionContext, long3>
     public ValueArgument<long3> A;
 
     public ValueArgument<long> B;
+
+    protected override long3 Compute(ExecutionContext context)
+    {
+        return ExecutionContextExtensions.ReadValue<long3>(0, context) + ExecutionContextExtensions.ReadValue<long>(1, context);
+    }
 }
 
 [NodeName("+")]
@@ -164,6 +226,11 @@ public class Add_Long_Long3 : ValueFunctionNode<ExecutionContext, long3>
     public ValueArgument<long> A;
 
     public ValueArgument<long3> B;
+
+    protected override long3 Compute(ExecutionContext context)
+    {
+        return ExecutionContextExtensions.ReadValue<long>(0, context) + ExecutionContextExtensions.ReadValue<long3>(1, context);
+    }
 }
 
 [NodeCategory("Operators")]
@@ -174,6 +241,11 @@ public class Sub_Long3_Long : ValueFunctionNode<ExecutionContext, long3>
     public ValueArgument<long3> A;
 
     public ValueArgument<long> B;
+
+    protected override long3 Compute(ExecutionContext context)
+    {
+        return ExecutionContextExtensions.ReadValue<long3>(0, context) - ExecutionContextExtensions.ReadValue<long>(1, context);
+    }
 }
 
 /// <summary>
@@ -188,6 +260,11 @@ public class Sub_Long_Long3 : ValueFunctionNode<ExecutionContext, long3>
     public ValueArgument<long> A;
 
     public ValueArgument<long3> B;
+
+    protected override long3 Compute(ExecutionContext context)
+    {
+        return ExecutionContextExtensions.ReadValue<long>(0, context) - ExecutionContextExtensions.ReadValue<long3>(1, context);
+    }
 }
 
 [NodeCategory("Operators")]
@@ -206,6 +283,11 @@ public class Mul_Long3_Long : ValueFunctionNode<ExecutionContext, long3>
     public static long3 ADefault => long3.One;
 
     public static long BDefault => 1L;
+
+    protected override long3 Compute(ExecutionContext context)
+    {
+        return ExecutionContextExtensions.ReadValue<long3>(0, context) * ExecutionContextExtensions.ReadValue<long>(1, context);
+    }
 }
 
 [NodeCategory("Operators")]
@@ -220,6 +302,11 @@ public class Mul_Long_Long3 : ValueFunctionNode<ExecutionContext, long3>
     public static long ADefault => 1L;
 
     public static long3 BDefault => long3.One;
+
+    protected override long3 Compute(ExecutionContext context)
+    {
+        return ExecutionContextExtensions.ReadValue<long>(0, context) * ExecutionContextExtensions.ReadValue<long3>(1, context);
+    }
 }
 
 [NodeCategory("Operators")]
@@ -238,6 +325,11 @@ public class Div_Long3_Long : ValueFunctionNode<ExecutionContext, long3>
     public static long3 ADefault => long3.One;
 
     public static long BDefault => 1L;
+
+    protected override long3 Compute(ExecutionContext context)
+    {
+        return ExecutionContextExtensions.ReadValue<long3>(0, context) / ExecutionContextExtensions.ReadValue<long>(1, context);
+    }
 }
 
 [NodeCategory("Operators")]
@@ -255,6 +347,11 @@ public class Div_Long_Long3 : ValueFunctionNode<ExecutionContext, long3>
     public static long ADefault => 1L;
 
     public static long3 BDefault => long3.One;
+
+    protected override long3 Compute(ExecutionContext context)
+    {
+        return ExecutionContextExtensions.ReadValue<long>(0, context) / ExecutionContextExtensions.ReadValue<long3>(1, context);
+    }
 }
 
 [NodeCategory("Operators/Vectors")]
@@ -448,6 +545,11 @@ public class AND_Long3 : ValueFunctionNode<ExecutionContext, long3>
     public static long3 ADefault => long3.MaxValue;
 
     public static long3 BDefault => long3.MaxValue;
+
+    protected override long3 Compute(ExecutionContext context)
+    {
+        return ExecutionContextExtensions.ReadValue<long3>(0, context) & ExecutionContextExtensions.ReadValue<long3>(1, context);
+    }
 }
 
 [NodeName("AND", false)]
@@ -462,6 +564,20 @@ public class AND_Multi_Long3 : ValueFunctionNode<ExecutionContext, long3>
     /// entry does not clear bits from the others.
     /// </summary>
     public static long3 OperandsDefault => long3.MaxValue;
+
+    protected override long3 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return long3.Zero;
+        }
+        long3 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result &= Operands.ReadValue(i, context);
+        }
+        return result;
+    }
 }
 
 [NodeCategory("Operators/Boolean")]
@@ -472,6 +588,11 @@ public class OR_Long3 : ValueFunctionNode<ExecutionContext, long3>
     public ValueArgument<long3> A;
 
     public ValueArgument<long3> B;
+
+    protected override long3 Compute(ExecutionContext context)
+    {
+        return ExecutionContextExtensions.ReadValue<long3>(0, context) | ExecutionContextExtensions.ReadValue<long3>(1, context);
+    }
 }
 
 [NodeName("OR", false)]
@@ -480,6 +601,20 @@ public class OR_Long3 : ValueFunctionNode<ExecutionContext, long3>
 public class OR_Multi_Long3 : ValueFunctionNode<ExecutionContext, long3>
 {
     public readonly ValueArgumentList<long3> Operands = new ValueArgumentList<long3>();
+
+    protected override long3 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return long3.Zero;
+        }
+        long3 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result |= Operands.ReadValue(i, context);
+        }
+        return result;
+    }
 }
 
 [NodeCategory("Operators/Boolean")]
@@ -490,6 +625,11 @@ public class XOR_Long3 : ValueFunctionNode<ExecutionContext, long3>
     public ValueArgument<long3> A;
 
     public ValueArgument<long3> B;
+
+    protected override long3 Compute(ExecutionContext context)
+    {
+        return ExecutionContextExtensions.ReadValue<long3>(0, context) ^ ExecutionContextExtensions.ReadValue<long3>(1, context);
+    }
 }
 
 [NodeName("XOR", false)]
@@ -498,6 +638,20 @@ public class XOR_Long3 : ValueFunctionNode<ExecutionContext, long3>
 public class XOR_Multi_Long3 : ValueFunctionNode<ExecutionContext, long3>
 {
     public readonly ValueArgumentList<long3> Operands = new ValueArgumentList<long3>();
+
+    protected override long3 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return long3.Zero;
+        }
+        long3 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result ^= Operands.ReadValue(i, context);
+        }
+        return result;
+    }
 }
 
 [NodeCategory("Operators/Boolean")]
@@ -532,6 +686,11 @@ public class NAND_Long3 : ValueFunctionNode<ExecutionContext, long3>
     public static long3 ADefault => long3.MaxValue;
 
     public static long3 BDefault => long3.MaxValue;
+
+    protected override long3 Compute(ExecutionContext context)
+    {
+        return ~(ExecutionContextExtensions.ReadValue<long3>(0, context) & ExecutionContextExtensions.ReadValue<long3>(1, context));
+    }
 }
 
 [NodeName("NAND", false)]
@@ -540,6 +699,20 @@ public class NAND_Long3 : ValueFunctionNode<ExecutionContext, long3>
 public class NAND_Multi_Long3 : ValueFunctionNode<ExecutionContext, long3>
 {
     public readonly ValueArgumentList<long3> Operands = new ValueArgumentList<long3>();
+
+    protected override long3 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return ~long3.Zero;
+        }
+        long3 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result &= Operands.ReadValue(i, context);
+        }
+        return ~result;
+    }
 }
 
 [NodeCategory("Operators/Boolean")]
@@ -550,6 +723,11 @@ public class NOR_Long3 : ValueFunctionNode<ExecutionContext, long3>
     public ValueArgument<long3> A;
 
     public ValueArgument<long3> B;
+
+    protected override long3 Compute(ExecutionContext context)
+    {
+        return ~(ExecutionContextExtensions.ReadValue<long3>(0, context) | ExecutionContextExtensions.ReadValue<long3>(1, context));
+    }
 }
 
 [NodeCategory("Operators/Boolean")]
@@ -558,4 +736,18 @@ public class NOR_Long3 : ValueFunctionNode<ExecutionContext, long3>
 public class NOR_Multi_Long3 : ValueFunctionNode<ExecutionContext, long3>
 {
     public readonly ValueArgumentList<long3> Operands = new ValueArgumentList<long3>();
+
+    protected override long3 Compute(ExecutionContext context)
+    {
+        if (Operands.Count == 0)
+        {
+            return ~long3.Zero;
+        }
+        long3 result = Operands.ReadValue(0, context);
+        for (int i = 1; i < Operands.Count; i++)
+        {
+            result |= Operands.ReadValue(i, context);
+        }
+        return ~result;
+    }
 }

@@ -505,6 +505,16 @@ public abstract class ExecutionNode<C> : Node, IExecutionNode<C> where C : Execu
         field.SetValue(this, localStruct);        
     }
 
+    /// <summary>
+    /// Reads the argument with this index; lets nodes call it by its plain name.
+    /// </summary>
+    protected static T ReadValue<T>(int index, ExecutionContext context) where T : unmanaged => index.ReadValue<T>(context);
+
+    /// <summary>
+    /// Writes an output; lets nodes call it by its plain name.
+    /// </summary>
+    protected static void Write<T>(ValueOutput<T> output, T value, ExecutionContext context) where T : unmanaged => output.Write(value, context);
+
     public abstract void Evaluate(C context);
     public abstract bool CanBeEvaluated { get; }
 }

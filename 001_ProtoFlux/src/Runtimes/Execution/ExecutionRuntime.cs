@@ -343,7 +343,6 @@ public class ExecutionRuntime<C> : NodeRuntime<IExecutionNode<C>>, IExecutionRun
     /// </summary>
     public int GetLocalValueMapping(IOutput output)
     {
-        EnsureBuilt();
         if (localMappings.TryGetValue(output, out int offset))
             return offset;
         throw new InvalidOperationException($"Output {output} is not kept in a local");

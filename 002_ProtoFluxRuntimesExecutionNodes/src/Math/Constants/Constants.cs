@@ -129,12 +129,12 @@ public class OwO : ObjectFunctionNode<ExecutionContext, string>
 
 [NodeCategory("Math/Constants")]
 [NodeName("<color=red>b<color=orange>o<color=yellow>b<color=lime>o<color=cyan>o<color=blue>l<color=purple>3<color=magenta>o<color=red>l", true)]
-public class Bobool3ol : ValueFunctionNode<ExecutionContext, bobool3ol>
+public class Bobool3ol : ValueFunctionNode<ExecutionContext, bool3>
 {
 	/// <summary>
 	/// Returns the default value of the type.
 	/// </summary>
-	protected override bobool3ol Compute(ExecutionContext context) => default;
+	protected override bool3 Compute(ExecutionContext context) => default;
 }
 
 [NodeCategory("Math/Constants")]

@@ -12,4 +12,10 @@ public class PointOnCircle : ValueFunctionNode<ExecutionContext, float2>
     /// </summary>
     [DefaultValue(0.5f)]
     public ValueArgument<float> Radius;
+
+    protected override float2 Compute(ExecutionContext context)
+    {
+        float angle = this.NormalizedPosition.Evaluate(context) * 2f * MathX.PI;
+        return new float2(MathX.Cos(angle), MathX.Sin(angle)) * this.Radius.Evaluate(context);
+    }
 }

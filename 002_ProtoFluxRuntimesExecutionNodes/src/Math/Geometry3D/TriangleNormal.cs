@@ -29,9 +29,10 @@ public class TriangleNormal : VoidNode<ExecutionContext>
 		float3 p2 = Point1.ReadValue(context);
 		float3 p3 = Point2.ReadValue(context);
 		// IsValid is written first, and its value also decides what goes into Normal.
-		bool write = (IsValid[context] = MathX.TryComputeTriangleNormal(ref p, ref p2, ref p3, out normal));
+		bool write = MathX.TryComputeTriangleNormal(ref p, ref p2, ref p3, out normal);
+		IsValid.Write(write, context);
 		// If the normal cannot be worked out, zero is written so no leftover or undefined normal
 		// is seen.
-		Normal[context] = (write ? normal : float3.Zero);
+		Normal.Write(write ? normal : float3.Zero, context);
 	}
 }

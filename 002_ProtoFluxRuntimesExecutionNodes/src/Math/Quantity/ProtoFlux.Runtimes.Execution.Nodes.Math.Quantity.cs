@@ -91,6 +91,8 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Math.Quantity
         /// The conversion to the base value is implemented in the other part of this partial class.
         /// </summary>
         public ValueArgument<U> Value;
+
+        protected override double Compute(ExecutionContext context) => Value.ReadValue(context).BaseValue;
     }
 
     /// <summary> NodeCategory: Math/Quantity
