@@ -132,8 +132,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Math
     public partial class AvgMulti_ColorX : ValueFunctionNode<ExecutionContext, Elements.Core.colorX>
     {
         /// <summary>
-        /// Only the input list is declared here; the averaging is implemented in the other part of
-        /// this partial class.
+        /// The colors to average.
         /// </summary>
         public readonly ValueArgumentList<Elements.Core.colorX> Operands = new ValueArgumentList<Elements.Core.colorX>();
 

@@ -120,7 +120,7 @@ public class XorElements_Bool2 : ValueFunctionNode<ExecutionContext, bool>
 }
 
 /// <summary>
-/// This class declares no Compute body, so the operation for this overload comes from elsewhere.
+/// Component-wise AND of two bool2 values.
 /// </summary>
 [NodeOverload("Core.Operators.AND")]
 [NodeCategory("Operators/Boolean")]

@@ -1,8 +1,8 @@
 namespace ProtoFlux.Runtimes.Execution.Nodes.Actions;
 
-using FrooxEngine;
-using FrooxEngine.ProtoFlux;
-using FrooxEngine.ProtoFlux.Runtimes.Execution;
+using global::FrooxEngine;
+using global::FrooxEngine.ProtoFlux;
+using global::FrooxEngine.ProtoFlux.Runtimes.Execution;
 using ProtoFlux.Core;
 
 [NodeCategory("Flow/Async")]

@@ -1,8 +1,8 @@
 namespace ProtoFlux.Runtimes.Execution.Nodes.Actions;
 
-using FrooxEngine;
-using FrooxEngine.ProtoFlux.Runtimes.Execution;
-using FrooxEngine.ProtoFlux;
+using global::FrooxEngine;
+using global::FrooxEngine.ProtoFlux.Runtimes.Execution;
+using global::FrooxEngine.ProtoFlux;
 using ProtoFlux.Core;
 using System.Threading.Tasks;
 

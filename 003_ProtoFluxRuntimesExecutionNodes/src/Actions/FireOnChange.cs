@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Elements.Core;
 using FrooxEngine;
 using FrooxEngine.ProtoFlux;
 using ProtoFlux.Core;

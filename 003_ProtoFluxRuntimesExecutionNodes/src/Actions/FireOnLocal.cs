@@ -1,7 +1,7 @@
 namespace ProtoFlux.Runtimes.Execution.Nodes.Actions;
 
-using FrooxEngine.ProtoFlux;
-using FrooxEngine.ProtoFlux.Runtimes.Execution;
+using global::FrooxEngine.ProtoFlux;
+using global::FrooxEngine.ProtoFlux.Runtimes.Execution;
 using ProtoFlux.Core;
 
 /// <summary>

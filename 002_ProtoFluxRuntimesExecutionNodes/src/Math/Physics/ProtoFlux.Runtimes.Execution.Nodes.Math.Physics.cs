@@ -6,7 +6,7 @@ using ProtoFlux.Runtimes.Execution;
 namespace ProtoFlux.Runtimes.Execution.Nodes.Math.Physics;
 
 /// <summary>
-/// Declares inputs only; there is no Compute override in this class.
+/// Where a body thrown with a start velocity is after a time, under gravity and linear drag.
 /// </summary>
 [NodeCategory("Math/Physics")]
 public class TrajectoryPosition : ValueFunctionNode<ExecutionContext, float3>
@@ -43,7 +43,7 @@ public class TrajectoryPosition : ValueFunctionNode<ExecutionContext, float3>
 	}
 }
 /// <summary>
-/// Declares torque, drag and time inputs with a rotation result, and has no Compute override.
+/// The rotation a torque produces over a time, slowed by drag.
 /// </summary>
 [NodeCategory("Math/Physics")]
 public class TorqueEstimate : ValueFunctionNode<ExecutionContext, floatQ>

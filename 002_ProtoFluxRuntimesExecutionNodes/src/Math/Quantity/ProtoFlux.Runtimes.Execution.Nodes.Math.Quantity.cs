@@ -88,7 +88,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Math.Quantity
         where U : unmanaged, IQuantity<U>
     {
         /// <summary>
-        /// The conversion to the base value is implemented in the other part of this partial class.
+        /// The quantity whose value in its base unit is the result.
         /// </summary>
         public ValueArgument<U> Value;
 

@@ -1,5 +1,5 @@
-using FenrefenEngine;
-using FenrefenEngine.ProtoFlux;
+using FrooxEngine;
+using FrooxEngine.ProtoFlux;
 using ProtoFlux.Core;
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.FenrefenEngine.Assets;
@@ -9,7 +9,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.FenrefenEngine.Assets;
 /// animation or its data is missing.
 /// </summary>
 [NodeCategory("Assets")]
-public class FindAnimationTrackIndex : ValueFunctionNode<FenrefenEngineContext, int>
+public class FindAnimationTrackIndex : ValueFunctionNode<FrooxEngineContext, int>
 {
 	public ObjectArgument<Animation> Animation;
 
@@ -17,7 +17,7 @@ public class FindAnimationTrackIndex : ValueFunctionNode<FenrefenEngineContext, 
 
 	public ObjectArgument<string> Property;
 
-	protected override int Compute(FenrefenEngineContext context)
+	protected override int Compute(FrooxEngineContext context)
 	{
 		Animation animation = Animation.ReadObject(context);
 		if (animation?.Data == null)

@@ -1,6 +1,6 @@
 using Elements.Assets;
-using FenrefenEngine;
-using FenrefenEngine.ProtoFlux;
+using FrooxEngine;
+using FrooxEngine.ProtoFlux;
 using ProtoFlux.Core;
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.FenrefenEngine.Assets;
@@ -10,7 +10,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.FenrefenEngine.Assets;
 /// another type, gives default(T), which is null for reference types.
 /// </summary>
 [NodeCategory("Assets")]
-public class SampleObjectAnimationTrack<T> : ObjectFunctionNode<FenrefenEngineContext, T>
+public class SampleObjectAnimationTrack<T> : ObjectFunctionNode<FrooxEngineContext, T>
 {
 	public ObjectArgument<Animation> Animation;
 
@@ -18,7 +18,7 @@ public class SampleObjectAnimationTrack<T> : ObjectFunctionNode<FenrefenEngineCo
 
 	public ValueArgument<float> Time;
 
-	protected override T Compute(FenrefenEngineContext context)
+	protected override T Compute(FrooxEngineContext context)
 	{
 		Animation animation = Animation.ReadObject(context);
 		if (animation?.Data == null)

@@ -1,6 +1,6 @@
 using Elements.Assets;
-using FenrefenEngine;
-using FenrefenEngine.ProtoFlux;
+using FrooxEngine;
+using FrooxEngine.ProtoFlux;
 using ProtoFlux.Core;
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.FenrefenEngine.Assets;
@@ -10,7 +10,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.FenrefenEngine.Assets;
 /// its data is missing, the index is out of range, or the track's type is not T.
 /// </summary>
 [NodeCategory("Assets")]
-public class SampleValueAnimationTrack<T> : ValueFunctionNode<FenrefenEngineContext, T> where T : unmanaged
+public class SampleValueAnimationTrack<T> : ValueFunctionNode<FrooxEngineContext, T> where T : unmanaged
 {
 	public ObjectArgument<Animation> Animation;
 
@@ -18,7 +18,7 @@ public class SampleValueAnimationTrack<T> : ValueFunctionNode<FenrefenEngineCont
 
 	public ValueArgument<float> Time;
 
-	protected override T Compute(FenrefenEngineContext context)
+	protected override T Compute(FrooxEngineContext context)
 	{
 		Animation animation = Animation.ReadObject(context);
 		if (animation?.Data == null)

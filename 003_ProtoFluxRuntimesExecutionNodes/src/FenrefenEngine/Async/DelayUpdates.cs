@@ -2,8 +2,8 @@ using System;
 using System.Threading.Tasks;
 using Elements.Data;
 using Elements.Core;
-using FenrefenEngine;
-using FenrefenEngine.ProtoFlux;
+using FrooxEngine;
+using FrooxEngine.ProtoFlux;
 using ProtoFlux.Core;
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.FenrefenEngine.Async;
@@ -15,7 +15,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.FenrefenEngine.Async;
 [NodeCategory("Flow/Async")]
 [NodeName("Updates Delay", false)]
 [OldTypeName("ProtoFlux.Runtimes.Execution.Nodes.FenrefenEngine.Async.UpdatesDelay")]
-public class DelayUpdates : AsyncActionFlowNode<FenrefenEngineContext>
+public class DelayUpdates : AsyncActionFlowNode<FrooxEngineContext>
 {
 	public AsyncCall OnTriggered;
 
@@ -26,11 +26,11 @@ public class DelayUpdates : AsyncActionFlowNode<FenrefenEngineContext>
 	/// Hook that runs before any waiting starts. Derived nodes use it to latch their input value,
 	/// so the output holds the value as it was at trigger time.
 	/// </summary>
-	protected virtual void BeforeUpdate(FenrefenEngineContext context)
+	protected virtual void BeforeUpdate(FrooxEngineContext context)
 	{
 	}
 
-	protected override async Task Do(FenrefenEngineContext context)
+	protected override async Task Do(FrooxEngineContext context)
 	{
 		// An unconnected Updates input defaults to one update.
 		int updates = Updates.Evaluate(context, 1);
@@ -68,7 +68,7 @@ public class DelayUpdatesWithValue<T> : DelayUpdates where T : unmanaged
 
 	public readonly ValueOutput<T> DelayedValue;
 
-	protected override void BeforeUpdate(FenrefenEngineContext context)
+	protected override void BeforeUpdate(FrooxEngineContext context)
 	{
 		DelayedValue.Write(Value.Evaluate(context), context);
 	}
@@ -88,7 +88,7 @@ public class DelayUpdatesWithObject<T> : DelayUpdates
 
 	public readonly ObjectOutput<T> DelayedValue;
 
-	protected override void BeforeUpdate(FenrefenEngineContext context)
+	protected override void BeforeUpdate(FrooxEngineContext context)
 	{
 		DelayedValue.Write(Value.Evaluate(context), context);
 	}
@@ -105,20 +105,20 @@ public class DelayUpdatesWithObject<T> : DelayUpdates
 [NodeCategory("Flow/Async")]
 [NodeOverload("Engine.UpdatesOrTimeDelay")]
 [NodeName("Updates or Time Delay", false)]
-public abstract class DelayUpdatesOrTime : AsyncActionFlowNode<FenrefenEngineContext>
+public abstract class DelayUpdatesOrTime : AsyncActionFlowNode<FrooxEngineContext>
 {
 	public AsyncCall OnTriggered;
 
 	[DefaultValue(1)]
 	public ValueInput<int> Updates;
 
-	protected abstract TimeSpan GetDuration(FenrefenEngineContext context);
+	protected abstract TimeSpan GetDuration(FrooxEngineContext context);
 
-	protected virtual void BeforeDelay(FenrefenEngineContext context)
+	protected virtual void BeforeDelay(FrooxEngineContext context)
 	{
 	}
 
-	protected override async Task Do(FenrefenEngineContext context)
+	protected override async Task Do(FrooxEngineContext context)
 	{
 		// The duration is read before OnTriggered runs, so changing the input later has no effect
 		// on this wait.
@@ -147,7 +147,7 @@ public class DelayUpdatesOrSecondsInt : DelayUpdatesOrTime
 {
 	public ValueInput<int> Duration;
 
-	protected override TimeSpan GetDuration(FenrefenEngineContext context)
+	protected override TimeSpan GetDuration(FrooxEngineContext context)
 	{
 		// An unconnected Duration means zero seconds, so in that case only the update count
 		// applies.
@@ -158,7 +158,7 @@ public class DelayUpdatesOrSecondsFloat : DelayUpdatesOrTime
 {
 	public ValueInput<float> Duration;
 
-	protected override TimeSpan GetDuration(FenrefenEngineContext context)
+	protected override TimeSpan GetDuration(FrooxEngineContext context)
 	{
 		return TimeSpan.FromSeconds(Duration.Evaluate(context, 0f));
 	}
@@ -167,7 +167,7 @@ public class DelayUpdatesOrSecondsDouble : DelayUpdatesOrTime
 {
 	public ValueInput<double> Duration;
 
-	protected override TimeSpan GetDuration(FenrefenEngineContext context)
+	protected override TimeSpan GetDuration(FrooxEngineContext context)
 	{
 		return TimeSpan.FromSeconds(Duration.Evaluate(context, 0.0));
 	}
@@ -176,7 +176,7 @@ public class DelayUpdatesOrTimeSpan : DelayUpdatesOrTime
 {
 	public ValueInput<TimeSpan> Duration;
 
-	protected override TimeSpan GetDuration(FenrefenEngineContext context)
+	protected override TimeSpan GetDuration(FrooxEngineContext context)
 	{
 		// An unconnected input gives a zero TimeSpan, so only the update count applies.
 		return Duration.Evaluate(context, default(TimeSpan));
@@ -190,7 +190,7 @@ public abstract class DelayUpdatesOrTimeWithValue<T> : DelayUpdatesOrTime where 
 
 	public readonly ValueOutput<T> DelayedValue;
 
-	protected override void BeforeDelay(FenrefenEngineContext context)
+	protected override void BeforeDelay(FrooxEngineContext context)
 	{
 		DelayedValue.Write(Value.Evaluate(context), context);
 	}
@@ -204,7 +204,7 @@ public class DelayUpdatesOrTimeWithValueTimeSpan<T> : DelayUpdatesOrTimeWithValu
 {
 	public ValueInput<TimeSpan> Duration;
 
-	protected override TimeSpan GetDuration(FenrefenEngineContext context)
+	protected override TimeSpan GetDuration(FrooxEngineContext context)
 	{
 		return Duration.Evaluate(context, default(TimeSpan));
 	}
@@ -213,7 +213,7 @@ public class DelayUpdatesOrTimeWithValueSecondsInt<T> : DelayUpdatesOrTimeWithVa
 {
 	public ValueInput<int> Duration;
 
-	protected override TimeSpan GetDuration(FenrefenEngineContext context)
+	protected override TimeSpan GetDuration(FrooxEngineContext context)
 	{
 		return TimeSpan.FromSeconds(Duration.Evaluate(context, 0));
 	}
@@ -222,7 +222,7 @@ public class DelayUpdatesOrTimeWithValueSecondsFloat<T> : DelayUpdatesOrTimeWith
 {
 	public ValueInput<float> Duration;
 
-	protected override TimeSpan GetDuration(FenrefenEngineContext context)
+	protected override TimeSpan GetDuration(FrooxEngineContext context)
 	{
 		return TimeSpan.FromSeconds(Duration.Evaluate(context, 0f));
 	}
@@ -231,7 +231,7 @@ public class DelayUpdatesOrTimeWithValueSecondsDouble<T> : DelayUpdatesOrTimeWit
 {
 	public ValueInput<double> Duration;
 
-	protected override TimeSpan GetDuration(FenrefenEngineContext context)
+	protected override TimeSpan GetDuration(FrooxEngineContext context)
 	{
 		return TimeSpan.FromSeconds(Duration.Evaluate(context, 0.0));
 	}
@@ -244,7 +244,7 @@ public abstract class DelayUpdatesOrTimeWithObject<T> : DelayUpdatesOrTime
 
 	public readonly ObjectOutput<T> DelayedValue;
 
-	protected override void BeforeDelay(FenrefenEngineContext context)
+	protected override void BeforeDelay(FrooxEngineContext context)
 	{
 		DelayedValue.Write(Value.Evaluate(context), context);
 	}
@@ -258,7 +258,7 @@ public class DelayUpdatesOrTimeWithObjectTimeSpan<T> : DelayUpdatesOrTimeWithObj
 {
 	public ValueInput<TimeSpan> Duration;
 
-	protected override TimeSpan GetDuration(FenrefenEngineContext context)
+	protected override TimeSpan GetDuration(FrooxEngineContext context)
 	{
 		return Duration.Evaluate(context, default(TimeSpan));
 	}
@@ -267,7 +267,7 @@ public class DelayUpdatesOrTimeWithObjectSecondsInt<T> : DelayUpdatesOrTimeWithO
 {
 	public ValueInput<int> Duration;
 
-	protected override TimeSpan GetDuration(FenrefenEngineContext context)
+	protected override TimeSpan GetDuration(FrooxEngineContext context)
 	{
 		return TimeSpan.FromSeconds(Duration.Evaluate(context, 0));
 	}
@@ -276,7 +276,7 @@ public class DelayUpdatesOrTimeWithObjectSecondsFloat<T> : DelayUpdatesOrTimeWit
 {
 	public ValueInput<float> Duration;
 
-	protected override TimeSpan GetDuration(FenrefenEngineContext context)
+	protected override TimeSpan GetDuration(FrooxEngineContext context)
 	{
 		return TimeSpan.FromSeconds(Duration.Evaluate(context, 0f));
 	}
@@ -285,7 +285,7 @@ public class DelayUpdatesOrTimeWithObjectSecondsDouble<T> : DelayUpdatesOrTimeWi
 {
 	public ValueInput<double> Duration;
 
-	protected override TimeSpan GetDuration(FenrefenEngineContext context)
+	protected override TimeSpan GetDuration(FrooxEngineContext context)
 	{
 		return TimeSpan.FromSeconds(Duration.Evaluate(context, 0.0));
 	}

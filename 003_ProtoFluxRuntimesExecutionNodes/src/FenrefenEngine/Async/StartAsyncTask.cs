@@ -1,5 +1,5 @@
-using FenrefenEngine;
-using FenrefenEngine.ProtoFlux;
+using FrooxEngine;
+using FrooxEngine.ProtoFlux;
 using ProtoFlux.Core;
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.FenrefenEngine.Async;
@@ -9,7 +9,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.FenrefenEngine.Async;
 /// OnStarted. It does not wait for the task to finish.
 /// </summary>
 [NodeCategory("Flow/Async")]
-public class StartAsyncTask : ActionNode<FenrefenEngineContext>
+public class StartAsyncTask : ActionNode<FrooxEngineContext>
 {
 	public AsyncResumption TaskStart;
 
@@ -17,7 +17,7 @@ public class StartAsyncTask : ActionNode<FenrefenEngineContext>
 
 	public Continuation OnFailed;
 
-	protected override IOperation Run(FenrefenEngineContext context)
+	protected override IOperation Run(FrooxEngineContext context)
 	{
 		// With no TaskStart target there is nothing to start, so the flow goes out through
 		// OnFailed.
@@ -25,14 +25,14 @@ public class StartAsyncTask : ActionNode<FenrefenEngineContext>
 		{
 			return OnFailed.Target;
 		}
-		((ExtendedExecutionContext<FenrefenEngineContext>)context).GetEventDispatcher(out ExecutionEventDispatcher<FenrefenEngineContext> _);
+		((ExtendedExecutionContext<FrooxEngineContext>)context).GetEventDispatcher(out ExecutionEventDispatcher<FrooxEngineContext> _);
 		// The task gets its own captured context, because the caller's context does not stay valid
 		// after Run returns. The captured context keeps the caller's execution depth.
-		FenrefenEngineContext capturedContext = context.Controller.CaptureContextFrom(context);
+		FrooxEngineContext capturedContext = context.Controller.CaptureContextFrom(context);
 		capturedContext.InheritExecutionDepthFrom(context);
-		context.Group.StartAsyncTask(async delegate(ExecutionRuntime<FenrefenEngineContext> runtime)
+		context.Group.StartAsyncTask(async delegate(ExecutionRuntime<FrooxEngineContext> runtime)
 		{
-			await runtime.ExecuteAsyncResumption(TaskStart, capturedContext);
+			await runtime.ExecuteAsync(TaskStart.Target, capturedContext);
 			// The captured context goes back to its controller only after the resumption has
 			// finished.
 			capturedContext.Controller.ReturnContext(ref capturedContext);

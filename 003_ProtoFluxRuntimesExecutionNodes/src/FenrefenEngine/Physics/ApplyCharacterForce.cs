@@ -1,6 +1,6 @@
 using Elements.Core;
-using FenrefenEngine;
-using FenrefenEngine.ProtoFlux;
+using FrooxEngine;
+using FrooxEngine.ProtoFlux;
 using ProtoFlux.Core;
 using ProtoFlux.Runtimes.Execution;
 using ProtoFlux.Runtimes.Execution.Nodes;
@@ -8,12 +8,22 @@ using ProtoFlux.Runtimes.Execution.Nodes;
 namespace ProtoFlux.Runtimes.Execution.Nodes.FenrefenEngine.Physics;
 
 /// <summary>
-/// Only inputs are declared in this class.
+/// Applies the force to the character, divided by its mass unless IgnoreMass is set; returns false
+/// without evaluating Force when the character is null.
 /// </summary>
 [NodeCategory("Physics")]
-public class ApplyCharacterForce : ActionBreakableFlowNode<FenrefenEngineContext>
+public class ApplyCharacterForce : ActionBreakableFlowNode<FrooxEngineContext>
 {
     public ValueInput<float3> Force;
     public ObjectInput<CharacterController> Character;
     public ValueInput<bool> IgnoreMass;
+
+    protected override bool Do(FrooxEngineContext context)
+    {
+        var character = Character.Evaluate(context);
+        if (character is null) return false;
+
+        character.ApplyForce(Force.Evaluate(context), IgnoreMass.Evaluate(context, false));
+        return true;
+    }
 }

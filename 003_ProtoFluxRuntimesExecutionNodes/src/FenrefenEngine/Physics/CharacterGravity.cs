@@ -1,6 +1,6 @@
 using Elements.Core;
-using FenrefenEngine;
-using FenrefenEngine.ProtoFlux;
+using FrooxEngine;
+using FrooxEngine.ProtoFlux;
 using ProtoFlux.Core;
 using ProtoFlux.Runtimes.Execution;
 using ProtoFlux.Runtimes.Execution.Nodes;
@@ -9,7 +9,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.FenrefenEngine.Physics;
 
 [ContinuouslyChanging]
 [NodeCategory("Physics")]
-public class CharacterGravity : VoidNode<FenrefenEngineContext>
+public class CharacterGravity : VoidNode<FrooxEngineContext>
 {
     public ObjectArgument<CharacterController> Character;
 
@@ -19,7 +19,7 @@ public class CharacterGravity : VoidNode<FenrefenEngineContext>
     /// <summary>
     /// Both outputs are always written, so neither keeps a value from an earlier evaluation.
     /// </summary>
-    protected override void ComputeOutputs(FenrefenEngineContext context)
+    protected override void ComputeOutputs(FrooxEngineContext context)
     {
         var character = Character.ReadObject(context);
         if (character is not null)

@@ -1,6 +1,6 @@
 using Elements.Core;
-using FenrefenEngine;
-using FenrefenEngine.ProtoFlux;
+using FrooxEngine;
+using FrooxEngine.ProtoFlux;
 using ProtoFlux.Core;
 using ProtoFlux.Runtimes.Execution;
 using ProtoFlux.Runtimes.Execution.Nodes;
@@ -9,7 +9,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.FenrefenEngine.Physics;
 
 [ContinuouslyChanging]
 [NodeCategory("Physics")]
-public class CharacterLinearVelocity : ValueFunctionNode<FenrefenEngineContext, float3>
+public class CharacterLinearVelocity : ValueFunctionNode<FrooxEngineContext, float3>
 {
     public ObjectArgument<CharacterController> Character;
 
@@ -17,7 +17,7 @@ public class CharacterLinearVelocity : ValueFunctionNode<FenrefenEngineContext, 
     /// A missing character reads as zero velocity, so it cannot be told apart from a character at
     /// rest.
     /// </summary>
-    protected override float3 Compute(FenrefenEngineContext context)
+    protected override float3 Compute(FrooxEngineContext context)
     {
         return Character.ReadObject(context)?.LinearVelocity ?? float3.Zero;
     }

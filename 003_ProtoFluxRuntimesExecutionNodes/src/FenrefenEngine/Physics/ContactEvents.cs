@@ -1,5 +1,5 @@
-using FenrefenEngine;
-using FenrefenEngine.ProtoFlux;
+using FrooxEngine;
+using FrooxEngine.ProtoFlux;
 using ProtoFlux.Core;
 using ProtoFlux.Runtimes.Execution;
 using ProtoFlux.Runtimes.Execution.Nodes;
@@ -11,7 +11,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.FenrefenEngine.Physics;
 /// subscribe to.
 /// </summary>
 [NodeCategory("Physics/Events")]
-public abstract class ContactEventNode : VoidNode<FenrefenEngineContext>
+public abstract class ContactEventNode : VoidNode<FrooxEngineContext>
 {
     // global references
     public readonly GlobalRef<ICollider> Collider;
@@ -30,7 +30,7 @@ public abstract class ContactEventNode : VoidNode<FenrefenEngineContext>
     /// <summary>
     /// Created once and shared by all contexts; only the wrapping lambda is per subscription.
     /// </summary>
-    NodeEventHandler<FenrefenEngineContext> _cachedEventHandler;
+    NodeEventHandler<FrooxEngineContext> _cachedEventHandler;
 
     protected abstract void Register(ICollider collider, ContactEvent handler);
     protected abstract void Unregister(ICollider collider, ContactEvent handler);
@@ -40,7 +40,7 @@ public abstract class ContactEventNode : VoidNode<FenrefenEngineContext>
     /// <summary>
     /// Assigning the same collider again is a no-op, so the handler is never added twice.
     /// </summary>
-    private void OnColliderChanged(ICollider collider, FenrefenEngineContext context)
+    private void OnColliderChanged(ICollider collider, FrooxEngineContext context)
     {
         var current = _current.Read(context);
         if (current == collider)
@@ -77,7 +77,7 @@ public abstract class ContactEventNode : VoidNode<FenrefenEngineContext>
         _handler.Clear(context);
     }
 
-    private void HandleEvent(FenrefenEngineContext context, object other)
+    private void HandleEvent(FrooxEngineContext context, object other)
     {
         // A payload that is not an ICollider is written as null.
         Other.Write(other as ICollider, context);

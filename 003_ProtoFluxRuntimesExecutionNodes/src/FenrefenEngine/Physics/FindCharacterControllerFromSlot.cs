@@ -1,5 +1,5 @@
-using FenrefenEngine;
-using FenrefenEngine.ProtoFlux;
+using FrooxEngine;
+using FrooxEngine.ProtoFlux;
 using ProtoFlux.Core;
 using ProtoFlux.Runtimes.Execution;
 using ProtoFlux.Runtimes.Execution.Nodes;
@@ -8,14 +8,14 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.FenrefenEngine.Physics;
 
 [ContinuouslyChanging]
 [NodeCategory("Physics")]
-public class FindCharacterControllerFromSlot : ObjectFunctionNode<FenrefenEngineContext, CharacterController>
+public class FindCharacterControllerFromSlot : ObjectFunctionNode<FrooxEngineContext, CharacterController>
 {
     public ObjectArgument<Slot> Source;
 
     /// <summary>
     /// Returns null when the slot is null or no controller is found by either route.
     /// </summary>
-    protected override CharacterController Compute(FenrefenEngineContext context)
+    protected override CharacterController Compute(FrooxEngineContext context)
     {
         var source = Source.ReadObject(context);
         if (source is null) return null;

@@ -1,5 +1,5 @@
-using FenrefenEngine;
-using FenrefenEngine.ProtoFlux;
+using FrooxEngine;
+using FrooxEngine.ProtoFlux;
 using ProtoFlux.Core;
 using ProtoFlux.Runtimes.Execution;
 using ProtoFlux.Runtimes.Execution.Nodes;
@@ -8,7 +8,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.FenrefenEngine.Physics;
 
 [ContinuouslyChanging]
 [NodeCategory("Physics")]
-public class FindCharacterControllerFromUser : ObjectFunctionNode<FenrefenEngineContext, CharacterController>
+public class FindCharacterControllerFromUser : ObjectFunctionNode<FrooxEngineContext, CharacterController>
 {
     public ObjectArgument<User> Source;
 
@@ -16,7 +16,7 @@ public class FindCharacterControllerFromUser : ObjectFunctionNode<FenrefenEngine
     /// Any null along the chain, from user to root to locomotion controller to active module,
     /// yields null.
     /// </summary>
-    protected override CharacterController Compute(FenrefenEngineContext context)
+    protected override CharacterController Compute(FrooxEngineContext context)
     {
         // Only a physical locomotion module exposes a character controller.
         return Source.ReadObject(context)?.Root?.GetRegisteredComponent<LocomotionController>()?.ActiveModule is IPhysicalLocomotion physc ? physc.CharacterController : null;

@@ -1,5 +1,5 @@
-using FenrefenEngine;
-using FenrefenEngine.ProtoFlux;
+using FrooxEngine;
+using FrooxEngine.ProtoFlux;
 using ProtoFlux.Core;
 using ProtoFlux.Runtimes.Execution;
 using ProtoFlux.Runtimes.Execution.Nodes;
@@ -11,7 +11,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.FenrefenEngine.Physics;
 /// Base for event nodes on a LocomotionGrip; reports the module and body node involved.
 /// </summary>
 [NodeCategory("Physics/Events")]
-public abstract class GripEvents : VoidNode<FenrefenEngineContext>
+public abstract class GripEvents : VoidNode<FrooxEngineContext>
 {
     public readonly GlobalRef<LocomotionGrip> Grip;
 
@@ -31,7 +31,7 @@ public abstract class GripEvents : VoidNode<FenrefenEngineContext>
     /// Same swap pattern as the contact nodes: setting the same grip again does nothing, an old
     /// grip is unsubscribed with its stored delegate, and a null grip clears state.
     /// </summary>
-    private void OnGripChanged(LocomotionGrip grip, FenrefenEngineContext context)
+    private void OnGripChanged(LocomotionGrip grip, FrooxEngineContext context)
     {
         LocomotionGrip current = _current.Read(context);
 
@@ -67,7 +67,7 @@ public abstract class GripEvents : VoidNode<FenrefenEngineContext>
     /// <summary>
     /// Outputs are written before OnEvent so that listeners see the values of this grip.
     /// </summary>
-    private void Handle(ILocomotionModule module, BodyNode node, FenrefenEngineContext context)
+    private void Handle(ILocomotionModule module, BodyNode node, FrooxEngineContext context)
     {
         Module.Write(module, context);
         GrippingBodyNode.Write(node, context);

@@ -1,5 +1,5 @@
-using FenrefenEngine;
-using FenrefenEngine.ProtoFlux;
+using FrooxEngine;
+using FrooxEngine.ProtoFlux;
 using ProtoFlux.Core;
 using ProtoFlux.Runtimes.Execution;
 using ProtoFlux.Runtimes.Execution.Nodes;
@@ -11,7 +11,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.FenrefenEngine.Physics;
 /// whichever one it currently holds.
 /// </summary>
 [NodeCategory("Physics/Events")]
-public abstract class LocomotionEvents : VoidNode<FenrefenEngineContext>
+public abstract class LocomotionEvents : VoidNode<FrooxEngineContext>
 {
     public readonly GlobalRef<PhysicalLocomotion> Locomotion;
 
@@ -24,9 +24,9 @@ public abstract class LocomotionEvents : VoidNode<FenrefenEngineContext>
     /// <summary>
     /// Subclasses subscribe here and keep whatever they need later for Unregister.
     /// </summary>
-    protected abstract void Register(PhysicalLocomotion locomotion, NodeContextPath path, ExecutionEventDispatcher<FenrefenEngineContext> dispatcher, FenrefenEngineContext context);
-    protected abstract void Unregister(PhysicalLocomotion locomotion, FenrefenEngineContext context);
-    protected abstract void Clear(FenrefenEngineContext context);
+    protected abstract void Register(PhysicalLocomotion locomotion, NodeContextPath path, ExecutionEventDispatcher<FrooxEngineContext> dispatcher, FrooxEngineContext context);
+    protected abstract void Unregister(PhysicalLocomotion locomotion, FrooxEngineContext context);
+    protected abstract void Clear(FrooxEngineContext context);
 
     public override bool CanBeEvaluated => false;
 
@@ -34,7 +34,7 @@ public abstract class LocomotionEvents : VoidNode<FenrefenEngineContext>
     /// Runs when the global reference changes; assigning the same locomotion again is a no-op, so
     /// subscriptions are never duplicated.
     /// </summary>
-    private void OnLocomotionChanged(PhysicalLocomotion locomotion, FenrefenEngineContext context)
+    private void OnLocomotionChanged(PhysicalLocomotion locomotion, FrooxEngineContext context)
     {
         PhysicalLocomotion current = _current.Read(context);
         if (current == locomotion)

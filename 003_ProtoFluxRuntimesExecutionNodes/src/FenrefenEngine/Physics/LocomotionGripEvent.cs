@@ -1,6 +1,6 @@
 using Elements.Core;
-using FenrefenEngine;
-using FenrefenEngine.ProtoFlux;
+using FrooxEngine;
+using FrooxEngine.ProtoFlux;
 using ProtoFlux.Core;
 using ProtoFlux.Runtimes.Execution;
 using ProtoFlux.Runtimes.Execution.Nodes;
@@ -29,7 +29,7 @@ public abstract class LocomotionGripEvent : LocomotionEvents
     protected abstract void Register(PhysicalLocomotion locomotion, PhysicalLocomotion.HandGripHandler handler);
     protected abstract void Unregister(PhysicalLocomotion locomotion, PhysicalLocomotion.HandGripHandler handler);
 
-    protected override void Register(PhysicalLocomotion locomotion, NodeContextPath path, ExecutionEventDispatcher<FenrefenEngineContext> dispatcher, FenrefenEngineContext context)
+    protected override void Register(PhysicalLocomotion locomotion, NodeContextPath path, ExecutionEventDispatcher<FrooxEngineContext> dispatcher, FrooxEngineContext context)
     {
         // Raised by the locomotion outside flow execution; scheduling runs Handle on the captured
         // path, immediately when that is possible.
@@ -44,14 +44,14 @@ public abstract class LocomotionGripEvent : LocomotionEvents
         _handler.Write(handler, context);
     }
 
-    protected override void Unregister(PhysicalLocomotion locomotion, FenrefenEngineContext context)
+    protected override void Unregister(PhysicalLocomotion locomotion, FrooxEngineContext context)
     {
         // Unregister is only called while a locomotion is current, so the stored handler is the
         // one registered for it.
         Unregister(locomotion, _handler.Read(context));
     }
 
-    protected override void Clear(FenrefenEngineContext context)
+    protected override void Clear(FrooxEngineContext context)
     {
         _handler.Clear(context);
     }
@@ -59,7 +59,7 @@ public abstract class LocomotionGripEvent : LocomotionEvents
     /// <summary>
     /// Outputs are written before OnEvent so that downstream nodes read this event's values.
     /// </summary>
-    private void Handle(Slot slot, in float3 point, Chirality hand, FenrefenEngineContext context)
+    private void Handle(Slot slot, in float3 point, Chirality hand, FrooxEngineContext context)
     {
         GrippedSlot.Write(slot, context);
         GrippedPoint.Write(point, context);

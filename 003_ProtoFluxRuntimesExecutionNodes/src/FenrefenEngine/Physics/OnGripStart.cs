@@ -1,4 +1,4 @@
-using FenrefenEngine;
+using FrooxEngine;
 
 namespace ProtoFlux.Runtimes.Execution.Nodes.FenrefenEngine.Physics;
 

@@ -1,6 +1,6 @@
 using Elements.Core;
-using FenrefenEngine;
-using FenrefenEngine.ProtoFlux;
+using FrooxEngine;
+using FrooxEngine.ProtoFlux;
 using ProtoFlux.Core;
 using ProtoFlux.Runtimes.Execution;
 using ProtoFlux.Runtimes.Execution.Nodes;
@@ -8,7 +8,7 @@ using ProtoFlux.Runtimes.Execution.Nodes;
 namespace ProtoFlux.Runtimes.Execution.Nodes.FenrefenEngine.Physics;
 
 [NodeCategory("Physics")]
-public class SetCharacterGravity : ActionBreakableFlowNode<FenrefenEngineContext>
+public class SetCharacterGravity : ActionBreakableFlowNode<FrooxEngineContext>
 {
     public ValueInput<float3> Gravity;
     public ObjectInput<CharacterController> Character;
@@ -16,7 +16,7 @@ public class SetCharacterGravity : ActionBreakableFlowNode<FenrefenEngineContext
     /// <summary>
     /// Returns false without evaluating Gravity when the character is null.
     /// </summary>
-    protected override bool Do(FenrefenEngineContext context)
+    protected override bool Do(FrooxEngineContext context)
     {
         var character = Character.Evaluate(context);
         if (character is null) return false;

@@ -1,9 +1,10 @@
 namespace ProtoFlux.Runtimes.Execution.Nodes.FrooxEngine.Animation;
 
-using FrooxEngine;
-using FrooxEngine.ProtoFlux;
-using FrooxEngine.ProtoFlux.Runtimes.Execution;
+using global::FrooxEngine;
+using global::FrooxEngine.ProtoFlux;
+using global::FrooxEngine.ProtoFlux.Runtimes.Execution;
 using ProtoFlux.Core;
+using DefaultValueAttribute = ProtoFlux.Core.DefaultValueAttribute;
 using System.Threading.Tasks;
 
 [NodeCategory("Actions")]

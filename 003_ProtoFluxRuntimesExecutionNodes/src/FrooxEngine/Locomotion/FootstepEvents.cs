@@ -46,13 +46,13 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.FrooxEngine.Locomotion{
             {
                 // The context path is captured now because the relay fires outside node execution,
                 // and the event must run back in this node's context.
-                NodeContextPath nodeContextPath = ((ExecutionContext)context).CaptureContextPath();
+                NodeContextPath nodeContextPath = context.CaptureContextPath();
                 ExecutionEventDispatcher<FrooxEngineContext> dispatcher;
                 ((ExtendedExecutionContext<FrooxEngineContext>)context).GetEventDispatcher<ExecutionEventDispatcher<FrooxEngineContext>>(out dispatcher);
                 // The footstep is scheduled through the dispatcher, not run inline, and OnFootstep
                 // receives the fresh context the dispatcher supplies.
                 global::FrooxEngine.FootstepEventHandler footstepEventHandler = (Chirality side, float3 position, floatQ rotation, float3 impactVelocity, bool hasLanded, RaycastHit hit) => dispatcher.ScheduleEvent(nodeContextPath, (Action<FrooxEngineContext>)(c => this.OnFootstep(side, position, rotation, impactVelocity, hasLanded, hit, c)), true);
-                this._currentRelay.Write<global::FrooxEngine.IFootstepEventRelay>(relay, (ExecutionContext)context);
+                this._currentRelay.Write(relay, (ExecutionContext)context);
                 this._eventHandler.Write(footstepEventHandler, (ExecutionContext)context);
                 relay.OnLocalFootstep += footstepEventHandler;
             }

@@ -35,7 +35,7 @@ public class SetUserScale : AsyncActionNode<FrooxEngineContext>
         // The scale task is started before OnScaleChangeStart runs, so that call sees the
         // animation already under way. Scale falls back to 1 and time to 0.
         Task scaleTask = userRoot.SetUserScale(context.Evaluate(Scale, 1f), context.Evaluate(AnimationTime, 0f));
-        await ((ExecutionContext)context).ExecuteAsync(OnScaleChangeStart);
+        await OnScaleChangeStart.ExecuteAsync(context);
         // Awaited only after the start call returns, so OnAnimationFinished follows both.
         await scaleTask;
         return OnAnimationFinished.Target;
