@@ -1,3 +1,4 @@
+using FrooxEngine.ProtoFlux;
 using ProtoFlux.Core;
 using ProtoFlux.Runtimes.Execution;
 using ProtoFlux.Runtimes.Execution.Nodes;
@@ -135,6 +136,46 @@ public class ExecutionRuntimeTests
 
         Assert.Equal(1, pulses);
         Assert.Equal(42, context.ReadGlobal(write.Global));
+    }
+
+    [Fact]
+    public void WritesAndLatchesChangeAStoredVariable()
+    {
+        var g = new EngineGraph();
+        var context = g.Context();
+        var text = g.Add<StoredObject<string>>();
+        var number = g.Add<StoredValue<int>>();
+        var call = g.Add<ExternalCall<FrooxEngineContext>>();
+        var write = g.Add<ObjectWrite<FrooxEngineContext, string>>();
+        var latch = g.Add<ValueWriteLatch<FrooxEngineContext, int>>();
+        var source = g.Add<ExternalObjectInput<FrooxEngineContext, string>>();
+        var setValue = g.Add<ExternalValueInput<FrooxEngineContext, int>>();
+        var taken = new List<string>();
+        foreach (var name in new[] { "OnSet", "OnReset", "OnFail" })
+        {
+            var display = g.Add<ExternalImpulseDisplay<FrooxEngineContext>>();
+            display.OnPulsed = c => taken.Add(name);
+            Graph.Impulse(latch, name, display);
+        }
+        Assert.True(g.Runtime.SetReference(write, "Variable", text).connected);
+        g.Connect(write, "Value", source);
+        g.Connect(latch, "SetValue", setValue);
+        Graph.Impulse(call, "Target", write);
+        Graph.Impulse(write, "OnWritten", latch.Set);
+        source.SetValue("written");
+        setValue.SetValue(7);
+
+        call.Execute(context);
+        Assert.Equal(new[] { "OnFail" }, taken);
+        Assert.Equal("written", g.Runtime.EvaluateObject<string>(text, context));
+
+        Assert.True(g.Runtime.SetReference(latch, "Variable", number).connected);
+        call.Execute(context);
+        Assert.Equal(7, g.Runtime.EvaluateValue<int>(number, context));
+        Graph.Impulse(call, "Target", latch.Reset);
+        call.Execute(context);
+        Assert.Equal(0, g.Runtime.EvaluateValue<int>(number, context));
+        Assert.Equal(new[] { "OnFail", "OnSet", "OnReset" }, taken);
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using FrooxEngine.ProtoFlux;
 using ProtoFlux.Core;
 using ProtoFlux.Runtimes.Execution;
 using ProtoFlux.Runtimes.Execution.Nodes;
@@ -192,52 +193,39 @@ public class StringTimeUtilityTests
     /// <summary>
     /// A variable kept in the runtime's store, standing in for the engine's stored variable node.
     /// </summary>
-    public class StoredInt : ValueFunctionNode<ExecutionContext, int>, IVariable<ExecutionContext, int>
-    {
-        ValueStore<int> stored;
-
-        public int Read(ExecutionContext context) => stored.Read(context);
-
-        public bool Write(int value, ExecutionContext context)
-        {
-            stored.Write(value, context);
-            return true;
-        }
-
-        protected override int Compute(ExecutionContext context) => stored.Read(context);
-    }
-
     [Fact]
-    public void WriteAndIncrementActionsChangeTheVariable()
+    public void WriteAndIncrementActionsChangeAStoredVariable()
     {
-        var g = new Graph();
-        var ctx = new TestContext();
-        var variable = g.Add<StoredInt>();
-        var call = g.Add<ExternalCall<TestContext>>();
-        var write = g.Add<ValueWrite<int>>();
-        var increment = g.Add<ValueIncrement<int>>();
-        var decrement = g.Add<ValueIndirectDecrement<int>>();
-        var failed = g.Add<ExternalImpulseDisplay<TestContext>>();
+        var g = new EngineGraph();
+        var context = g.Context();
+        var variable = g.Add<StoredValue<int>>();
+        var call = g.Add<ExternalCall<FrooxEngineContext>>();
+        var write = g.Add<ValueWrite<FrooxEngineContext, int>>();
+        var increment = g.Add<ValueIncrement<FrooxEngineContext, int>>();
+        var decrement = g.Add<ValueIndirectDecrement<FrooxEngineContext, int>>();
+        var value = g.Add<ExternalValueInput<FrooxEngineContext, int>>();
+        var failed = g.Add<ExternalImpulseDisplay<FrooxEngineContext>>();
         int failures = 0;
         failed.OnPulsed = _ => failures++;
         Assert.True(g.Runtime.SetReference(write, "Variable", variable).connected);
         Assert.True(g.Runtime.SetReference(increment, "Variable", variable).connected);
-        g.Connect(write, "Value", Value(g, 41));
+        g.Connect(write, "Value", value);
         Graph.Impulse(call, "Target", write);
         Graph.Impulse(write, "OnWritten", increment);
         Graph.Impulse(increment, "OnWritten", decrement);
         Graph.Impulse(decrement, "OnFail", failed);
 
-        call.Execute(ctx);
-        Assert.Equal(42, g.Runtime.EvaluateValue<int>(variable, ctx));
+        value.SetValue(41);
+        call.Execute(context);
+        Assert.Equal(42, g.Runtime.EvaluateValue<int>(variable, context));
         Assert.Equal(1, failures);
 
-        var reference = g.Add<ReferenceToOutput<IVariable<ExecutionContext, int>>>();
+        var reference = g.Add<ReferenceToOutput<IVariable<FrooxEngineContext, int>>>();
         reference.SetReferenceTarget(0, variable);
         g.Connect(decrement, "Variable", reference);
         Graph.Impulse(call, "Target", increment);
-        call.Execute(ctx);
-        Assert.Equal(42, g.Runtime.EvaluateValue<int>(variable, ctx));
+        call.Execute(context);
+        Assert.Equal(42, g.Runtime.EvaluateValue<int>(variable, context));
         Assert.Equal(1, failures);
     }
 }

@@ -1,5 +1,8 @@
+using FrooxEngine;
+using FrooxEngine.ProtoFlux;
 using ProtoFlux.Core;
 using ProtoFlux.Runtimes.Execution;
+using ExecutionContext = ProtoFlux.Runtimes.Execution.ExecutionContext;
 
 namespace ProtoFlux.Tests;
 
@@ -13,17 +16,17 @@ public class TestContext : ExtendedExecutionContext<TestContext>
 /// <summary>
 /// A group with one execution runtime, as a host sets it up.
 /// </summary>
-public class Graph
+public class Graph<C> where C : ExecutionContext
 {
     public readonly NodeGroup Group = new("Test");
-    public readonly ExecutionRuntime<TestContext> Runtime;
+    public readonly ExecutionRuntime<C> Runtime;
 
     public Graph()
     {
-        Runtime = Group.AddRuntime<ExecutionRuntime<TestContext>>();
+        Runtime = Group.AddRuntime<ExecutionRuntime<C>>();
     }
 
-    public T Add<T>() where T : class, IExecutionNode<TestContext>, new() => Runtime.AddNode<T>();
+    public T Add<T>() where T : class, IExecutionNode<C>, new() => Runtime.AddNode<T>();
 
     public void Connect(INode node, string input, IOutput source)
     {
@@ -33,4 +36,23 @@ public class Graph
 
     public static void Impulse(INode node, string impulse, IOperation target) =>
         node.SetImpulseTarget(node.Metadata.GetImpulseByName(impulse)!.Index, target);
+}
+
+public class Graph : Graph<TestContext>
+{
+}
+
+/// <summary>
+/// A graph of the engine stand-in: a world, and the group hosted on one of its slots once
+/// <see cref="Host"/> is called, as the engine joins them.
+/// </summary>
+public class EngineGraph : Graph<FrooxEngineContext>
+{
+    public readonly World World = new();
+
+    public ProtoFluxNodeGroup? Hosted { get; private set; }
+
+    public ProtoFluxNodeGroup Host(Slot? slot = null) => Hosted = World.ProtoFlux.AddGroup(Group, slot ?? World.RootSlot);
+
+    public FrooxEngineContext Context() => Hosted?.CreateContext() ?? new FrooxEngineContext(World);
 }
