@@ -53,25 +53,17 @@ public static class TypeHelper
     };
 
     /// <summary>
-    /// The element type of a vector (the type of its x field when it has x, y and optionally z and
-    /// w fields of one primitive type), or the type itself for a primitive.
+    /// The element type of a vector, or the type itself for a primitive; null for other types.
     /// </summary>
     static Type? ElementType(Type type, out int dimension)
     {
         dimension = 1;
         if (type.IsPrimitive)
             return type;
-        if (!type.IsValueType || type.Namespace != typeof(TypeHelper).Namespace)
+        if (!type.IsVectorType())
             return null;
-        var fields = type.GetFields(BindingFlags.Instance | BindingFlags.Public);
-        var names = fields.Select(f => f.Name).ToArray();
-        string[] expected = { "x", "y", "z", "w" };
-        if (fields.Length < 2 || fields.Length > 4 || !names.SequenceEqual(expected.Take(fields.Length)))
-            return null;
-        if (fields.Any(f => f.FieldType != fields[0].FieldType) || !fields[0].FieldType.IsPrimitive)
-            return null;
-        dimension = fields.Length;
-        return fields[0].FieldType;
+        dimension = type.GetFields(BindingFlags.Instance | BindingFlags.Public).Length;
+        return type.GetVectorBaseType();
     }
 
     public static PrimitiveClass ClassifyPrimitive(this Type type)
