@@ -198,9 +198,10 @@ public class TimeController
     public double WorldTime { get; private set; }
 
     /// <summary>
-    /// The number of updates run so far.
+    /// The index of the current update, counting from 1, so that a node's store that is still
+    /// empty (0) never reads as the current update.
     /// </summary>
-    public int LocalUpdateIndex { get; private set; }
+    public int LocalUpdateIndex { get; private set; } = 1;
 
     internal void Advance(float delta)
     {

@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using FrooxEngine;
 using FrooxEngine.ProtoFlux;
 using ProtoFlux.Core;
@@ -5,6 +6,20 @@ using ProtoFlux.Runtimes.Execution;
 using ExecutionContext = ProtoFlux.Runtimes.Execution.ExecutionContext;
 
 namespace ProtoFlux.Tests;
+
+/// <summary>
+/// Loads the node assemblies before any test runs, as a host does before it connects nodes: casts
+/// are found among the assemblies loaded when they are first searched.
+/// </summary>
+internal static class NodeAssemblies
+{
+    [ModuleInitializer]
+    internal static void Load()
+    {
+        _ = typeof(ProtoFlux.Runtimes.Execution.Nodes.Operators.ValueAdd<int>).Assembly;
+        _ = typeof(ProtoFlux.Runtimes.Execution.Nodes.FrooxEngine.Slots.ChildrenCount).Assembly;
+    }
+}
 
 /// <summary>
 /// The context a plain host runs graphs with.

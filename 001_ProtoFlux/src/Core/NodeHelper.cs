@@ -165,7 +165,7 @@ public static class NodeHelper
 			}
 			else
 			{
-				var targetList = targetMetadata.GetOperationByName(sourceMetadata.DynamicOutputs[listIndex].Name);
+				var targetList = targetMetadata.GetOperationListByName(sourceMetadata.DynamicOperations[listIndex].Name);
 				if (targetList is null) //should never happen
 					return null;
 
