@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using ProtoFlux.Runtimes.Execution;
 
 namespace ProtoFlux.Core;
@@ -51,22 +50,13 @@ public abstract class GlobalRefList
     }
 }
 
+/// <summary>
+/// A dynamic list of global references of <typeparamref name="T"/>; its entries are
+/// <see cref="ListGlobalRef{T}"/>.
+/// </summary>
 public class GlobalRefList<T> : GlobalRefList
 {
-    private readonly List<ListGlobalRef<T>> globals = new();
-
     public GlobalRefList(Node owner, int index) : base(owner, index)
     {
-    }
-
-    public int Count => globals.Count;
-
-    public ListGlobalRef<T> this[int index] => globals[index];
-
-    public ListGlobalRef<T> Add()
-    {
-        var global = new ListGlobalRef<T>(this, globals.Count);
-        globals.Add(global);
-        return global;
     }
 }
