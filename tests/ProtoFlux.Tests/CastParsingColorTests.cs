@@ -10,26 +10,12 @@ namespace ProtoFlux.Tests;
 
 public class CastParsingColorTests
 {
-    static ExternalValueInput<TestContext, T> Value<T>(Graph g, T value) where T : unmanaged
-    {
-        var input = g.Add<ExternalValueInput<TestContext, T>>();
-        input.SetValue(value);
-        return input;
-    }
-
-    static ExternalObjectInput<TestContext, string> Text(Graph g, string value)
-    {
-        var input = g.Add<ExternalObjectInput<TestContext, string>>();
-        input.SetValue(value);
-        return input;
-    }
-
     [Fact]
     public void ConnectingAnotherVectorTypeInsertsTheCastNode()
     {
         var g = new Graph();
         var ctx = new TestContext();
-        var source = Value(g, new double3(1.9, -2.7, 3.2));
+        var source = g.Value(new double3(1.9, -2.7, 3.2));
         var text = g.Add<ToString_Int3>();
 
         Assert.False(g.Runtime.ConnectInput(text, "V", source, overload: false).connected);
@@ -41,7 +27,7 @@ public class CastParsingColorTests
         Assert.Equal(new int3(1, -2, 3), g.Runtime.EvaluateValue<int3>(cast, ctx));
         Assert.Equal("[1; -2; 3]", g.Runtime.EvaluateObject<string>(text, ctx));
 
-        var number = Value(g, int.MaxValue);
+        var number = g.Value(int.MaxValue);
         var longText = g.Add<ToString_Long>();
         var widening = g.Runtime.ConnectInput(longText, "V", number, overload: false);
         Assert.True(widening.connected, widening.failReason);
@@ -56,14 +42,14 @@ public class CastParsingColorTests
     {
         var g = new Graph();
         var ctx = new TestContext();
-        var day = Value(g, DayOfWeek.Tuesday);
+        var day = g.Value(DayOfWeek.Tuesday);
         var number = g.Add<EnumToInt<DayOfWeek>>();
         var next = g.Add<NextValue<DayOfWeek>>();
         var shift = g.Add<ShiftEnum<DayOfWeek>>();
         g.Connect(number, "Value", day);
         g.Connect(next, "Value", day);
         g.Connect(shift, "Value", day);
-        g.Connect(shift, "Delta", Value(g, -3));
+        g.Connect(shift, "Delta", g.Value(-3));
 
         Assert.Equal(2, g.Runtime.EvaluateValue<int>(number, ctx));
         Assert.Equal(DayOfWeek.Wednesday, g.Runtime.EvaluateValue<DayOfWeek>(next, ctx));
@@ -79,7 +65,7 @@ public class CastParsingColorTests
     {
         var g = new Graph();
         var ctx = new TestContext();
-        var floatText = Text(g, " 2,5 ");
+        var floatText = g.Object(" 2,5 ");
         var parseFloat = g.Add<Parse_Float>();
         var formatFloat = g.Add<ToString_Float>();
         g.Connect(parseFloat, "Str", floatText);
@@ -93,7 +79,7 @@ public class CastParsingColorTests
         Assert.False(g.Runtime.EvaluateValue<bool>(parseFloat.IsParsed, ctx));
         Assert.Equal(0f, g.Runtime.EvaluateValue<float>(parseFloat.Value, ctx));
 
-        var vectorText = Text(g, "(1, -2.5, 3)");
+        var vectorText = g.Object("(1, -2.5, 3)");
         var parseVector = g.Add<Parse_Float3>();
         var formatVector = g.Add<ToString_Float3>();
         g.Connect(parseVector, "Str", vectorText);
@@ -106,7 +92,7 @@ public class CastParsingColorTests
         Assert.False(g.Runtime.EvaluateValue<bool>(parseVector.IsParsed, ctx));
         Assert.Equal(float3.Zero, g.Runtime.EvaluateValue<float3>(parseVector.Value, ctx));
 
-        var colorText = Text(g, "[1; 0.5; 0; 1; sRGB]");
+        var colorText = g.Object("[1; 0.5; 0; 1; sRGB]");
         var parseColor = g.Add<Parse_ColorX>();
         var formatColor = g.Add<ToString_ColorX>();
         g.Connect(parseColor, "Str", colorText);
@@ -124,14 +110,14 @@ public class CastParsingColorTests
     {
         var g = new Graph();
         var ctx = new TestContext();
-        var orange = Value(g, new colorX(1f, 0.5f, 0f, 1f, ColorProfile.sRGB));
+        var orange = g.Value(new colorX(1f, 0.5f, 0f, 1f, ColorProfile.sRGB));
         var toHsv = g.Add<ColorXToHSV>();
         var fromHsv = g.Add<HSV_ToColorX>();
         g.Connect(toHsv, "C", orange);
         g.Connect(fromHsv, "H", toHsv.H);
         g.Connect(fromHsv, "S", toHsv.S);
         g.Connect(fromHsv, "V", toHsv.V);
-        g.Connect(fromHsv, "TargetProfile", Value(g, ColorProfile.sRGB));
+        g.Connect(fromHsv, "TargetProfile", g.Value(ColorProfile.sRGB));
 
         Assert.Equal(1f / 12f, g.Runtime.EvaluateValue<float>(toHsv.H, ctx), 5);
         Assert.Equal(1f, g.Runtime.EvaluateValue<float>(toHsv.S, ctx));
@@ -140,7 +126,7 @@ public class CastParsingColorTests
         Assert.Equal(ColorProfile.sRGB, back.profile);
         Assert.Equal(new[] { 1f, 0.5f, 0f, 1f }, new[] { back.r, back.g, back.b, back.a }, new FloatComparer(1e-5f));
 
-        var hexText = Text(g, "#3366CC80");
+        var hexText = g.Object("#3366CC80");
         var hex = g.Add<ColorXFromHexCode>();
         g.Connect(hex, "HexCode", hexText);
         Assert.True(g.Runtime.EvaluateValue<bool>(hex.Parsed, ctx));
@@ -149,8 +135,8 @@ public class CastParsingColorTests
         Assert.False(g.Runtime.EvaluateValue<bool>(hex.Parsed, ctx));
 
         var blend = g.Add<ColorAlphaBlend>();
-        g.Connect(blend, "Source", Value(g, new color(1f, 0f, 0f, 0.25f)));
-        g.Connect(blend, "Destination", Value(g, new color(0f, 0f, 1f, 1f)));
+        g.Connect(blend, "Source", g.Value(new color(1f, 0f, 0f, 0.25f)));
+        g.Connect(blend, "Destination", g.Value(new color(0f, 0f, 1f, 1f)));
         Assert.Equal(new color(0.25f, 0f, 0.75f, 1f), g.Runtime.EvaluateValue<color>(blend, ctx));
     }
 

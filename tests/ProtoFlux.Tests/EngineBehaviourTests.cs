@@ -32,16 +32,14 @@ public class EngineBehaviourTests
     private static ExternalValueInput<FrooxEngineContext, T> Value<T>(Graph<FrooxEngineContext> g, INode node, string input, T value)
         where T : unmanaged
     {
-        var source = g.Add<ExternalValueInput<FrooxEngineContext, T>>();
-        source.SetValue(value);
+        var source = g.Value(value);
         g.Connect(node, input, source);
         return source;
     }
 
     private static ExternalObjectInput<FrooxEngineContext, T> Object<T>(Graph<FrooxEngineContext> g, INode node, string input, T value)
     {
-        var source = g.Add<ExternalObjectInput<FrooxEngineContext, T>>();
-        source.SetValue(value);
+        var source = g.Object(value);
         g.Connect(node, input, source);
         return source;
     }

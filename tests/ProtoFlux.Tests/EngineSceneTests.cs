@@ -17,20 +17,6 @@ namespace ProtoFlux.Tests;
 /// </summary>
 public class EngineSceneTests
 {
-    static ExternalObjectInput<FrooxEngineContext, T> Obj<T>(EngineGraph g, T value)
-    {
-        var input = g.Add<ExternalObjectInput<FrooxEngineContext, T>>();
-        input.SetValue(value);
-        return input;
-    }
-
-    static ExternalValueInput<FrooxEngineContext, T> Val<T>(EngineGraph g, T value) where T : unmanaged
-    {
-        var input = g.Add<ExternalValueInput<FrooxEngineContext, T>>();
-        input.SetValue(value);
-        return input;
-    }
-
     [Fact]
     public void SlotNodesReadChildrenParentNameTagAndCount()
     {
@@ -39,8 +25,8 @@ public class EngineSceneTests
         box.Tag = "crate";
         foreach (var letter in new[] { "A", "B", "C" })
             box.AddSlot(letter);
-        var boxIn = Obj(g, box);
-        var index = Val(g, 1);
+        var boxIn = g.Object(box);
+        var index = g.Value(1);
         var child = g.Add<GetChild>();
         var parent = g.Add<GetParentSlot>();
         var name = g.Add<GetSlotName>();
@@ -81,20 +67,20 @@ public class EngineSceneTests
         var parent = g.World.RootSlot.AddSlot("Parent");
         var child = parent.AddSlot("Child");
         var other = g.World.RootSlot.AddSlot("Other");
-        var childIn = Obj(g, child);
+        var childIn = g.Object(child);
         var toGlobal = g.Add<LocalScaleToGlobal>();
         var toLocal = g.Add<GlobalScaleToLocal>();
         var between = g.Add<TransformScale>();
         var rotation = g.Add<TransformRotation>();
         g.Connect(toGlobal, "Instance", childIn);
-        g.Connect(toGlobal, "LocalScale", Val(g, float3.One));
+        g.Connect(toGlobal, "LocalScale", g.Value(float3.One));
         g.Connect(toLocal, "Instance", childIn);
-        g.Connect(toLocal, "GlobalScale", Val(g, new float3(12f, 12f, 12f)));
+        g.Connect(toLocal, "GlobalScale", g.Value(new float3(12f, 12f, 12f)));
         g.Connect(between, "FromSpace", childIn);
-        g.Connect(between, "ToSpace", Obj(g, other));
-        g.Connect(between, "SourceScale", Val(g, float3.One));
+        g.Connect(between, "ToSpace", g.Object(other));
+        g.Connect(between, "SourceScale", g.Value(float3.One));
         g.Connect(rotation, "FromSpace", childIn);
-        g.Connect(rotation, "SourceRotation", Val(g, floatQ.Identity));
+        g.Connect(rotation, "SourceRotation", g.Value(floatQ.Identity));
         g.Host();
         var context = g.Context();
 
@@ -120,7 +106,7 @@ public class EngineSceneTests
         var name = g.Add<UserUsername>();
         var id = g.Add<UserUserID>();
         var isHost = g.Add<IsUserHost>();
-        var someone = Obj(g, alice);
+        var someone = g.Object(alice);
         g.Connect(name, "User", local);
         g.Connect(id, "User", local);
         g.Connect(isHost, "User", someone);
@@ -139,7 +125,7 @@ public class EngineSceneTests
     public void AvatarNodesMirrorBodyNodesAndFindTheNearestUser()
     {
         var g = new EngineGraph();
-        var node = Val(g, BodyNode.LeftHand);
+        var node = g.Value(BodyNode.LeftHand);
         var otherSide = g.Add<OtherSide>();
         g.Connect(otherSide, "Node", node);
         var alice = g.World.AddUser("Alice", isLocal: true);

@@ -14,13 +14,6 @@ namespace ProtoFlux.Tests;
 
 public class MathNodeTests
 {
-    private static ExternalValueInput<TestContext, T> Value<T>(Graph g, T value) where T : unmanaged
-    {
-        var input = g.Add<ExternalValueInput<TestContext, T>>();
-        input.SetValue(value);
-        return input;
-    }
-
     private static N Make<N>(Graph g, params (string input, IOutput source)[] connections) where N : class, IExecutionNode<TestContext>, new()
     {
         var node = g.Add<N>();
@@ -35,29 +28,29 @@ public class MathNodeTests
     public void TrigonometryAndRoundingWorkOnScalarsAndVectors()
     {
         var g = new Graph();
-        Assert.Equal(0.5f, Eval<float>(g, Make<Sin_Float>(g, ("N", Value(g, MathF.PI / 6)))), 5);
-        var sin = Eval<double2>(g, Make<Sin_Double2>(g, ("N", Value(g, new double2(Math.PI / 2, -Math.PI / 6)))));
+        Assert.Equal(0.5f, Eval<float>(g, Make<Sin_Float>(g, ("N", g.Value(MathF.PI / 6)))), 5);
+        var sin = Eval<double2>(g, Make<Sin_Double2>(g, ("N", g.Value(new double2(Math.PI / 2, -Math.PI / 6)))));
         Assert.Equal(1.0, sin.x, 9);
         Assert.Equal(-0.5, sin.y, 9);
-        Assert.Equal(Math.PI / 4, Eval<double2>(g, Make<Acos_Double2>(g, ("N", Value(g, new double2(Math.Sqrt(0.5), 1))))).x, 9);
+        Assert.Equal(Math.PI / 4, Eval<double2>(g, Make<Acos_Double2>(g, ("N", g.Value(new double2(Math.Sqrt(0.5), 1))))).x, 9);
 
-        Assert.Equal(3.0, Eval<double>(g, Make<Round_Double>(g, ("N", Value(g, 2.7)))));
-        Assert.Equal(new int3(-2, 1, 0), Eval<int3>(g, Make<FloorToInt_Double3>(g, ("N", Value(g, new double3(-1.5, 1.99, 0.2))))));
-        Assert.Equal(new float4(-1, 2, 1, 0), Eval<float4>(g, Make<Ceil_Float4>(g, ("N", Value(g, new float4(-1.5f, 1.2f, 0.01f, -0.9f))))));
+        Assert.Equal(3.0, Eval<double>(g, Make<Round_Double>(g, ("N", g.Value(2.7)))));
+        Assert.Equal(new int3(-2, 1, 0), Eval<int3>(g, Make<FloorToInt_Double3>(g, ("N", g.Value(new double3(-1.5, 1.99, 0.2))))));
+        Assert.Equal(new float4(-1, 2, 1, 0), Eval<float4>(g, Make<Ceil_Float4>(g, ("N", g.Value(new float4(-1.5f, 1.2f, 0.01f, -0.9f))))));
     }
 
     [Fact]
     public void RemapLerpAndInverseLerpInsideAndOutsideTheRange()
     {
         var g = new Graph();
-        var value = Value(g, 5f);
-        var remap = Make<Remap_Float>(g, ("InMin", Value(g, 0f)), ("InMax", Value(g, 10f)), ("OutMin", Value(g, 100f)), ("OutMax", Value(g, 200f)), ("Value", value));
-        var from = Value(g, 10f);
-        var to = Value(g, 20f);
-        var t = Value(g, 0.25f);
+        var value = g.Value(5f);
+        var remap = Make<Remap_Float>(g, ("InMin", g.Value(0f)), ("InMax", g.Value(10f)), ("OutMin", g.Value(100f)), ("OutMax", g.Value(200f)), ("Value", value));
+        var from = g.Value(10f);
+        var to = g.Value(20f);
+        var t = g.Value(0.25f);
         var lerp = Make<ValueLerp<float>>(g, ("From", from), ("To", to), ("Lerp", t));
         var unclamped = Make<ValueLerpUnclamped<float>>(g, ("From", from), ("To", to), ("Lerp", t));
-        var cosine = Make<CosineLerp_Float3>(g, ("A", Value(g, float3.Zero)), ("B", Value(g, new float3(2, 4, 8))), ("Lerp", t));
+        var cosine = Make<CosineLerp_Float3>(g, ("A", g.Value(float3.Zero)), ("B", g.Value(new float3(2, 4, 8))), ("Lerp", t));
         var inverse = Make<ValueInverseLerp<float>>(g, ("From", from), ("To", to), ("Value", value));
 
         Assert.Equal(150f, Eval<float>(g, remap));
@@ -72,7 +65,7 @@ public class MathNodeTests
         Assert.Equal(20f, Eval<float>(g, lerp));
         Assert.Equal(25f, Eval<float>(g, unclamped));
         Assert.Equal(0.5f, Eval<float>(g, inverse));
-        var perComponent = Make<InverseLerp_Float3>(g, ("From", Value(g, float3.Zero)), ("To", Value(g, new float3(10, 4, 2))), ("Value", Value(g, new float3(5, 8, -1))));
+        var perComponent = Make<InverseLerp_Float3>(g, ("From", g.Value(float3.Zero)), ("To", g.Value(new float3(10, 4, 2))), ("Value", g.Value(new float3(5, 8, -1))));
         Assert.Equal(new float3(0.5f, 2f, -0.5f), Eval<float3>(g, perComponent));
     }
 
@@ -80,10 +73,10 @@ public class MathNodeTests
     public void DotCrossMagnitudeAndNormalizeIncludingTheZeroVector()
     {
         var g = new Graph();
-        var a = Value(g, new float3(1, 2, 3));
-        Assert.Equal(32f, Eval<float>(g, Make<Dot_Float3>(g, ("A", a), ("B", Value(g, new float3(4, 5, 6))))));
-        Assert.Equal(new float3(0, 0, 1), Eval<float3>(g, Make<Cross_Float3>(g, ("A", Value(g, new float3(1, 0, 0))), ("B", Value(g, new float3(0, 1, 0))))));
-        var v = Value(g, new float3(0, 3, 4));
+        var a = g.Value(new float3(1, 2, 3));
+        Assert.Equal(32f, Eval<float>(g, Make<Dot_Float3>(g, ("A", a), ("B", g.Value(new float3(4, 5, 6))))));
+        Assert.Equal(new float3(0, 0, 1), Eval<float3>(g, Make<Cross_Float3>(g, ("A", g.Value(new float3(1, 0, 0))), ("B", g.Value(new float3(0, 1, 0))))));
+        var v = g.Value(new float3(0, 3, 4));
         var magnitude = Make<Magnitude_Float3>(g, ("A", v));
         var normalized = Make<Normalized_Float3>(g, ("A", v));
         Assert.Equal(5f, Eval<float>(g, magnitude));
@@ -99,7 +92,7 @@ public class MathNodeTests
     {
         var g = new Graph();
         var rotation = floatQ.AxisAngle(new float3(0, 1, 0), 90f);
-        var trs = Make<ComposeTRS_Float4x4>(g, ("Position", Value(g, new float3(1, 2, 3))), ("Rotation", Value(g, rotation)), ("Scale", Value(g, new float3(2, 2, 2))));
+        var trs = Make<ComposeTRS_Float4x4>(g, ("Position", g.Value(new float3(1, 2, 3))), ("Rotation", g.Value(rotation)), ("Scale", g.Value(new float3(2, 2, 2))));
         var position = Eval<float3>(g, Make<Decomposed_Position_Float4x4>(g, ("A", trs)));
         var scale = Eval<float3>(g, Make<Decomposed_Scale_Float4x4>(g, ("A", trs)));
         var q = Eval<floatQ>(g, Make<Decomposed_Rotation_Float4x4>(g, ("A", trs)));
@@ -118,9 +111,9 @@ public class MathNodeTests
     public void BoundingBoxEncapsulatesPointsAndBounds()
     {
         var g = new Graph();
-        var first = Make<EncapsulatePoint>(g, ("Bounds", g.Add<Empty>()), ("Point", Value(g, new float3(1, 2, 3))));
-        var second = Make<EncapsulatePoint>(g, ("Bounds", first), ("Point", Value(g, new float3(-1, 0, 5))));
-        var other = Make<FromCenterSize>(g, ("Center", Value(g, new float3(0, 4, 4))), ("Size", Value(g, new float3(2, 2, 2))));
+        var first = Make<EncapsulatePoint>(g, ("Bounds", g.Add<Empty>()), ("Point", g.Value(new float3(1, 2, 3))));
+        var second = Make<EncapsulatePoint>(g, ("Bounds", first), ("Point", g.Value(new float3(-1, 0, 5))));
+        var other = Make<FromCenterSize>(g, ("Center", g.Value(new float3(0, 4, 4))), ("Size", g.Value(new float3(2, 2, 2))));
         var merged = Make<EncapsulateBounds>(g, ("Bounds", second), ("OtherBounds", other));
         var props = Make<BoundingBoxProperties>(g, ("Bounds", merged));
 

@@ -13,13 +13,6 @@ namespace ProtoFlux.Tests;
 
 public class MathSubfolderTests
 {
-    static ExternalValueInput<TestContext, T> Input<T>(Graph g, T value) where T : unmanaged
-    {
-        var input = g.Add<ExternalValueInput<TestContext, T>>();
-        input.SetValue(value);
-        return input;
-    }
-
     static void AssertNear(float3 expected, float3 actual)
     {
         Assert.Equal(expected.x, actual.x, 4);
@@ -31,8 +24,8 @@ public class MathSubfolderTests
     public void EasingCurvesRunFromZeroToOne()
     {
         var g = new Graph();
-        var time = Input(g, 0f);
-        var timeD = Input(g, 0.0);
+        var time = g.Value(0f);
+        var timeD = g.Value(0.0);
         var easeIn = g.Add<EaseInCubicFloat>();
         var easeOut = g.Add<EaseOutQuadraticFloat>();
         var easeInOut = g.Add<EaseInOutSineDouble>();
@@ -62,16 +55,16 @@ public class MathSubfolderTests
     {
         var g = new Graph();
         var origin = new float3(0f, 5f, -5f);
-        var planeDirection = Input(g, new float3(0f, -1f, 1f));
-        var sphereDirection = Input(g, new float3(0f, -1f, 1f));
+        var planeDirection = g.Value(new float3(0f, -1f, 1f));
+        var sphereDirection = g.Value(new float3(0f, -1f, 1f));
         var plane = g.Add<RayPlaneIntersection>();
-        g.Connect(plane, "RayOrigin", Input(g, origin));
+        g.Connect(plane, "RayOrigin", g.Value(origin));
         g.Connect(plane, "RayDirection", planeDirection);
-        g.Connect(plane, "PlaneNormal", Input(g, float3.Up));
+        g.Connect(plane, "PlaneNormal", g.Value(float3.Up));
         var sphere = g.Add<RaySphereIntersection>();
-        g.Connect(sphere, "Center", Input(g, new float3(0f, 0f, 0f)));
-        g.Connect(sphere, "Radius", Input(g, 1f));
-        g.Connect(sphere, "RayOrigin", Input(g, origin));
+        g.Connect(sphere, "Center", g.Value(new float3(0f, 0f, 0f)));
+        g.Connect(sphere, "Radius", g.Value(1f));
+        g.Connect(sphere, "RayOrigin", g.Value(origin));
         g.Connect(sphere, "RayDirection", sphereDirection);
 
         AssertNear(new float3(0f, 0f, 0f), g.Runtime.EvaluateValue<float3>(plane, new TestContext()));
@@ -90,10 +83,10 @@ public class MathSubfolderTests
     {
         var g = new Graph();
         var euler = g.Add<FromEuler_floatQ>();
-        g.Connect(euler, "Angles", Input(g, new float3(0f, 90f, 0f)));
+        g.Connect(euler, "Angles", g.Value(new float3(0f, 90f, 0f)));
         var slerp = g.Add<Slerp_floatQ>();
         g.Connect(slerp, "To", euler);
-        g.Connect(slerp, "Lerp", Input(g, 0.5f));
+        g.Connect(slerp, "Lerp", g.Value(0.5f));
 
         // From is unconnected and defaults to the identity rotation.
         var forward = new float3(0f, 0f, 1f);
@@ -106,10 +99,10 @@ public class MathSubfolderTests
     {
         var g = new Graph();
         var randomInt = g.Add<RandomInt>();
-        g.Connect(randomInt, "Min", Input(g, 5));
-        g.Connect(randomInt, "Max", Input(g, 2));
+        g.Connect(randomInt, "Min", g.Value(5));
+        g.Connect(randomInt, "Max", g.Value(2));
         var randomFloat = g.Add<RandomFloat>();
-        g.Connect(randomFloat, "Min", Input(g, -3f));
+        g.Connect(randomFloat, "Min", g.Value(-3f));
         var onSphere = g.Add<RandomPointOnSphere>();
         var inSphere = g.Add<RandomPointInSphere>();
 
@@ -131,11 +124,11 @@ public class MathSubfolderTests
     {
         var g = new Graph();
         var rect = g.Add<RectFromXYWH>();
-        g.Connect(rect, "X", Input(g, 0f));
-        g.Connect(rect, "Y", Input(g, 0f));
-        g.Connect(rect, "Width", Input(g, 4f));
-        g.Connect(rect, "Height", Input(g, 4f));
-        var other = Input(g, new Rect(2f, 1f, 4f, 5f));
+        g.Connect(rect, "X", g.Value(0f));
+        g.Connect(rect, "Y", g.Value(0f));
+        g.Connect(rect, "Width", g.Value(4f));
+        g.Connect(rect, "Height", g.Value(4f));
+        var other = g.Value(new Rect(2f, 1f, 4f, 5f));
         var clip = g.Add<ClipRect>();
         g.Connect(clip, "Rect", rect);
         g.Connect(clip, "Mask", other);
@@ -153,11 +146,11 @@ public class MathSubfolderTests
         var g = new Graph();
         var pack = g.Add<PackSH1<float>>();
         for (int i = 0; i < 4; i++)
-            g.Connect(pack, "SH" + i, Input(g, i + 1f));
+            g.Connect(pack, "SH" + i, g.Value(i + 1f));
         var scale = g.Add<ScaleOrdersSH1<float>>();
         g.Connect(scale, "SH", pack);
-        g.Connect(scale, "Order1", Input(g, 0.5f));
-        var direction = Input(g, new float3(0f, 0f, 5f));
+        g.Connect(scale, "Order1", g.Value(0.5f));
+        var direction = g.Value(new float3(0f, 0f, 5f));
         var evaluate = g.Add<EvaluateSH<SphericalHarmonicsL1<float>, float>>();
         g.Connect(evaluate, "SH", pack);
         g.Connect(evaluate, "Direction", direction);

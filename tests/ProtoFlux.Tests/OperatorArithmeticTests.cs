@@ -9,13 +9,6 @@ namespace ProtoFlux.Tests;
 
 public class OperatorArithmeticTests
 {
-    private static ExternalValueInput<TestContext, T> Input<T>(Graph g, T value) where T : unmanaged
-    {
-        var input = g.Add<ExternalValueInput<TestContext, T>>();
-        input.SetValue(value);
-        return input;
-    }
-
     private static T Eval<T>(Graph g, IOutput output) where T : unmanaged =>
         g.Runtime.EvaluateValue<T>(output, new TestContext());
 
@@ -23,16 +16,16 @@ public class OperatorArithmeticTests
     public void ScalarArithmeticWithDefaultsAndAGuardedDivisionByZero()
     {
         var g = new Graph();
-        var seven = Input(g, 7);
-        var two = Input(g, 2);
-        var zero = Input(g, 0);
+        var seven = g.Value(7);
+        var two = g.Value(2);
+        var zero = g.Value(0);
 
         var add = g.Add<ValueAdd<int>>();
         g.Connect(add, "A", seven);
         g.Connect(add, "B", two);
         var sub = g.Add<ValueSub<float>>();
-        g.Connect(sub, "A", Input(g, 1.5f));
-        g.Connect(sub, "B", Input(g, 4f));
+        g.Connect(sub, "A", g.Value(1.5f));
+        g.Connect(sub, "B", g.Value(4f));
         var mul = g.Add<ValueMul<int>>();
         g.Connect(mul, "A", seven);
         var div = g.Add<ValueDiv<int>>();
@@ -53,8 +46,8 @@ public class OperatorArithmeticTests
     public void VectorAndMixedScalarVectorArithmetic()
     {
         var g = new Graph();
-        var v = Input(g, new int3(1, 2, 3));
-        var ten = Input(g, 10);
+        var v = g.Value(new int3(1, 2, 3));
+        var ten = g.Value(10);
 
         var add = g.Add<Add_Int3_Int>();
         g.Connect(add, "A", v);
@@ -63,18 +56,18 @@ public class OperatorArithmeticTests
         g.Connect(sub, "A", ten);
         g.Connect(sub, "B", v);
         var vectorSub = g.Add<ValueSub<float3>>();
-        g.Connect(vectorSub, "A", Input(g, new float3(5f, 5f, 5f)));
-        g.Connect(vectorSub, "B", Input(g, new float3(1f, 2f, 3f)));
+        g.Connect(vectorSub, "A", g.Value(new float3(5f, 5f, 5f)));
+        g.Connect(vectorSub, "B", g.Value(new float3(1f, 2f, 3f)));
         var mul = g.Add<Mul_Long4_Long>();
-        g.Connect(mul, "A", Input(g, new long4(1, -2, 3, -4)));
+        g.Connect(mul, "A", g.Value(new long4(1, -2, 3, -4)));
         var divide = g.Add<Div_Ulong4_Ulong>();
-        g.Connect(divide, "A", Input(g, new ulong4(10, 20, 30, 41)));
-        g.Connect(divide, "B", Input(g, 10UL));
+        g.Connect(divide, "A", g.Value(new ulong4(10, 20, 30, 41)));
+        g.Connect(divide, "B", g.Value(10UL));
         var reciprocal = g.Add<Div_Float_Float2>();
-        g.Connect(reciprocal, "B", Input(g, new float2(4f, 0f)));
+        g.Connect(reciprocal, "B", g.Value(new float2(4f, 0f)));
         var color = g.Add<Add_Float_ColorX>();
-        g.Connect(color, "A", Input(g, 0.25f));
-        g.Connect(color, "B", Input(g, new colorX(0.5f, 0.25f, 0f, 0.75f, ColorProfile.sRGB)));
+        g.Connect(color, "A", g.Value(0.25f));
+        g.Connect(color, "B", g.Value(new colorX(0.5f, 0.25f, 0f, 0.75f, ColorProfile.sRGB)));
 
         Assert.Equal(new int3(11, 12, 13), Eval<int3>(g, add));
         Assert.Equal(new int3(9, 8, 7), Eval<int3>(g, sub));
@@ -92,8 +85,8 @@ public class OperatorArithmeticTests
     public void VectorComparisonsGiveOneBoolPerComponentAndDriveAMask()
     {
         var g = new Graph();
-        var a = Input(g, new int3(1, 5, 3));
-        var b = Input(g, new int3(2, 4, 3));
+        var a = g.Value(new int3(1, 5, 3));
+        var b = g.Value(new int3(2, 4, 3));
 
         var less = g.Add<LessThan_Int3>();
         g.Connect(less, "A", a);
@@ -106,11 +99,11 @@ public class OperatorArithmeticTests
         g.Connect(mask, "OnFalse", b);
         g.Connect(mask, "Mask", lessOrEqual);
         var channels = g.Add<GreaterOrEqual_Color>();
-        g.Connect(channels, "A", Input(g, new color(0.5f, 0.2f, 1f, 1f)));
-        g.Connect(channels, "B", Input(g, new color(0.5f, 0.3f, 0f, 1f)));
+        g.Connect(channels, "A", g.Value(new color(0.5f, 0.2f, 1f, 1f)));
+        g.Connect(channels, "B", g.Value(new color(0.5f, 0.3f, 0f, 1f)));
         var unsigned = g.Add<GreaterThan_Ulong4>();
-        g.Connect(unsigned, "A", Input(g, new ulong4(ulong.MaxValue, 0, 7, 8)));
-        g.Connect(unsigned, "B", Input(g, new ulong4(1, 0, 8, 7)));
+        g.Connect(unsigned, "A", g.Value(new ulong4(ulong.MaxValue, 0, 7, 8)));
+        g.Connect(unsigned, "B", g.Value(new ulong4(1, 0, 8, 7)));
 
         Assert.Equal(new bool3(true, false, false), Eval<bool3>(g, less));
         Assert.Equal(new bool3(true, false, true), Eval<bool3>(g, lessOrEqual));
@@ -123,9 +116,9 @@ public class OperatorArithmeticTests
     public void BooleanLogicOnVectors()
     {
         var g = new Graph();
-        var a = Input(g, new bool3(true, true, false));
-        var b = Input(g, new bool3(true, false, false));
-        var c = Input(g, new bool3(true, true, true));
+        var a = g.Value(new bool3(true, true, false));
+        var b = g.Value(new bool3(true, false, false));
+        var c = g.Value(new bool3(true, true, true));
 
         var and = g.Add<AND_Bool3>();
         g.Connect(and, "A", a);
@@ -136,10 +129,10 @@ public class OperatorArithmeticTests
         foreach (var operand in new[] { a, b, c })
             Assert.True(g.Runtime.ConnectListInput(nand, "Operands", operand).connected);
         var bits = g.Add<XOR_Multi_Int4>();
-        Assert.True(g.Runtime.ConnectListInput(bits, "Operands", Input(g, new int4(0b1100, -1, 0, 5))).connected);
-        Assert.True(g.Runtime.ConnectListInput(bits, "Operands", Input(g, new int4(0b1010, 0, -1, 5))).connected);
+        Assert.True(g.Runtime.ConnectListInput(bits, "Operands", g.Value(new int4(0b1100, -1, 0, 5))).connected);
+        Assert.True(g.Runtime.ConnectListInput(bits, "Operands", g.Value(new int4(0b1010, 0, -1, 5))).connected);
         var nor = g.Add<NOR_Uint4>();
-        g.Connect(nor, "A", Input(g, new uint4(0, 1, uint.MaxValue, 0xF0)));
+        g.Connect(nor, "A", g.Value(new uint4(0, 1, uint.MaxValue, 0xF0)));
 
         Assert.Equal(new bool3(true, true, false), Eval<bool3>(g, and));
         Assert.Equal(new bool3(true, false, true), Eval<bool3>(g, xnor));

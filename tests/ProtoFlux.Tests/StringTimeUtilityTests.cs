@@ -14,27 +14,13 @@ namespace ProtoFlux.Tests;
 
 public class StringTimeUtilityTests
 {
-    static ExternalValueInput<TestContext, T> Value<T>(Graph g, T value) where T : unmanaged
-    {
-        var input = g.Add<ExternalValueInput<TestContext, T>>();
-        input.SetValue(value);
-        return input;
-    }
-
-    static ExternalObjectInput<TestContext, string> Text(Graph g, string value)
-    {
-        var input = g.Add<ExternalObjectInput<TestContext, string>>();
-        input.SetValue(value);
-        return input;
-    }
-
     [Fact]
     public void SubstringIndexOfAndReplaceHandleIndicesPastTheEnd()
     {
         var g = new Graph();
         var ctx = new TestContext();
-        var text = Text(g, "hello world");
-        var start = Value(g, 6);
+        var text = g.Object("hello world");
+        var start = g.Value(6);
         var sub = g.Add<Substring>();
         var index = g.Add<IndexOfString>();
         var replace = g.Add<ReplaceSubstring>();
@@ -42,14 +28,14 @@ public class StringTimeUtilityTests
         g.Connect(sub, "Str", text);
         g.Connect(sub, "StartIndex", start);
         g.Connect(index, "Str", text);
-        g.Connect(index, "Part", Text(g, "o"));
+        g.Connect(index, "Part", g.Object("o"));
         g.Connect(index, "StartIndex", start);
         g.Connect(replace, "Str", text);
-        g.Connect(replace, "SearchFor", Text(g, "o"));
-        g.Connect(replace, "ReplaceWith", Text(g, "0"));
+        g.Connect(replace, "SearchFor", g.Object("o"));
+        g.Connect(replace, "ReplaceWith", g.Object("0"));
         g.Connect(replaceFirst, "Str", text);
-        g.Connect(replaceFirst, "SearchFor", Text(g, "o"));
-        g.Connect(replaceFirst, "ReplaceWith", Text(g, "[o]"));
+        g.Connect(replaceFirst, "SearchFor", g.Object("o"));
+        g.Connect(replaceFirst, "ReplaceWith", g.Object("[o]"));
         g.Connect(replaceFirst, "StartIndex", start);
 
         Assert.Equal("world", g.Runtime.EvaluateObject<string>(sub, ctx));
@@ -57,7 +43,7 @@ public class StringTimeUtilityTests
         Assert.Equal("hell0 w0rld", g.Runtime.EvaluateObject<string>(replace, ctx));
         Assert.Equal("hello w[o]rld", g.Runtime.EvaluateObject<string>(replaceFirst, ctx));
 
-        g.Connect(sub, "Length", Value(g, 3));
+        g.Connect(sub, "Length", g.Value(3));
         Assert.Equal("wor", g.Runtime.EvaluateObject<string>(sub, ctx));
 
         start.SetValue(11);
@@ -73,15 +59,15 @@ public class StringTimeUtilityTests
         var ctx = new TestContext();
         var join = g.Add<StringJoin>();
         foreach (var item in new[] { "a", "", "c" })
-            Assert.True(g.Runtime.ConnectListInput(join, "Inputs", Text(g, item)).connected);
-        g.Connect(join, "Separator", Text(g, ", "));
+            Assert.True(g.Runtime.ConnectListInput(join, "Inputs", g.Object(item)).connected);
+        g.Connect(join, "Separator", g.Object(", "));
         Assert.Equal("a, , c", g.Runtime.EvaluateObject<string>(join, ctx));
 
         var split = g.Add<SplitString>();
-        var removeEmpty = Value(g, false);
+        var removeEmpty = g.Value(false);
         g.Connect(split, "String", join);
-        g.Connect(split, "Separator", Text(g, ","));
-        g.Connect(split, "TrimEntries", Value(g, true));
+        g.Connect(split, "Separator", g.Object(","));
+        g.Connect(split, "TrimEntries", g.Value(true));
         g.Connect(split, "RemoveEmptyEntries", removeEmpty);
         Assert.Equal(new[] { "a", "", "c" }, g.Runtime.EvaluateObject<string[]>(split, ctx));
         removeEmpty.SetValue(true);
@@ -93,12 +79,12 @@ public class StringTimeUtilityTests
     {
         var g = new Graph();
         var ctx = new TestContext();
-        var position = Value(g, 1);
+        var position = g.Value(1);
         var character = g.Add<Chars.GetCharacter>();
         var isDigit = g.Add<Chars.IsDigit>();
         var isControl = g.Add<Chars.IsControl>();
         var upper = g.Add<Chars.ToUpper>();
-        g.Connect(character, "Str", Text(g, "x7q"));
+        g.Connect(character, "Str", g.Object("x7q"));
         g.Connect(character, "Index", position);
         g.Connect(isDigit, "Character", character);
         g.Connect(isControl, "Character", character);
@@ -119,7 +105,7 @@ public class StringTimeUtilityTests
     {
         var g = new Graph();
         var strip = g.Add<StripRTF_Tags>();
-        g.Connect(strip, "String", Text(g, "<b>bold</b> and <color=#ff0000>red</color> <3"));
+        g.Connect(strip, "String", g.Object("<b>bold</b> and <color=#ff0000>red</color> <3"));
         Assert.Equal("bold and red <3", g.Runtime.EvaluateObject<string>(strip, new TestContext()));
     }
 
@@ -129,15 +115,15 @@ public class StringTimeUtilityTests
         var g = new Graph();
         var ctx = new TestContext();
         var date = g.Add<ConstructDateTime>();
-        var month = Value(g, 2);
-        g.Connect(date, "Year", Value(g, 2024));
+        var month = g.Value(2);
+        g.Connect(date, "Year", g.Value(2024));
         g.Connect(date, "Month", month);
-        g.Connect(date, "Day", Value(g, 28));
-        g.Connect(date, "Hour", Value(g, 22));
-        g.Connect(date, "Minute", Value(g, 15));
-        g.Connect(date, "Kind", Value(g, System.DateTimeKind.Utc));
+        g.Connect(date, "Day", g.Value(28));
+        g.Connect(date, "Hour", g.Value(22));
+        g.Connect(date, "Minute", g.Value(15));
+        g.Connect(date, "Kind", g.Value(System.DateTimeKind.Utc));
         var span = g.Add<TimeSpanFromHours>();
-        g.Connect(span, "Value", Value(g, 3.5));
+        g.Connect(span, "Value", g.Value(3.5));
         var sum = g.Add<Add_DateTime_TimeSpan>();
         g.Connect(sum, "A", date);
         g.Connect(sum, "B", span);
@@ -148,7 +134,7 @@ public class StringTimeUtilityTests
         g.Connect(hour, "DateTime", sum);
         g.Connect(minute, "DateTime", sum);
         var sameSpan = g.Add<TimeSpanFromHours>();
-        g.Connect(sameSpan, "Value", Value(g, 3.5));
+        g.Connect(sameSpan, "Value", g.Value(3.5));
         var spanHours = g.Add<TimeSpanHours>();
         var spanMinutes = g.Add<TimeSpanMinutes>();
         var spanTotalMinutes = g.Add<TimeSpanTotalMinutes>();
@@ -171,7 +157,7 @@ public class StringTimeUtilityTests
     {
         var g = new Graph();
         var ctx = new TestContext();
-        var text = Text(g, "example.com/docs/a%20b?page=2");
+        var text = g.Object("example.com/docs/a%20b?page=2");
         var uri = g.Add<StringToAbsoluteURI>();
         g.Connect(uri, "Input", text);
 
@@ -184,7 +170,7 @@ public class StringTimeUtilityTests
 
         var escape = g.Add<EscapeUriDataString>();
         var unescape = g.Add<UnescapeUriDataString>();
-        g.Connect(escape, "String", Text(g, "a b&c=d"));
+        g.Connect(escape, "String", g.Object("a b&c=d"));
         g.Connect(unescape, "String", escape);
         Assert.Equal("a%20b%26c%3Dd", g.Runtime.EvaluateObject<string>(escape, ctx));
         Assert.Equal("a b&c=d", g.Runtime.EvaluateObject<string>(unescape, ctx));

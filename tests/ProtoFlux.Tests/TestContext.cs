@@ -3,6 +3,7 @@ using FrooxEngine;
 using FrooxEngine.ProtoFlux;
 using ProtoFlux.Core;
 using ProtoFlux.Runtimes.Execution;
+using ProtoFlux.Runtimes.Execution.Nodes;
 using ExecutionContext = ProtoFlux.Runtimes.Execution.ExecutionContext;
 
 namespace ProtoFlux.Tests;
@@ -31,7 +32,7 @@ public class TestContext : ExtendedExecutionContext<TestContext>
 /// <summary>
 /// A group with one execution runtime, as a host sets it up.
 /// </summary>
-public class Graph<C> where C : ExecutionContext
+public class Graph<C> where C : ExtendedExecutionContext<C>
 {
     public readonly NodeGroup Group = new("Test");
     public readonly ExecutionRuntime<C> Runtime;
@@ -42,6 +43,23 @@ public class Graph<C> where C : ExecutionContext
     }
 
     public T Add<T>() where T : class, IExecutionNode<C>, new() => Runtime.AddNode<T>();
+
+    /// <summary>
+    /// A host input holding the value.
+    /// </summary>
+    public ExternalValueInput<C, T> Value<T>(T value) where T : unmanaged
+    {
+        var input = Add<ExternalValueInput<C, T>>();
+        input.SetValue(value);
+        return input;
+    }
+
+    public ExternalObjectInput<C, T> Object<T>(T value)
+    {
+        var input = Add<ExternalObjectInput<C, T>>();
+        input.SetValue(value);
+        return input;
+    }
 
     public void Connect(INode node, string input, IOutput source)
     {
