@@ -57,23 +57,20 @@ public struct ValueStore<T> : IStore<T> where T : unmanaged
 {
     internal int offset;
 
-    public T Read(ExecutionContext context) => ExecutionRuntimeOf(context).ValueStores.Read<T>(offset);
+    public T Read(ExecutionContext context) => StoreHelpers.RuntimeOf(context).ValueStores.Read<T>(offset);
 
     public void Write(T value, ExecutionContext context)
     {
-        ExecutionRuntimeOf(context).ValueStores.Write(offset, value);
+        StoreHelpers.RuntimeOf(context).ValueStores.Write(offset, value);
         context.MarkEvaluationDirty();
     }
 
     /// <summary>
     /// The stored value in place, for reading and writing it.
     /// </summary>
-    public ref T Access(ExecutionContext context) => ref ExecutionRuntimeOf(context).ValueStores.Access<T>(offset);
+    public ref T Access(ExecutionContext context) => ref StoreHelpers.RuntimeOf(context).ValueStores.Access<T>(offset);
 
     public void Clear(ExecutionContext context) => Write(default, context);
-
-    internal static IExecutionRuntime ExecutionRuntimeOf(ExecutionContext context) =>
-        context.CurrentFrame?.Runtime ?? throw new InvalidOperationException("Stores can only be used while a runtime runs on the context");
 }
 
 /// <summary>
@@ -83,11 +80,11 @@ public struct ObjectStore<T> : IStore<T>
 {
     internal int offset;
 
-    public T Read(ExecutionContext context) => ValueStore<int>.ExecutionRuntimeOf(context).ObjectStores.Read<T>(offset);
+    public T Read(ExecutionContext context) => StoreHelpers.RuntimeOf(context).ObjectStores.Read<T>(offset);
 
     public void Write(T value, ExecutionContext context)
     {
-        ValueStore<int>.ExecutionRuntimeOf(context).ObjectStores.Write(offset, value);
+        StoreHelpers.RuntimeOf(context).ObjectStores.Write(offset, value);
         context.MarkEvaluationDirty();
     }
 
@@ -97,4 +94,10 @@ public struct ObjectStore<T> : IStore<T>
 public static class StoreHelpers
 {
     public static void Clear<T>(IStore<T> store, ExecutionContext context) => store.Clear(context);
+
+    /// <summary>
+    /// The runtime whose stack frame is running on the context; its store area holds the stores.
+    /// </summary>
+    internal static IExecutionRuntime RuntimeOf(ExecutionContext context) =>
+        context.CurrentFrame?.Runtime ?? throw new InvalidOperationException("Stores can only be used while a runtime runs on the context");
 }
