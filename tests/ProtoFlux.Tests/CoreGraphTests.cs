@@ -108,6 +108,42 @@ public class CoreGraphTests
     }
 
     [Fact]
+    public void CanImpulseRefusesTheLinkThatWouldCloseAContinuationLoop()
+    {
+        var g = new Graph();
+        var loop = g.Add<For>();
+        var branch = g.Add<If>();
+        var display = g.Add<ExternalImpulseDisplay<TestContext>>();
+        Graph.Impulse(loop, "LoopEnd", branch);
+
+        Assert.False(branch.CanImpulse("OnFalse", loop));
+        Assert.False(branch.CanImpulse("OnTrue", branch));
+        Assert.True(branch.CanImpulse("OnFalse", display));
+    }
+
+    [Fact]
+    public void CachedNodeQueriesSeeNodesAddedAndRemovedLater()
+    {
+        var g = new Graph();
+        g.Add<If>();
+        var removed = g.Add<If>();
+        int Visited()
+        {
+            int count = 0;
+            g.Group.ForeachNode<If>((node, context) => count++, cache: true);
+            return count;
+        }
+        Assert.Equal(2, g.Runtime.GetNodesOfType<If>(cache: true).Count());
+        Assert.Equal(2, Visited());
+
+        g.Add<If>();
+        Assert.Equal(3, g.Runtime.GetNodesOfType<If>(cache: true).Count());
+        Assert.Equal(3, Visited());
+        g.Runtime.RemoveNode(removed);
+        Assert.Equal(2, g.Runtime.GetNodesOfType<If>(cache: true).Count());
+    }
+
+    [Fact]
     public void EvaluationValidationFindsDataLoops()
     {
         var g = new Graph();

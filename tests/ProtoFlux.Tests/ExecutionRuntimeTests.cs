@@ -3,6 +3,8 @@ using ProtoFlux.Core;
 using ProtoFlux.Runtimes.Execution;
 using ProtoFlux.Runtimes.Execution.Nodes;
 using ProtoFlux.Runtimes.Execution.Nodes.Casts;
+using ProtoFlux.Runtimes.Execution.Nodes.Math;
+using ProtoFlux.Runtimes.Execution.Nodes.Utility;
 using Xunit;
 
 namespace ProtoFlux.Tests;
@@ -176,6 +178,81 @@ public class ExecutionRuntimeTests
         call.Execute(context);
         Assert.Equal(0, g.Runtime.EvaluateValue<int>(number, context));
         Assert.Equal(new[] { "OnFail", "OnSet", "OnReset" }, taken);
+    }
+
+    [Fact]
+    public void AFixedArgumentBesideAnInputListIsReadFromItsOwnSlot()
+    {
+        var g = new Graph();
+        var valueMatch = g.Add<IndexOfFirstValueMatch<int>>();
+        g.Connect(valueMatch, "Match", g.Value(20));
+        foreach (var value in new[] { 10, 20, 30, 20 })
+            Assert.True(g.Runtime.ConnectListInput(valueMatch, "Values", g.Value(value)).connected);
+        var objectMatch = g.Add<IndexOfFirstObjectMatch<string>>();
+        g.Connect(objectMatch, "Match", g.Object("c"));
+        foreach (var value in new[] { "a", "b", "c" })
+            Assert.True(g.Runtime.ConnectListInput(objectMatch, "Values", g.Object(value)).connected);
+        var lerp = g.Add<ValueMultiLerp<float>>();
+        g.Connect(lerp, "Lerp", g.Value(1.5f));
+        foreach (var value in new[] { 0f, 10f, 20f })
+            Assert.True(g.Runtime.ConnectListInput(lerp, "Operands", g.Value(value)).connected);
+        var context = new TestContext();
+
+        Assert.Equal(1, g.Runtime.EvaluateValue<int>(valueMatch.Index, context));
+        Assert.True(g.Runtime.EvaluateValue<bool>(valueMatch.FoundMatch, context));
+        Assert.Equal(2, g.Runtime.EvaluateValue<int>(objectMatch.Index, context));
+        Assert.Equal(15f, g.Runtime.EvaluateValue<float>(lerp, context));
+    }
+
+    [Fact]
+    public void AStoredVariableConnectsByNameToAnIndirectWrite()
+    {
+        var g = new EngineGraph();
+        var context = g.Context();
+        var variable = g.Add<StoredValue<int>>();
+        var call = g.Add<ExternalCall<FrooxEngineContext>>();
+        var write = g.Add<ValueIndirectWrite<FrooxEngineContext, int>>();
+        g.Connect(write, "Variable", variable);
+        g.Connect(write, "Value", g.Value(77));
+        Graph.Impulse(call, "Target", write);
+
+        call.Execute(context);
+
+        Assert.Equal(77, g.Runtime.EvaluateValue<int>(variable, context));
+    }
+
+    [Fact]
+    public async Task ForEachWithIndexFailsWhenItsBodyShrinksTheList()
+    {
+        var g = new Graph();
+        var call = g.Add<ExternalCall<TestContext>>();
+        var asyncCall = g.Add<ExternalAsyncCall<TestContext>>();
+        var items = g.Add<ExternalObjectInput<TestContext, List<string>>>();
+        var loop = g.Add<ForEachWithIndexObject<List<string>, string>>();
+        var asyncLoop = g.Add<AsyncForEachWithIndexObject<List<string>, string>>();
+        var log = new List<string>();
+        foreach (var node in new INode[] { loop, asyncLoop })
+        {
+            g.Connect(node, "Collection", items);
+            var body = g.Add<ExternalImpulseDisplay<TestContext>>();
+            body.OnPulsed = c => items.Value!.RemoveAt(0);
+            Graph.Impulse(node, "LoopIteration", body);
+            foreach (var end in new[] { "LoopEnd", "LoopFailed" })
+            {
+                var display = g.Add<ExternalImpulseDisplay<TestContext>>();
+                display.OnPulsed = c => log.Add(end);
+                Graph.Impulse(node, end, display);
+            }
+        }
+        Graph.Impulse(call, "Target", loop);
+        Graph.Impulse(asyncCall, "Target", asyncLoop);
+
+        items.SetValue(new List<string> { "p", "q", "r" });
+        call.Execute(new TestContext());
+        items.SetValue(new List<string> { "p", "q", "r" });
+        await asyncCall.Execute(new TestContext());
+
+        Assert.Equal(new[] { "LoopFailed", "LoopFailed" }, log);
     }
 
     [Fact]

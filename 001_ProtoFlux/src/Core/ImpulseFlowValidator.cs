@@ -83,14 +83,29 @@ public static class ImpulseValidator
 		if (node.GetImpulseType(impulseIndex) != ImpulseType.Continuation)
 			return false;
 
-		// The target is added to the loop set first, so a continuation chain that leads back to it
-		// is reported as a loop.
+		// The loop set starts with the operations of this node that continue through the impulse,
+		// so a continuation chain from the target that leads back to one of them, or to the target
+		// itself, is reported as the loop the new link would close.
+		var impulseName = node.GetImpulseName(impulseIndex);
+		var loopOperations = new HashSet<IOperation>();
+		for (int i = 0; i < node.FixedOperationCount; i++)
+			if (node.CanOperationContinueTo(i, impulseName))
+				loopOperations.Add(node.GetOperation(i));
+		for (int i = 0; i < node.DynamicOperationCount; i++)
+		{
+			var list = node.GetOperationList(i);
+			if (node.CanOperationListContinueTo(i, impulseName))
+				for (int j = 0; j < list.Count; j++)
+					loopOperations.Add(list.GetOperation(j));
+		}
+		if (!loopOperations.Add(target))
+			return true;
 		var context = new ImpulseFlowContext()
 		{
 			isAsync = true, //conservative estimate
 			isContinuation = true,
 			allWalkedOperations = new(),
-			continuationLoopOperations = new() { target }
+			continuationLoopOperations = loopOperations
 		};
 		var result = target.ValidateImpulseFlow(context);
 		return result is not null;

@@ -49,6 +49,7 @@ public abstract class NodeRuntime<N>: NodeRuntime where N: class, INode
             throw new InvalidOperationException("Node already belongs to a runtime and cannot be added");
         node.Initialize(this, Group.GetNodeAllocationIndex());
         nodes.Add(node);
+        ClearQueryCaches();
     }
 
     public T AddNode<T>() where T: N, new()
@@ -68,6 +69,7 @@ public abstract class NodeRuntime<N>: NodeRuntime where N: class, INode
         N node = (N) Activator.CreateInstance(compatibleType)!;
         node.Initialize(this, Group.GetNodeAllocationIndex());
         nodes.Add(node);
+        ClearQueryCaches();
         return node;
     }
 
@@ -77,6 +79,7 @@ public abstract class NodeRuntime<N>: NodeRuntime where N: class, INode
         // returns false and is left undisposed.
         if (nodes.Remove((N) node))
         {
+            ClearQueryCaches();
             node.Dispose();
             return true;
         }
@@ -91,6 +94,7 @@ public abstract class NodeRuntime<N>: NodeRuntime where N: class, INode
         {
            if (predicate(node)) node.Dispose(); 
         }
+        ClearQueryCaches();
         return nodes.RemoveAll(predicate);
     }
 

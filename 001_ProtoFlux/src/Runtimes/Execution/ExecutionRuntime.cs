@@ -44,9 +44,20 @@ public interface IExecutionNode<in C> : IExecutionNode where C : ExecutionContex
     short[] GetDefaultStackLayout();
 
     /// <summary>
-    /// The number of slots in the node's stack layout: one for each input.
+    /// The number of slots in the node's stack layout: one for each fixed input and for each element
+    /// of an argument list; the elements of input lists the node evaluates itself get none.
     /// </summary>
-    int ArgumentCount => InputCount;
+    int ArgumentCount
+    {
+        get
+        {
+            int count = FixedInputCount;
+            for (int i = 0; i < DynamicInputCount; i++)
+                if (!Metadata.DynamicInputs[i].IsConditional)
+                    count += GetInputList(i).Count;
+            return count;
+        }
+    }
 
     int GetValueInputSize(int index);
     int GetValueOutputSize(int index);

@@ -4,9 +4,10 @@ using ProtoFlux.Core;
 namespace ProtoFlux.Runtimes.Execution;
 
 /// <summary>
-/// Something that holds a value that nodes can read and write.
+/// A node that holds a value that other nodes can read and write; it is referenced, or connected to
+/// an input that expects a variable.
 /// </summary>
-public interface IVariable<C, T> where C : ExecutionContext
+public interface IVariable<C, T> : INode where C : ExecutionContext
 {
     T Read(C context);
 

@@ -58,7 +58,7 @@ public abstract class
           await this.LoopIteration.ExecuteAsync(context);
         }
       }
-      catch (System.IndexOutOfRangeException)
+      catch (System.Exception ex) when (ex is System.IndexOutOfRangeException or System.ArgumentOutOfRangeException)
       {
         failed = true;
       }

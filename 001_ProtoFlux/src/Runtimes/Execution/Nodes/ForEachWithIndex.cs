@@ -54,7 +54,7 @@ public abstract class ForEachWithIndex<TCollection, TElement> : ActionNode<Execu
           this.LoopIteration.Execute(context);
         }
       }
-      catch (IndexOutOfRangeException)
+      catch (Exception ex) when (ex is IndexOutOfRangeException or ArgumentOutOfRangeException)
       {
         failed = true;
       }
