@@ -90,32 +90,6 @@ public class User : IWorldElement
 
     public bool IsAnchored() => CurrentAnchor != null;
 
-    // Body
-
-    /// <summary>
-    /// The slot tracking a body node: the root's own head, hand, controller and foot slots first, then
-    /// a matching slot of the equipped avatar.
-    /// </summary>
-    public Slot? GetBodyNodeSlot(BodyNode node)
-    {
-        var root = Root;
-        if (root == null)
-            return null;
-        Slot? slot = node switch
-        {
-            BodyNode.Root => root.Slot,
-            BodyNode.Head or BodyNode.View => root.HeadSlot,
-            BodyNode.LeftHand => root.LeftHandSlot,
-            BodyNode.RightHand => root.RightHandSlot,
-            BodyNode.LeftController => root.LeftControllerSlot ?? root.LeftHandSlot,
-            BodyNode.RightController => root.RightControllerSlot ?? root.RightHandSlot,
-            BodyNode.LeftFoot => root.LeftFootSlot,
-            BodyNode.RightFoot => root.RightFootSlot,
-            _ => null,
-        };
-        return slot ?? root.Slot.FindSlotForNodeInChildren(node)?.Slot;
-    }
-
     // Components
 
     public IReadOnlyList<UserComponent> Components => components;
@@ -143,6 +117,36 @@ public class User : IWorldElement
     }
 
     public override string ToString() => $"User {UserName} ({UserID})";
+}
+
+/// <summary>
+/// Body queries on a user that also take a null user, as nodes pass on a user input that yields null.
+/// </summary>
+public static class UserExtensions
+{
+    /// <summary>
+    /// The slot tracking a body node of the user: the root's own head, hand, controller and foot slots
+    /// first, then a matching slot of the equipped avatar; null for a null user.
+    /// </summary>
+    public static Slot? GetBodyNodeSlot(this User? user, BodyNode node)
+    {
+        var root = user?.Root;
+        if (root == null)
+            return null;
+        Slot? slot = node switch
+        {
+            BodyNode.Root => root.Slot,
+            BodyNode.Head or BodyNode.View => root.HeadSlot,
+            BodyNode.LeftHand => root.LeftHandSlot,
+            BodyNode.RightHand => root.RightHandSlot,
+            BodyNode.LeftController => root.LeftControllerSlot ?? root.LeftHandSlot,
+            BodyNode.RightController => root.RightControllerSlot ?? root.RightHandSlot,
+            BodyNode.LeftFoot => root.LeftFootSlot,
+            BodyNode.RightFoot => root.RightFootSlot,
+            _ => null,
+        };
+        return slot ?? root.Slot.FindSlotForNodeInChildren(node)?.Slot;
+    }
 }
 
 /// <summary>

@@ -11,6 +11,7 @@ using ProtoFlux.Runtimes.Execution.Nodes.FrooxEngine.Animation;
 using ProtoFlux.Runtimes.Execution.Nodes.FrooxEngine.Input.Keyboard;
 using ProtoFlux.Runtimes.Execution.Nodes.FrooxEngine.Input.Mouse;
 using ProtoFlux.Runtimes.Execution.Nodes.FrooxEngine.Interaction;
+using ProtoFlux.Runtimes.Execution.Nodes.FrooxEngine.Slots;
 using ProtoFlux.Runtimes.Execution.Nodes.Math;
 using Xunit;
 
@@ -123,6 +124,42 @@ public class EngineBehaviourTests
         Assert.Equal(new[] { false, true }, Keys(g.Context()));
         g.World.Focus = World.WorldFocus.Background;
         Assert.Equal(new[] { false, false }, Keys(g.Context()));
+    }
+
+    [Fact]
+    public void ListenersOfContinuouslyChangingValuesRunOnEveryUpdate()
+    {
+        var g = new EngineGraph();
+        g.World.AddUser("Local", isLocal: true);
+        var onTrue = g.Add<FireOnTrue>();
+        var held = g.Add<KeyHeld>();
+        Value(g, held, "Key", Key.Space);
+        g.Connect(onTrue, "Condition", held);
+        var onChange = g.Add<FireOnValueChange<int>>();
+        var children = g.Add<ChildrenCount>();
+        var parent = g.World.RootSlot.AddSlot("Parent");
+        Object(g, children, "Instance", parent);
+        g.Connect(onChange, "Value", children);
+        int trues = 0, changes = 0;
+        Graph.Impulse(onTrue, "OnChanged", Counter(g, _ => trues++));
+        Graph.Impulse(onChange, "OnChanged", Counter(g, _ => changes++));
+        g.Host();
+        var counts = new List<(int, int)>();
+        void Update(bool pressed)
+        {
+            g.World.InputInterface.SetKey(Key.Space, pressed);
+            g.World.Update();
+            counts.Add((trues, changes));
+        }
+
+        Update(true);
+        var child = parent.AddSlot("Child");
+        Update(false);
+        child.Destroy();
+        Update(false);
+        Update(true);
+
+        Assert.Equal(new[] { (1, 0), (1, 1), (1, 2), (2, 2) }, counts);
     }
 
     [Fact]

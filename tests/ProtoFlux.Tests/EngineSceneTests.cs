@@ -1,7 +1,10 @@
+using Elements.Assets;
 using Elements.Core;
+using ProtoFlux.Core;
 using ProtoFlux.Runtimes.Execution.Nodes;
 using FrooxEngine;
 using FrooxEngine.ProtoFlux;
+using ProtoFlux.Runtimes.Execution.Nodes.FenrefenEngine.Assets;
 using ProtoFlux.Runtimes.Execution.Nodes.FrooxEngine.Avatar;
 using ProtoFlux.Runtimes.Execution.Nodes.FrooxEngine.Avatar.BodyNodes;
 using ProtoFlux.Runtimes.Execution.Nodes.FrooxEngine.Slots;
@@ -154,5 +157,63 @@ public class EngineSceneTests
         g.World.Update();
         Assert.Same(alice, g.Runtime.EvaluateObject<User>(nearest.User, context));
         Assert.Equal(4f, g.Runtime.EvaluateValue<float>(nearest.Distance, context), 5);
+    }
+
+    [Fact]
+    public void BodyNodeSlotTakesTheLocalUserWhenUnconnectedAndPassesOnANullUser()
+    {
+        var g = new EngineGraph();
+        var alice = g.World.AddUser("Alice", isLocal: true);
+        var local = g.Add<BodyNodeSlot>();
+        var connected = g.Add<BodyNodeSlot>();
+        g.Connect(local, "Node", g.Value(BodyNode.Head));
+        g.Connect(connected, "Node", g.Value(BodyNode.Head));
+        g.Connect(connected, "Source", g.Object<User>(null!));
+        var context = g.Context();
+
+        Assert.Same(alice.Root!.HeadSlot, g.Runtime.EvaluateObject<Slot>(local, context));
+        Assert.Null(g.Runtime.EvaluateObject<Slot>(connected, context));
+    }
+
+    [Fact]
+    public void AnimationTracksAreFoundByNameAndSampledAsTheirType()
+    {
+        var g = new EngineGraph();
+        var height = new KeyframeAnimationTrack<float>();
+        height.AddKeyframe(0f, 1f);
+        height.AddKeyframe(1f, 3f);
+        var label = new KeyframeAnimationTrack<string>();
+        label.AddKeyframe(0f, "start");
+        label.AddKeyframe(2f, "end");
+        var data = new AnimationData();
+        data.AddTrack("Box", "Height", height);
+        data.AddTrack("Box", "Label", label);
+        var animation = g.Object(new Animation { Data = data });
+        var find = g.Add<FindAnimationTrackIndex>();
+        g.Connect(find, "Animation", animation);
+        g.Connect(find, "Node", g.Object("Box"));
+        g.Connect(find, "Property", g.Object("Label"));
+        var time = g.Value(1.5f);
+        var index = g.Value(0);
+        var value = g.Add<SampleValueAnimationTrack<float>>();
+        var text = g.Add<SampleObjectAnimationTrack<string>>();
+        foreach (var node in new INode[] { value, text })
+        {
+            g.Connect(node, "Animation", animation);
+            g.Connect(node, "Time", time);
+        }
+        g.Connect(value, "TrackIndex", index);
+        g.Connect(text, "TrackIndex", find);
+        var context = g.Context();
+
+        Assert.Equal(1, g.Runtime.EvaluateValue<int>(find, context));
+        Assert.Equal(3f, g.Runtime.EvaluateValue<float>(value, context));
+        Assert.Equal("start", g.Runtime.EvaluateObject<string>(text, context));
+        time.SetValue(0.5f);
+        Assert.Equal(1f, g.Runtime.EvaluateValue<float>(value, context));
+        index.SetValue(1);
+        Assert.Equal(0f, g.Runtime.EvaluateValue<float>(value, context));
+        index.SetValue(2);
+        Assert.Equal(0f, g.Runtime.EvaluateValue<float>(value, context));
     }
 }

@@ -243,12 +243,9 @@ public class ProtoFluxNodeGroup
             ExecuteImmediatelly(path, update);
         if (!Group.IgnoreChanges)
         {
-            foreach (var source in Group.ContinuousChanges)
-            {
-                var node = source.element!;
-                for (int i = 0; i < node.OutputCount; i++)
-                    Changes.OutputChanged(new ElementPath<IOutput>(node.GetOutput(i), source.path));
-            }
+            foreach (var listener in new List<ElementPath<INode>>(Group.ContinuousChanges))
+                if (listener.element is IExecutionChangeListener<FrooxEngineContext> node)
+                    ExecuteImmediatelly(listener.path, node.Changed);
         }
         Events.DispatchEvents();
     }
