@@ -41,9 +41,8 @@ internal struct ChangeSourceInfo
     /// <param name="output"></param>
     public void Add(IOutput output)
     {
-        // The list is freshly created or was already owned, so it is treated as safe to mutate in
-        // place.
-        bool alloc = true;
+        // The list may be shared with another info, so it is copied before being mutated.
+        bool alloc = false;
         Combine(new ElementPath<IOutput>(output), ref alloc);
     }
 
