@@ -193,6 +193,8 @@ public class CoreGraphTests
         Assert.Empty(changed);
         g.Group.OutputChanged(new ElementPath<IOutput>(input), changed);
 
-        Assert.Equal(listener, Assert.Single(changed).element);
+        var listened = Assert.Single(changed);
+        Assert.Equal(listener, listened.element);
+        Assert.False(listened.Equals(listened.Nest(input)));
     }
 }

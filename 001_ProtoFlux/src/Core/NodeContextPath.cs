@@ -60,11 +60,11 @@ public readonly struct NodeContextPath: IEquatable<NodeContextPath>, IComparable
     {
         if (other.path == null)
             return path == null;
-        // Reference-equal arrays match right away. A null path here with a non-null other path is
-        // not guarded, so the length check below would throw.
+        // Reference-equal arrays match right away. A null path here with a non-null other path
+        // never matches.
         if (path == other.path)
             return true;
-        if (path!.Length != other.path.Length)
+        if (path == null || path.Length != other.path.Length)
             return false;
         for (int i = 0; i < path.Length; i++)
         {
