@@ -268,7 +268,7 @@ namespace ProtoFlux.Core
                     var node = runtime.GetNodeGeneric(i);
                     if(node is INestedNode nested)
                     {
-                        var nData = nestedData[nested];
+                        nestedData.TryGetValue(nested, out var nData);
                         if(nData != null)
                         {
                             // The nested group is valid, we need to transfer the continuously changing parts and the nested dependencies between each other.
