@@ -248,11 +248,11 @@ public class NodeOverloadContext
 		// we need to recursively update all the referencing nodes as well
 		foreach (var referencingNode in query.GetEvaluatingNodes(node))
 		{
+			affectedEvaluatingNodes.Add(referencingNode);
 			var modified = GetModifiedConnections(referencingNode);
 			if (modified == null)
 			{
 				// we have nothing to do
-				affectedEvaluatingNodes.Add(referencingNode);
 				continue;
 			}
 
@@ -718,7 +718,7 @@ public class OverloadSearchContext
 
 	Type FindBaseGenericType(Type target, Type baseType)
 	{
-		if (target == typeof(object))
+		if (target == null || target == typeof(object))
 			return null;
 
 		if (target.IsGenericType && target.GetGenericTypeDefinition() == baseType)
@@ -842,7 +842,7 @@ public class OverloadSearchContext
 				var genericInterface = source.GetGenericTypeDefinition();
 
 				// is it the interface directly
-				if (target.IsInterface && target.GetGenericTypeDefinition() == genericInterface)
+				if (target.IsInterface && target.IsGenericType && target.GetGenericTypeDefinition() == genericInterface)
 					return TryMatchGenericArguments(source, target);
 
 				// try to find the interface in our targets
