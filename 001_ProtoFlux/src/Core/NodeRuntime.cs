@@ -620,7 +620,8 @@ public abstract class NodeRuntime<N>: NodeRuntime where N: class, INode
 
     protected void ClearQueryCaches()
     {
-        // Clears only the per-type cache. The nested-node cache is not reset here.
+        // Clears the per-type cache and the nested-node cache.
         cachedNodeTypes.Clear();
+        cachedNestedNodes = null;
     }
 }
