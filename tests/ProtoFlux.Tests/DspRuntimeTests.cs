@@ -99,5 +99,6 @@ public class DspRuntimeTests
         var amplify = Add<TestAmplifyArray>();
 
         Assert.Null(await Process(amplify.Output));
+        await dsp.Process(new List<IOutput>(), new DSP_Array_Context { ExecutionContext = new TestContext() }).WaitAsync(TimeSpan.FromSeconds(5));
     }
 }

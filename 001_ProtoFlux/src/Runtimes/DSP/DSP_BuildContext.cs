@@ -202,8 +202,12 @@ public abstract class DSP_BuildContext<TNode, TSequence, TContext, TBuffer, TAct
 	public async Task Execute(TContext context)
 	{
 		// The remaining count starts fresh on each run. If outputCount is zero, no result ever
-		// arrives and the task never completes.
+		// arrives, so there is nothing to wait for.
 		remainingOutputs = outputCount;
+		if (remainingOutputs == 0)
+		{
+			return;
+		}
 		completion = new TaskCompletionSource<bool>();
 		resultHandler = context.ResultHandler;
 		// Results are routed through HandleResult so outputs can be counted. The caller's handler
