@@ -140,7 +140,7 @@ public abstract class DSP_Context<B, C>
 	/// <param name="buffer">The output buffer to set</param>
 	public void SetOutputBuffer(int index, B buffer)
 	{
-		EnsureOutputBufferCountForIndex(index);
+		while (outputBuffers.Count <= index) outputBuffers.Add(null);
 		outputBuffers[index] = buffer;
 	}
 	/// <summary>
