@@ -84,6 +84,8 @@ public class CollectionNodeTests
         Assert.Equal("b", Evaluate(typeof(GetAtObject<,>), TextList, ("Collection", texts), ("Index", 1)));
         Assert.Equal(2, Evaluate(typeof(IndexOfValue<,>), IntList, ("Collection", numbers), ("Value", 2)));
         Assert.Equal(2, Evaluate(typeof(IndexOfObject<,>), TextList, ("Collection", texts), ("Value", "c")));
+        Assert.Equal(-1, Evaluate(typeof(IndexOfValue<,>), IntList, ("Value", 0)));
+        Assert.Equal(-1, Evaluate(typeof(IndexOfObject<,>), TextList, ("Value", "a")));
         Assert.Equal(false, Evaluate(typeof(IsEmpty<,>), IntList, ("Collection", numbers)));
         Assert.Equal(true, Evaluate(typeof(IsEmpty<>), new[] { typeof(List<int>) }, ("Collection", new List<int>())));
         Assert.Equal(false, Evaluate(typeof(IsReadOnly<,>), IntList, ("Collection", numbers)));

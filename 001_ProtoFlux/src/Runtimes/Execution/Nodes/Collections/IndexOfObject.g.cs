@@ -18,7 +18,7 @@ public class IndexOfObject<TCollection, TValue> : ValueFunctionNode<ExecutionCon
 		TCollection collection = ExecutionContextExtensions.ReadObject<TCollection>(0, context);
 		if (collection is null)
 		{
-			return 0;
+			return -1;
 		}
 		TValue value = ExecutionContextExtensions.ReadObject<TValue>(1, context);
 		return collection.IndexOf(value);

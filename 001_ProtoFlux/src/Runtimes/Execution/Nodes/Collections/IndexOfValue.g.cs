@@ -19,7 +19,7 @@ public class IndexOfValue<TCollection, TValue> : ValueFunctionNode<ExecutionCont
 		TCollection collection = ExecutionContextExtensions.ReadObject<TCollection>(0, context);
 		if (collection is null)
 		{
-			return 0;
+			return -1;
 		}
 		TValue value = ExecutionContextExtensions.ReadValue<TValue>(1, context);
 		return collection.IndexOf(value);

@@ -18,7 +18,7 @@ public class ReadOnlyIndexOfObject<TCollection, TValue> : ValueFunctionNode<Exec
 		TCollection collection = ExecutionContextExtensions.ReadObject<TCollection>(0, context);
 		if (collection is null)
 		{
-			return 0;
+			return -1;
 		}
 		TValue value = ExecutionContextExtensions.ReadObject<TValue>(1, context);
 		for (int i = 0; i < collection.Count; i++)

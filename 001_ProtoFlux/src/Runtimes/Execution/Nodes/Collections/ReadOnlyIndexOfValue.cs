@@ -19,7 +19,7 @@ public class ReadOnlyIndexOfValue<TCollection, TValue> : ValueFunctionNode<Execu
 		TCollection collection = ExecutionContextExtensions.ReadObject<TCollection>(0, context);
 		if (collection is null)
 		{
-			return 0;
+			return -1;
 		}
 		TValue value = ExecutionContextExtensions.ReadValue<TValue>(1, context);
 		// IReadOnlyList has no IndexOf, so this is a linear scan. The first match wins, so
