@@ -85,6 +85,13 @@ public class MathNodeTests
         v.SetValue(float3.Zero);
         Assert.Equal(0f, Eval<float>(g, magnitude));
         Assert.Equal(float3.Zero, Eval<float3>(g, normalized));
+
+        var degrees = g.Runtime.ConnectInput(g.Add<VectorDeltaAngle_Float2>(), "From", g.Value(new double2(1, 0))).overload!.SwappedNodes.Single().Value;
+        var radians = g.Runtime.ConnectInput(g.Add<VectorDeltaAngleRad_Float2>(), "From", g.Value(new double2(1, 0))).overload!.SwappedNodes.Single().Value;
+        g.Connect(degrees, "To", g.Value(new double2(0, 1)));
+        g.Connect(radians, "To", g.Value(new double2(0, 1)));
+        Assert.Equal(90, Eval<double>(g, Assert.IsType<VectorDeltaAngle_Double2>(degrees)), 6);
+        Assert.Equal(Math.PI / 2, Eval<double>(g, Assert.IsType<VectorDeltaAngleRad_Double2>(radians)), 6);
     }
 
     [Fact]

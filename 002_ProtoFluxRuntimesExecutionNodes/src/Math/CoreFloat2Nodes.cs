@@ -550,12 +550,12 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Math
     }
 
     /// <summary>
-    /// Same inputs and overload key as Delta Angle, but calls DeltaAngleRad, so the result is in
-    /// radians.
+    /// Same inputs as Delta Angle but its own overload key, and calls DeltaAngleRad, so the result
+    /// is in radians.
     /// </summary>
     [NodeName("Delta Angle Rad")]
     [NodeCategory("Math/Vectors")]
-    [NodeOverload("Core.Math.VectorDeltaAngle")]
+    [NodeOverload("Core.Math.VectorDeltaAngleRad")]
     public class VectorDeltaAngleRad_Float2 : ValueFunctionNode<ExecutionContext, float>
     {
         public ValueArgument<float2> From;

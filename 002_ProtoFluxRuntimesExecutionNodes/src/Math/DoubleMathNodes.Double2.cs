@@ -9,7 +9,7 @@ using static ProtoFlux.Runtimes.Execution.ExecutionContextExtensions;
 namespace ProtoFlux.Runtimes.Execution.Nodes.Math {
 	[NodeCategory("Math/Vectors")]
 	[NodeName("Delta Angle Rad")]
-	[NodeOverload("Core.Math.VectorDeltaAngle")]
+	[NodeOverload("Core.Math.VectorDeltaAngleRad")]
 	public class VectorDeltaAngleRad_Double2 : ValueFunctionNode<ExecutionContext, double>
 	{
 		public ValueArgument<double2> From;
