@@ -22,6 +22,7 @@ public class MultiBezierCurve_Double3 : VoidNode<ExecutionContext>
         {
             Interpolated.Write(default(double3), context);
             Tangent.Write(default(double3), context);
+            return;
         }
         // Argument index 0 is Lerp, because the operand list is not an indexed argument.
         float lerp = 0.ReadValue<float>(context);
@@ -29,6 +30,7 @@ public class MultiBezierCurve_Double3 : VoidNode<ExecutionContext>
         {
             Interpolated.Write(double3.NaN, context);
             Tangent.Write(double3.NaN, context);
+            return;
         }
 
         // Lerp is a position along the list: at or below 0 it pins to the first point, using the

@@ -60,12 +60,14 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Math
 			{
 				Interpolated.Write(default(double4), context);
 				Tangent.Write(default(double4), context);
+				return;
 			}
 			float num = Lerp.Evaluate(context);
 			if (float.IsNaN(num))
 			{
 				Interpolated.Write(double4.NaN, context);
 				Tangent.Write(double4.NaN, context);
+				return;
 			}
 			// At or before the start, the first point's value is written, and the tangent comes
 			// from the first segment at t = 0.
