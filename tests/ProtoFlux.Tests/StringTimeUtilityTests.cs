@@ -3,6 +3,7 @@ using ProtoFlux.Core;
 using ProtoFlux.Runtimes.Execution;
 using ProtoFlux.Runtimes.Execution.Nodes;
 using ProtoFlux.Runtimes.Execution.Nodes.Actions;
+using ProtoFlux.Runtimes.Execution.Nodes.ParsingFormatting;
 using ProtoFlux.Runtimes.Execution.Nodes.Strings;
 using ProtoFlux.Runtimes.Execution.Nodes.TimeAndDate;
 using ProtoFlux.Runtimes.Execution.Nodes.Utility.Uris;
@@ -147,6 +148,10 @@ public class StringTimeUtilityTests
         Assert.Equal(new[] { 29, 1, 45 }, new INode[] { day, hour, minute }.Select(n => g.Runtime.EvaluateValue<int>((IOutput)n, ctx)));
         Assert.Equal(new[] { 3, 30 }, new INode[] { spanHours, spanMinutes }.Select(n => g.Runtime.EvaluateValue<int>((IOutput)n, ctx)));
         Assert.Equal(210.0, g.Runtime.EvaluateValue<double>(spanTotalMinutes, ctx));
+        var spanText = g.Add<ToString_TimeSpan>();
+        g.Connect(spanText, "V", sameSpan);
+        g.Connect(spanText, "Format", g.Object(@"hh\:mm"));
+        Assert.Equal("03:30", g.Runtime.EvaluateObject<string>(spanText, ctx));
 
         month.SetValue(13);
         Assert.Equal(default(DateTime), g.Runtime.EvaluateValue<DateTime>(date, ctx));

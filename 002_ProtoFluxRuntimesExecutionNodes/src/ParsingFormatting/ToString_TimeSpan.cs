@@ -21,11 +21,18 @@ public class ToString_TimeSpan : ObjectFunctionNode<ExecutionContext, string>
     #pragma warning restore CS8603, CS8625
 
     /// <summary>
-    /// Format and FormatProvider are declared but never read here; the value is always formatted
-    /// with TimeSpan's parameterless ToString.
+    /// TimeSpan rejects unknown format specifiers with FormatException; the fallback then uses the
+    /// constant format, so output is still produced.
     /// </summary>
     protected override string Compute(ExecutionContext context)
 	{
-    	return V.EvaluateRaw(context).ToString();
+		TimeSpan v = V.EvaluateRaw(context);
+		try
+		{
+        	return v.ToString(Format.Evaluate(context), FormatProvider.Evaluate(context));
+        } catch (FormatException)
+        {
+        	return v.ToString();
+        }
     }
 }
