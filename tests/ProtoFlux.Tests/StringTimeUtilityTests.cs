@@ -1,3 +1,4 @@
+using System.Globalization;
 using FrooxEngine.ProtoFlux;
 using ProtoFlux.Core;
 using ProtoFlux.Runtimes.Execution;
@@ -152,6 +153,10 @@ public class StringTimeUtilityTests
         g.Connect(spanText, "V", sameSpan);
         g.Connect(spanText, "Format", g.Object(@"hh\:mm"));
         Assert.Equal("03:30", g.Runtime.EvaluateObject<string>(spanText, ctx));
+        var time = g.Add<FormatAsTime>();
+        g.Connect(time, "Time", g.Value(3599.999f));
+        g.Connect(time, "FormatProvider", g.Object<IFormatProvider>(CultureInfo.InvariantCulture));
+        Assert.Equal("1:00:00.00", g.Runtime.EvaluateObject<string>(time, ctx));
 
         month.SetValue(13);
         Assert.Equal(default(DateTime), g.Runtime.EvaluateValue<DateTime>(date, ctx));

@@ -22,6 +22,12 @@ public class FormatAsTime : ObjectFunctionNode<ExecutionContext, string>
 		float val = Time.Evaluate(context, 0f);
 		// The clamp keeps the "F" format between F0 and F10.
 		int decimalPlaces = MathX.Clamp(DecimalPlaces.Evaluate(context, 2), 0, 10);
+		// Rounding to the shown places first carries a fraction that would show as one into the
+		// seconds, so 59.999 with two places gives "0:01:00.00".
+		if (decimalPlaces > 0)
+		{
+			val = (float)System.Math.Round(val, decimalPlaces, MidpointRounding.AwayFromZero);
+		}
 		// The cast truncates toward zero, so for 3725.5 this gives 3725 seconds and a fraction of
 		// 0.5, and the result is "1:02:05.50".
 		int seconds = (int)val;
