@@ -51,7 +51,7 @@ public class StringTimeUtilityTests
         start.SetValue(11);
         Assert.Equal("", g.Runtime.EvaluateObject<string>(sub, ctx));
         Assert.Equal(-1, g.Runtime.EvaluateValue<int>(index, ctx));
-        Assert.Equal("", g.Runtime.EvaluateObject<string>(replaceFirst, ctx));
+        Assert.Equal("hello world", g.Runtime.EvaluateObject<string>(replaceFirst, ctx));
     }
 
     [Fact]

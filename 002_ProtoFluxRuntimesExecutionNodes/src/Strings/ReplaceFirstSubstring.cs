@@ -24,7 +24,7 @@ public class ReplaceFirstSubstring : ObjectFunctionNode<ExecutionContext, string
 			return str;
 
 		if (startIndex >= str.Length)
-			return "";
+			return str;
 
 		var searchFor = SearchFor.Evaluate(context);
 		// An empty SearchFor leaves Str unchanged.
