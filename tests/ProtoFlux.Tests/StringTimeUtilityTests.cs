@@ -52,6 +52,11 @@ public class StringTimeUtilityTests
         Assert.Equal("", g.Runtime.EvaluateObject<string>(sub, ctx));
         Assert.Equal(-1, g.Runtime.EvaluateValue<int>(index, ctx));
         Assert.Equal("hello world", g.Runtime.EvaluateObject<string>(replaceFirst, ctx));
+
+        var insert = g.Add<StringInsert>();
+        g.Connect(insert, "Str", g.Object(""));
+        g.Connect(insert, "Value", g.Object("hi"));
+        Assert.Equal("hi", g.Runtime.EvaluateObject<string>(insert, ctx));
     }
 
     [Fact]

@@ -13,7 +13,7 @@ public class StringInsert : ObjectFunctionNode<ExecutionContext, string>
 	protected override string Compute(ExecutionContext context)
 	{
 		var str = Str.Evaluate(context);
-		if (string.IsNullOrEmpty(str))
+		if (str == null)
 			return str;
 
 		var startIndex = StartIndex.Evaluate(context);
