@@ -76,6 +76,25 @@ public class EngineBehaviourTests
     }
 
     [Fact]
+    public async Task DynamicImpulseWithDataFromTheHostRunsInTheCallersFlow()
+    {
+        var g = new EngineGraph();
+        var call = g.Add<ExternalCall<FrooxEngineContext>>();
+        var receiver = g.Add<DynamicImpulseReceiverWithObject<string>>();
+        var delivered = new List<FrooxEngineContext>();
+        Graph.Impulse(call, "Target", Counter(g, c => DynamicImpulseHelper.Singleton.TriggerDynamicImpulseWithArgument(g.World.RootSlot, "data", false, "text", c)));
+        Graph.Impulse(receiver, "OnTriggered", Counter(g, delivered.Add));
+        g.Host().WriteGlobal(receiver.Tag, "data");
+        var context = g.Context();
+
+        call.Execute(context);
+
+        Assert.Same(context, Assert.Single(delivered));
+        g.World.RootSlot.AttachComponent<AsyncDynamicImpulseReceiverWithObject<string>.Proxy>(proxy => proxy.Tag = "data");
+        Assert.Equal(1, await DynamicImpulseHelper.Singleton.TriggerAsyncDynamicImpulseWithArgument(g.World.RootSlot, "data", false, "text"));
+    }
+
+    [Fact]
     public void FireOnChangeFiresOncePerChangeAndItsProxyKeepsTheLastValue()
     {
         var g = new EngineGraph();

@@ -63,7 +63,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Actions
                 });
             }
 
-            return TriggerDynamicImpulseWithObject<T>(hierarchy, tag, excludeDisabled, value);
+            return TriggerDynamicImpulseWithObject<T>(hierarchy, tag, excludeDisabled, value, sourceContext);
         }
 
         public Task<int> TriggerAsyncDynamicImpulse(Slot hierarchy, string tag, bool excludeDisabled, FrooxEngineContext sourceContext = null)
@@ -94,7 +94,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Actions
                 });
             }
 
-            return TriggerAsyncDynamicImpulseWithObject<T>(hierarchy, tag, excludeDisabled, value);
+            return TriggerAsyncDynamicImpulseWithObject<T>(hierarchy, tag, excludeDisabled, value, sourceContext);
         }
 
         internal static int TriggerDynamicImpulseWithValue<T>(Slot hierarchy, string tag, bool excludeDisabled, T value, FrooxEngineContext sourceContext = null) where T : unmanaged
@@ -151,12 +151,12 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Actions
 
         internal static Task<int> TriggerAsyncDynamicImpulseWithValue<T>(Slot hierarchy, string tag, bool excludeDisabled, T value, FrooxEngineContext sourceContext = null) where T : unmanaged
         {
-            return TriggerAsyncDynamicImpulse<AsyncDynamicImpulseReceiverWithValue<T>.Proxy>(hierarchy, tag, excludeDisabled, (AsyncDynamicImpulseReceiverWithValue<T>.Proxy t) => t.Trigger?.Invoke(value, sourceContext));
+            return TriggerAsyncDynamicImpulse<AsyncDynamicImpulseReceiverWithValue<T>.Proxy>(hierarchy, tag, excludeDisabled, (AsyncDynamicImpulseReceiverWithValue<T>.Proxy t) => t.Trigger?.Invoke(value, sourceContext) ?? Task.CompletedTask);
         }
 
         internal static Task<int> TriggerAsyncDynamicImpulseWithObject<T>(Slot hierarchy, string tag, bool excludeDisabled, T value, FrooxEngineContext sourceContext = null)
         {
-            return TriggerAsyncDynamicImpulse<AsyncDynamicImpulseReceiverWithObject<T>.Proxy>(hierarchy, tag, excludeDisabled, (AsyncDynamicImpulseReceiverWithObject<T>.Proxy t) => t.Trigger?.Invoke(value, sourceContext));
+            return TriggerAsyncDynamicImpulse<AsyncDynamicImpulseReceiverWithObject<T>.Proxy>(hierarchy, tag, excludeDisabled, (AsyncDynamicImpulseReceiverWithObject<T>.Proxy t) => t.Trigger?.Invoke(value, sourceContext) ?? Task.CompletedTask);
         }
 
         /// <summary>
