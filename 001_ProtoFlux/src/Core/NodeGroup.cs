@@ -170,8 +170,8 @@ namespace ProtoFlux.Core
             if (!RequiresRebuild)
                 return;
 
-            // Forces the build to work on a fresh data instance, so groups that captured the old
-            // one are not altered mid-build.
+            // Marks the group unbuilt, so the build clears and reuses this group's own data
+            // instance. Only this group is on the build stack here, so the build always commits.
             ChangeTrackingBuilt = false;
             BuildChangeTrackingData(new());
         }
