@@ -197,4 +197,69 @@ public class CoreGraphTests
         Assert.Equal(listener, listened.element);
         Assert.False(listened.Equals(listened.Nest(input)));
     }
+
+    [Fact]
+    public void AnOperationListElementIsCountedAfterTheFixedOperations()
+    {
+        var node = new StartAndEntries();
+        node.Entries.AddOperation();
+
+        int linear = node.Entries.GetOperation(0).FindLinearOperationIndex();
+
+        Assert.Equal(1, linear);
+        Assert.True(node.CanOperationContinueTo(linear, "Entered"));
+        Assert.False(node.CanOperationContinueTo(node.Start.FindLinearOperationIndex(), "Entered"));
+    }
+
+    [Fact]
+    public void ExitingANestedNodeThatWasRefusedEntryLeavesThePathAsItWas()
+    {
+        var root = new Graph();
+        var inner = new Graph();
+        var intoInner = new Nested(inner.Runtime);
+        var backToRoot = new Nested(root.Runtime);
+        var context = new NodeEnumerationContext();
+        context.Begin(root.Group);
+
+        Assert.True(context.TryEnterNestedNode(intoInner));
+        Assert.False(context.TryEnterNestedNode(backToRoot));
+        context.ExitNestedNode(backToRoot);
+
+        Assert.Equal(1, context.CurrentDepth);
+        Assert.Same(intoInner, context.GetNodePath(0));
+        Assert.False(context.TryEnterNestedNode(backToRoot));
+        context.ExitNestedNode(backToRoot);
+        context.ExitNestedNode(intoInner);
+        context.End();
+    }
+
+    /// <summary>
+    /// A fixed operation that only continues to Started, before a list of operations.
+    /// </summary>
+    private class StartAndEntries : VoidNode<TestContext>
+    {
+        public Continuation Started = default!;
+        public Continuation Entered = default!;
+
+        [PossibleContinuations("Started")]
+        public readonly Operation Start;
+        public readonly SyncOperationList Entries;
+
+        public StartAndEntries()
+        {
+            Start = new Operation(this, 0);
+            Entries = new SyncOperationList(this, 0);
+        }
+    }
+
+    /// <summary>
+    /// A nested node that runs the target runtime's group.
+    /// </summary>
+    private class Nested(NodeRuntime target) : VoidNode<TestContext>, INestedNode
+    {
+        public NodeGroup TargetGroup => TargetRuntime.Group;
+        public NodeRuntime TargetRuntime { get; } = target;
+        public IOutput? GetImportSource(IOutput importOutput) => null;
+        public IOutput GetTargetExport(IOutput output) => output;
+    }
 }

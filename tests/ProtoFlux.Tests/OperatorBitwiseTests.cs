@@ -40,12 +40,17 @@ public class OperatorBitwiseTests
         g.Runtime.ConnectListInput(nor, "Operands", p);
         g.Runtime.ConnectListInput(nor, "Operands", q);
         var empty = g.Add<NAND_Multi_Ulong2>();
+        var andLong4 = g.Add<AND_Long4>();
+        g.Connect(andLong4, "B", g.Value(new long4(-3, -1, long.MinValue, 6)));
+        var open = g.Add<NAND_Long4>();
 
         var ctx = new TestContext();
         Assert.Equal(new uint3(0b0110, 0xF0, 7), g.Runtime.EvaluateValue<uint3>(xor, ctx));
         Assert.Equal(new uint3(~0b0110u, ~0xF0u, ~7u), g.Runtime.EvaluateValue<uint3>(xnor, ctx));
-        // B is unconnected and defaults to int3.MaxValue, which masks off the sign bit of A.
-        Assert.Equal(new int3(~5, ~int.MaxValue, -1), g.Runtime.EvaluateValue<int3>(nand, ctx));
+        // B is unconnected and defaults to all bits set, so NAND is the NOT of A, sign bit included.
+        Assert.Equal(new int3(~5, 0, -1), g.Runtime.EvaluateValue<int3>(nand, ctx));
+        Assert.Equal(new long4(-3, -1, long.MinValue, 6), g.Runtime.EvaluateValue<long4>(andLong4, ctx));
+        Assert.Equal(long4.Zero, g.Runtime.EvaluateValue<long4>(open, ctx));
         Assert.Equal(new long3(0b0010, 8, 0), g.Runtime.EvaluateValue<long3>(and, ctx));
         Assert.Equal(new long3(~0b0111L, 0, ~3L), g.Runtime.EvaluateValue<long3>(nor, ctx));
         Assert.Equal(ulong2.MaxValue, g.Runtime.EvaluateValue<ulong2>(empty, ctx));

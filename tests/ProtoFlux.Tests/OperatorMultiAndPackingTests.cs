@@ -39,7 +39,7 @@ public class OperatorMultiAndPackingTests
         Operands(g, xnorBools, g.Value(new bool4(true, true, false, false)), g.Value(new bool4(true, false, true, false)));
         var empty = g.Add<NAND_Multi_Bool4>();
 
-        Assert.Equal(new long4(0b1010, long.MaxValue, 1, long.MaxValue - 7), Eval<long4>(g, and));
+        Assert.Equal(new long4(0b1010, -1, 1, -8), Eval<long4>(g, and));
         Assert.Equal(new int2(0b0111, 7), Eval<int2>(g, xor));
         Assert.Equal(new long2(~3L, -1L), Eval<long2>(g, nor));
         Assert.Equal(new uint3(3, 0, 8), Eval<uint3>(g, or));

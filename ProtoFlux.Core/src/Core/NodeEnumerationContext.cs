@@ -74,10 +74,13 @@ public class NodeEnumerationContext
     /// </summary>
     public void ExitNestedNode(INestedNode node)
     {
-        // Exiting a node that was refused entry throws here, because its group is still entered
-        // higher up the path. ForeachNode only exits after a successful entry.
-        if (!enteredGroups.Remove(node.TargetRuntime.Group))
+        if (!enteredGroups.Contains(node.TargetRuntime.Group))
             throw new InvalidOperationException("Currently not in the node");
+        // A node that was refused entry is not the last path entry: its group was entered higher up
+        // the path or is the root, so there is nothing to undo.
+        if (nodePath.Count == 0 || nodePath[^1] != node)
+            return;
+        enteredGroups.Remove(node.TargetRuntime.Group);
         // Removes the last path entry, which assumes exits happen in reverse order of entries.
         nodePath.RemoveAt(nodePath.Count - 1);
     }

@@ -15,6 +15,7 @@ public static class NodeHelper
 
 		// Dynamic outputs are counted after the fixed ones: with 3 fixed and lists of 2 and 4,
 		// item 1 of list 2 gives 3 + 2 + 4 + 1 = 10.
+		index += output.OwnerNode.FixedOutputCount;
 		for (int i = 0; i < listIndex; i++)
 			index += output.OwnerNode.GetOutputList(i).Count;
 
@@ -85,7 +86,9 @@ public static class NodeHelper
 		if (listIndex < 0)
 			return index;
 
-		// Linear index adds the sizes of all earlier operation lists to the item index.
+		// Linear index adds the fixed operations and the sizes of all earlier operation lists to the
+		// item index.
+		index += operation.OwnerNode.FixedOperationCount;
 		for (int i = 0; i < listIndex; i++)
 			index += operation.OwnerNode.GetOperationList(i).Count;
 

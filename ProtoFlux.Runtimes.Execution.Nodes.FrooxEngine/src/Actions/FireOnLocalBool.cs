@@ -64,13 +64,13 @@ public abstract class FireOnLocalBool<C> : VoidNode<FrooxEngineContext>,
 	{
 		var condition = Condition.Evaluate(context, false);
 		var last = _last.Read(context);
-		// The previous value is written after OnChange runs, so the flow still sees the old stored
-		// state while executing.
 		if (condition != last)
 		{
+			// The new state is stored before OnChange runs, so a flow that makes Condition evaluate
+			// again is compared against the new state.
+			_last.Write(condition, context);
 			if (ShouldFire(condition))
 				OnChange.Execute(context);
-			_last.Write(condition, context);
 		}
 	}
 

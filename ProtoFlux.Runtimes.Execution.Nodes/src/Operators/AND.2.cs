@@ -17,11 +17,10 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
 		public readonly ValueArgumentList<long> Operands = new ValueArgumentList<long>();
 
 		/// <summary>
-		/// A newly added operand defaults to long.MaxValue, which has every bit set except the sign
-		/// bit. ANDing with it leaves other operands unchanged except for the sign bit, so -1 &amp;
-		/// MaxValue = MaxValue.
+		/// A newly added operand defaults to -1, which has every bit set, so ANDing with it leaves
+		/// the other operands unchanged.
 		/// </summary>
-		public static long OperandsDefault => long.MaxValue;
+		public static long OperandsDefault => -1;
 
 		protected override long Compute(ExecutionContext context)
 		{

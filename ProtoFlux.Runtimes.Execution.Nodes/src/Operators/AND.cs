@@ -57,11 +57,11 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
         public ValueArgument<int> A;
         public ValueArgument<int> B;
         /// <summary>
-        /// int.MaxValue clears the sign bit, so an unconnected input forces the result
-        /// non-negative; e.g. -1 AND default gives 0x7FFFFFFF.
+        /// -1 has every bit set, so an unconnected input leaves the other operand unchanged,
+        /// sign bit included.
         /// </summary>
-        public static int ADefault => int.MaxValue;
-        public static int BDefault => int.MaxValue;
+        public static int ADefault => -1;
+        public static int BDefault => -1;
 
         protected override int Compute(ExecutionContext context) => A.ReadValue(context) & B.ReadValue(context);
     }
@@ -71,7 +71,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
     public class AND_Multi_Int : ValueFunctionNode<ExecutionContext, int>
     {
         public readonly ValueArgumentList<int> Operands = new ValueArgumentList<int>();
-        public static int OperandsDefault => int.MaxValue;
+        public static int OperandsDefault => -1;
 
         protected override int Compute(ExecutionContext context)
         {

@@ -11,7 +11,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators;
 public class AND_Multi_Long2 : ValueFunctionNode<ExecutionContext, long2> {
     public readonly ValueArgumentList<long2> Operands;
 
-    public static long2 OperandsDefault => long2.MaxValue;
+    public static long2 OperandsDefault => ~long2.Zero;
 
     /// <summary>
     /// The operand list is readonly and has to exist before any inputs can be attached.

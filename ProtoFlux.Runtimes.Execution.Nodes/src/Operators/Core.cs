@@ -574,12 +574,11 @@ public class AND_Int3 : ValueFunctionNode<ExecutionContext, int3>
     public ValueArgument<int3> B;
 
     /// <summary>
-    /// Each component of the default is int.MaxValue. This is the largest int value, and its sign
-    /// bit is clear.
+    /// Each component of the default is -1, which has every bit set, the sign bit included.
     /// </summary>
-    public static int3 ADefault => int3.MaxValue;
+    public static int3 ADefault => ~int3.Zero;
 
-    public static int3 BDefault => int3.MaxValue;
+    public static int3 BDefault => ~int3.Zero;
 
     protected override int3 Compute(ExecutionContext context)
     {
@@ -597,7 +596,7 @@ public class AND_Multi_Int3 : ValueFunctionNode<ExecutionContext, int3> {
     /// This is the default for every entry in Operands, and it is the same value the two-input AND
     /// uses.
     /// </summary>
-    public static int3 OperandsDefault => int3.MaxValue;
+    public static int3 OperandsDefault => ~int3.Zero;
 
     public AND_Multi_Int3()
     {

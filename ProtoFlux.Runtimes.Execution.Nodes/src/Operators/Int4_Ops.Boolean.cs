@@ -19,9 +19,9 @@ public class AND_Int4 : ValueFunctionNode<ExecutionContext, int4>
 	/// All bits set in every component is the identity for AND, so an unconnected input leaves the
 	/// other operand unchanged.
 	/// </summary>
-	public static int4 ADefault => int4.MaxValue;
+	public static int4 ADefault => ~int4.Zero;
 
-	public static int4 BDefault => int4.MaxValue;
+	public static int4 BDefault => ~int4.Zero;
 
 	protected override int4 Compute(ExecutionContext context)
 	{
@@ -39,7 +39,7 @@ public class AND_Multi_Int4 : ValueFunctionNode<ExecutionContext, int4>
 	/// Each unconnected operand in the list defaults to all bits set, so it does not clear any bits
 	/// of the result.
 	/// </summary>
-	public static int4 OperandsDefault => int4.MaxValue;
+	public static int4 OperandsDefault => ~int4.Zero;
 
 	public AND_Multi_Int4()
 	{
@@ -171,9 +171,9 @@ public class NAND_Int4 : ValueFunctionNode<ExecutionContext, int4>
 	/// NAND uses the same all-bits-set defaults as AND, so with one input connected it acts as NOT
 	/// of that input.
 	/// </summary>
-	public static int4 ADefault => int4.MaxValue;
+	public static int4 ADefault => ~int4.Zero;
 
-	public static int4 BDefault => int4.MaxValue;
+	public static int4 BDefault => ~int4.Zero;
 
 	protected override int4 Compute(ExecutionContext context)
 	{

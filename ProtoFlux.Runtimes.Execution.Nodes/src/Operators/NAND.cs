@@ -139,8 +139,8 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
         protected override int Compute(ExecutionContext context) => ~A.ReadValue(context);
     }
     /// <summary>
-    /// With both inputs at their int.MaxValue defaults the result is ~0x7FFFFFFF, which is
-    /// int.MinValue.
+    /// With both inputs at their -1 defaults the result is 0; with one connected it is the NOT of
+    /// that input.
     /// </summary>
     [NodeCategoryAttribute("Operators/Boolean")]
     [NodeName("NAND", true)]
@@ -149,8 +149,8 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
     {
         public ValueArgument<int> A;
         public ValueArgument<int> B;
-        public static int ADefault => int.MaxValue;
-        public static int BDefault => int.MaxValue;
+        public static int ADefault => -1;
+        public static int BDefault => -1;
 
         protected override int Compute(ExecutionContext context) => ~(A.ReadValue(context) & B.ReadValue(context));
     }

@@ -122,10 +122,10 @@ public class AND_Long4 : ValueFunctionNode<ExecutionContext, long4>
     /// unchanged; zero would force the result to zero.
     /// </summary>
     [DefaultValueForAttribute(nameof(A))]
-    public static long4 ADefault => long4.MaxValue;
+    public static long4 ADefault => ~long4.Zero;
 
     [DefaultValueForAttribute(nameof(B))]
-    public static long4 BDefault => long4.MaxValue;
+    public static long4 BDefault => ~long4.Zero;
 
     protected override long4 Compute(ExecutionContext context)
     {
@@ -144,7 +144,7 @@ public class AND_Multi_Long4 : ValueFunctionNode<ExecutionContext, long4>
     /// Unconnected list entries default to all ones so they do not clear bits in the combined AND.
     /// </summary>
     [DefaultValueForAttribute(nameof(Operands))]
-    public static long4 OperandsDefault => long4.MaxValue;
+    public static long4 OperandsDefault => ~long4.Zero;
 
     public AND_Multi_Long4()
     {
@@ -275,10 +275,10 @@ public class NAND_Long4 : ValueFunctionNode<ExecutionContext, long4>
     /// with both open the result is zero.
     /// </summary>
     [DefaultValueForAttribute(nameof(A))]
-    public static long4 ADefault => long4.MaxValue;
+    public static long4 ADefault => ~long4.Zero;
 
     [DefaultValueForAttribute(nameof(B))]
-    public static long4 BDefault => long4.MaxValue;
+    public static long4 BDefault => ~long4.Zero;
 
     protected override long4 Compute(ExecutionContext context)
     {

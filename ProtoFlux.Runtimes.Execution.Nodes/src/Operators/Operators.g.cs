@@ -365,9 +365,9 @@ public class GreaterOrEqual_Int2 : global::ProtoFlux.Runtimes.Execution.ValueFun
 public class AND_Int2 : global::ProtoFlux.Runtimes.Execution.ValueFunctionNode<ExecutionContext, global::Elements.Core.int2>
 {
     public global::ProtoFlux.Core.ValueArgument<global::Elements.Core.int2> A;
-    public static global::Elements.Core.int2 ADefault => global::Elements.Core.int2.MaxValue;
+    public static global::Elements.Core.int2 ADefault => ~global::Elements.Core.int2.Zero;
     public global::ProtoFlux.Core.ValueArgument<global::Elements.Core.int2> B;
-    public static global::Elements.Core.int2 BDefault => global::Elements.Core.int2.MaxValue;
+    public static global::Elements.Core.int2 BDefault => ~global::Elements.Core.int2.Zero;
 
     protected override global::Elements.Core.int2 Compute(ExecutionContext context)
     {
@@ -381,7 +381,7 @@ public class AND_Int2 : global::ProtoFlux.Runtimes.Execution.ValueFunctionNode<E
 public class AND_Multi_Int2 : global::ProtoFlux.Runtimes.Execution.ValueFunctionNode<ExecutionContext, global::Elements.Core.int2>
 {
     public readonly global::ProtoFlux.Core.ValueArgumentList<global::Elements.Core.int2> Operands;
-    public static global::Elements.Core.int2 OperandsDefault => global::Elements.Core.int2.MaxValue;
+    public static global::Elements.Core.int2 OperandsDefault => ~global::Elements.Core.int2.Zero;
     public AND_Multi_Int2() : base()
     {
         Operands = new global::ProtoFlux.Core.ValueArgumentList<global::Elements.Core.int2>();
@@ -502,9 +502,9 @@ public class NOT_Int2 : global::ProtoFlux.Runtimes.Execution.ValueFunctionNode<E
 public class NAND_Int2 : global::ProtoFlux.Runtimes.Execution.ValueFunctionNode<ExecutionContext, global::Elements.Core.int2>
 {
     public global::ProtoFlux.Core.ValueArgument<global::Elements.Core.int2> A;
-    public static global::Elements.Core.int2 ADefault => global::Elements.Core.int2.MaxValue;
+    public static global::Elements.Core.int2 ADefault => ~global::Elements.Core.int2.Zero;
     public global::ProtoFlux.Core.ValueArgument<global::Elements.Core.int2> B;
-    public static global::Elements.Core.int2 BDefault => global::Elements.Core.int2.MaxValue;
+    public static global::Elements.Core.int2 BDefault => ~global::Elements.Core.int2.Zero;
 
     protected override global::Elements.Core.int2 Compute(ExecutionContext context)
     {

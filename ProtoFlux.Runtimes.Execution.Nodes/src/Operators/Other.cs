@@ -126,8 +126,8 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
 	}
 
 	/// <summary>
-	/// Both inputs default to long.MaxValue. If one side is unconnected, the other input passes
-	/// through with its sign bit cleared.
+	/// Both inputs default to -1, which has every bit set. If one side is unconnected, the other
+	/// input passes through unchanged.
 	/// </summary>
 	[NodeCategory("Operators/Boolean")]
 	[NodeName("AND", true)]
@@ -138,9 +138,9 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
 
 		public ValueArgument<long> B;
 
-		public static long ADefault => long.MaxValue;
+		public static long ADefault => -1;
 
-		public static long BDefault => long.MaxValue;
+		public static long BDefault => -1;
 
 		protected override long Compute(ExecutionContext context)
 		{
@@ -192,7 +192,7 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
 	}
 
 	/// <summary>
-	/// Inputs default to long.MaxValue, so two unconnected inputs give ~MaxValue = long.MinValue.
+	/// Inputs default to -1, so two unconnected inputs give ~(-1) = 0.
 	/// </summary>
 	[NodeCategory("Operators/Boolean")]
 	[NodeName("NAND", true)]
@@ -203,9 +203,9 @@ namespace ProtoFlux.Runtimes.Execution.Nodes.Operators
 
 		public ValueArgument<long> B;
 
-		public static long ADefault => long.MaxValue;
+		public static long ADefault => -1;
 
-		public static long BDefault => long.MaxValue;
+		public static long BDefault => -1;
 
 		protected override long Compute(ExecutionContext context)
 		{

@@ -32,11 +32,11 @@ public class NAND_Int3 : ValueFunctionNode<ExecutionContext, int3>
     public ValueArgument<int3> B;
 
     /// <summary>
-    /// With both inputs at MaxValue, NAND gives all zero bits until something is connected.
+    /// With both inputs at all bits set, NAND gives all zero bits until something is connected.
     /// </summary>
-    public static int3 ADefault => int3.MaxValue;
+    public static int3 ADefault => ~int3.Zero;
 
-    public static int3 BDefault => int3.MaxValue;
+    public static int3 BDefault => ~int3.Zero;
 
     protected override int3 Compute(ExecutionContext context)
     {
@@ -542,9 +542,9 @@ public class AND_Long3 : ValueFunctionNode<ExecutionContext, long3>
     /// All-bits-set defaults make AND the identity for the input left at its default, so one
     /// connected input passes through unchanged.
     /// </summary>
-    public static long3 ADefault => long3.MaxValue;
+    public static long3 ADefault => ~long3.Zero;
 
-    public static long3 BDefault => long3.MaxValue;
+    public static long3 BDefault => ~long3.Zero;
 
     protected override long3 Compute(ExecutionContext context)
     {
@@ -560,10 +560,10 @@ public class AND_Multi_Long3 : ValueFunctionNode<ExecutionContext, long3>
     public readonly ValueArgumentList<long3> Operands = new ValueArgumentList<long3>();
 
     /// <summary>
-    /// Each new operand starts at MaxValue for the same reason as the two-input AND: a default
-    /// entry does not clear bits from the others.
+    /// Each new operand starts with all bits set for the same reason as the two-input AND: a
+    /// default entry does not clear bits from the others.
     /// </summary>
-    public static long3 OperandsDefault => long3.MaxValue;
+    public static long3 OperandsDefault => ~long3.Zero;
 
     protected override long3 Compute(ExecutionContext context)
     {
@@ -681,11 +681,11 @@ public class NAND_Long3 : ValueFunctionNode<ExecutionContext, long3>
     public ValueArgument<long3> B;
 
     /// <summary>
-    /// With both inputs at MaxValue, NAND gives all zero bits until something is connected.
+    /// With both inputs at all bits set, NAND gives all zero bits until something is connected.
     /// </summary>
-    public static long3 ADefault => long3.MaxValue;
+    public static long3 ADefault => ~long3.Zero;
 
-    public static long3 BDefault => long3.MaxValue;
+    public static long3 BDefault => ~long3.Zero;
 
     protected override long3 Compute(ExecutionContext context)
     {
